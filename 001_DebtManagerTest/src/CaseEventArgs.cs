@@ -1,4 +1,3 @@
-using UtilityLibrary;
 using System;
 
 namespace DebtManagerTest {

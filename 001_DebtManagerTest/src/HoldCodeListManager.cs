@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using UtilityLibrary.Structures;
 using UtilityLibrary.WinControls;
 
 namespace DebtManagerTest

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Controls;
-using UtilityLibrary;
 
 namespace DebtManagerTest
 {

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
 
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Controls;
-using UtilityHelperClasses;
-using UtilityLibrary;
 
 namespace DebtManagerTest
 {

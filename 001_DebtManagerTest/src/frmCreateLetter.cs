@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Word8;
-using UtilityLibrary;
 using System.Data.OleDb;
-using FolderBrowser;
 
 namespace DebtManagerTest
 {

@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using Word8;
 using System.Data.Common;
-using HelperControls;
-using UtilityLibrary;
 
 namespace DebtManagerTest
 {

@@ -8,10 +8,7 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Diagnostics;
 
-using Calvetro.Localize;
 using CP.Windows.Forms;
-using UtilityLibrary;
-using Calvetro.MemberManager;
 using Crownwood.Magic.Menus;
 using UtilityLibrary.WinControls;
 using System.Threading;

@@ -9,9 +9,7 @@ using Crownwood.Magic.Controls;
 using Crownwood.Magic.Menus;
 
 using System.Drawing;
-using UtilityLibrary;
 using UtilityLibrary.WinControls;
-using DebtManagerTest.Classes;
 using DebtManagerTest;
 namespace DebtManagerTest
 {

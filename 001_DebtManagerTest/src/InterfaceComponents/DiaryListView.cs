@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.Magic.Controls;
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Menus;
 namespace DebtManagerTest.InterfaceComponents
 {
