@@ -1,0 +1,656 @@
+-- The program's database: SQLite DDL plus the rows it needs to start. The program was written for a
+-- Jet 4.0 (Access) file, Debt2000NET.mdb; start.sh builds that file from this one with sqlite3, and
+-- the tests build a fresh one for each test. Reached through the OleDb replacement in stubs/OleDb.
+--
+-- Declared types give the CLR types Jet gave (stubs/OleDb/Jet.cs, ClrType), since the code unboxes
+-- them directly ((int)dr["ID"], (bool), (decimal), (float)):
+--   INTEGER -> Int32 (Long, AutoNumber)   TINYINT -> Byte      BOOLEAN -> Boolean (Yes/No, 1/0)
+--   CURRENCY -> Decimal                   SINGLE -> Single     DATETIME -> DateTime
+--   VARCHAR(n) -> String (Text(n))        TEXT -> String (Memo)
+-- DATETIME values are stored as text 'yyyy-MM-dd HH:mm:ss.fff' (every write uses that form, Now too),
+-- so that updates matching "LastUpdated = ?" find the row they read.
+--
+-- A Jet Yes/No column never holds Null, and the code inserts rows whose Yes/No values are DBNull
+-- (a new case, a new diary entry) and then looks for "Archived = false" / "Completed = false":
+-- NOT NULL ON CONFLICT REPLACE DEFAULT 0 turns an explicit NULL into 0, as Jet did.
+-- Jet compared text without regard to case: key and lookup text columns carry COLLATE NOCASE.
+
+-- -------------------------------------------------------------------------------------
+-- Security / users / configuration
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE Users (
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- AutoNumber; login combo value, CSession.cs:304
+    UserName    VARCHAR(12) COLLATE NOCASE,          -- frmUsers.cs:191 (VarWChar 12)
+    Password    VARCHAR(50),                         -- NULL = "no password" (CSession.cs:312, 409, 421)
+    UserLevel   TINYINT NOT NULL DEFAULT 1,          -- Byte (UnsignedTinyInt); Convert.ToInt32 at CSession.cs:322 fails on NULL
+    Manager     INTEGER                              -- only selected (frmUsers.cs:197); real type unknown
+);
+
+CREATE TABLE UserLevelLookup (
+    ID          TINYINT PRIMARY KEY,                 -- joined to Users.UserLevel (frmUsers.cs:197)
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12),
+    Created     DATETIME,
+    CreateUser  VARCHAR(12)
+);
+
+-- One row, Config_ID = 1, read at login (CSession.cs:343-357); each value is the minimum UserLevel.
+CREATE TABLE SecurityLevels (
+    Config_ID         INTEGER PRIMARY KEY,
+    SaveLetters       INTEGER NOT NULL,
+    OpenLetters       INTEGER NOT NULL,
+    Settings          INTEGER NOT NULL,
+    UserEditor        INTEGER NOT NULL,
+    BulkMailMerge     INTEGER NOT NULL,
+    Reports           INTEGER NOT NULL,
+    ArchiveCases      INTEGER NOT NULL,
+    DeleteCases       INTEGER NOT NULL,
+    AddCases          INTEGER NOT NULL,
+    MaintainCompanies INTEGER NOT NULL
+);
+
+-- Read with "Select *" and accessed BY ORDINAL (LookupDataManager.cs:25-51):
+-- the column ORDER below is part of the contract.  Names follow the LookupConfig
+-- constructor parameters (LookupConfig.cs:36).  [4] and [7] are cast with (bool) and
+-- must never be NULL; [5], [8], [15..17] are unboxed with (int).
+CREATE TABLE LookupDefinitions (
+    ID                         VARCHAR(50) COLLATE NOCASE PRIMARY KEY,   -- [0]  = LookupCombo.LookupID
+    LookupTable                VARCHAR(64),      -- [1]
+    AdditionalCheckField       VARCHAR(64),      -- [2]
+    AdditionalCheckValue       VARCHAR(255),     -- [3]
+    AdditionalCheckIsString    BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,  -- [4]
+    LookupType                 INTEGER NOT NULL, -- [5]  1 = Description only, 2 = text ID, 3 = numeric ID, 4 = AutoNumber ID
+    ExtraField                 VARCHAR(64),      -- [6]
+    Updateable                 BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,  -- [7]
+    SecurityLevel              INTEGER,          -- [8]
+    Composite                  VARCHAR(255),     -- [9]  SQL expression, spliced into SELECT
+    IDCaption                  VARCHAR(50),      -- [10]
+    DescriptionCaption         VARCHAR(50),      -- [11]
+    AdditionalCaption          VARCHAR(50),      -- [12]
+    AdditionalSpecial          VARCHAR(10),      -- [13] 'FILE' | 'COMBO' | NULL
+    AdditionalSpecialParameter VARCHAR(50),      -- [14] LookupID for 'COMBO'
+    MaxIDLength                INTEGER,          -- [15]
+    MaxDescriptionLength       INTEGER,          -- [16]
+    MaxAdditionalLength        INTEGER           -- [17]
+);
+
+-- Which table/column stores a value of a given lookup (LookupConfig.cs:556,594; CCompanies.cs:255-297).
+CREATE TABLE LookupFields (
+    ID        INTEGER PRIMARY KEY AUTOINCREMENT,
+    LookupID  VARCHAR(50) COLLATE NOCASE NOT NULL,
+    TableName VARCHAR(64) NOT NULL,
+    FieldName VARCHAR(64) NOT NULL
+);
+
+-- -------------------------------------------------------------------------------------
+-- Lookup tables.  Every lookup table needs Description, LastUpdated, LastUser, Created,
+-- CreateUser (LookupConfig.SQL / GetInsertSQL) and an ID unless LookupType = 1.
+-- Names marked (*) are not in the code: they are only referenced through
+-- LookupDefinitions.LookupTable, so any name works as long as the two agree.
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE ActionTypeLookup (          -- Diary.ActionType (int), CDiary.cs:21,360
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    Description VARCHAR(50) COLLATE NOCASE,
+    PictureType VARCHAR(10),             -- image index as text (dsDiary PicType is string; DiaryListView.cs:140)
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12),
+    Created     DATETIME,
+    CreateUser  VARCHAR(12)
+);
+
+CREATE TABLE LetterTypeLookup (          -- Letters.LetterType (int); frmCreateLetter.cs:196,340,379
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- ExecuteInsertAndGetID / @@IDENTITY
+    Description VARCHAR(20) COLLATE NOCASE,          -- truncated to 20 (frmCreateLetter.cs:329)
+    Filename    VARCHAR(255),                        -- written as "FileName" in frmCreateLetter.cs:340
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12),
+    Created     DATETIME,
+    CreateUser  VARCHAR(12)
+);
+
+CREATE TABLE ValuationTypeLookup (       -- Valuations.ValuationType VarWChar(1): codes P,O,M,R (frmValuations.cs:472-580)
+    ID          VARCHAR(1) COLLATE NOCASE PRIMARY KEY,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12),
+    Created     DATETIME,
+    CreateUser  VARCHAR(12)
+);
+
+CREATE TABLE HoldCodeLookup (            -- HoldCodes.HoldCode = HoldCodeLookup.ID (HoldCodeListManager.cs:28); ID type unknown
+    ID          VARCHAR(10) COLLATE NOCASE PRIMARY KEY,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12),
+    Created     DATETIME,
+    CreateUser  VARCHAR(12)
+);
+
+CREATE TABLE AccountTypeLookup (         -- LoanAccounts.AccountType = AccountTypeLookup.ID (MainForm.Designer.cs:2349); ID type unknown
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12),
+    Created     DATETIME,
+    CreateUser  VARCHAR(12)
+);
+
+CREATE TABLE BranchLookup (              -- (*) LookupID "Branch" -> Cases.BranchRef VarWChar(5)
+    ID          VARCHAR(5) COLLATE NOCASE PRIMARY KEY,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+CREATE TABLE CauseOfArrearsLookup (      -- (*) LookupID "CauseOfArrears" -> Cases.CauseOfArrears VarWChar(20); type 1
+    Description VARCHAR(20) COLLATE NOCASE PRIMARY KEY,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+CREATE TABLE IndemnitySchemeLookup (     -- (*) LookupID "IndemnityScheme" -> Cases.IndemnityScheme VarWChar(10)
+    ID          VARCHAR(10) COLLATE NOCASE PRIMARY KEY,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+CREATE TABLE PossessionOrderLookup (     -- (*) LookupID "PossessionOrder" -> Cases.PossessionOrder VarWChar(12)
+    ID          VARCHAR(12) COLLATE NOCASE PRIMARY KEY,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+CREATE TABLE PropertyTypeLookup (        -- (*) LookupID "PropertyType" -> Cases.PropertyType VarWChar(1); 'R' is the default (MainForm.3.cs:688)
+    ID          VARCHAR(1) COLLATE NOCASE PRIMARY KEY,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+CREATE TABLE PersonTypeLookup (          -- (*) LookupID "PersonType" -> People.PersonType VarWChar(1): B, G, T
+    ID          VARCHAR(1) COLLATE NOCASE PRIMARY KEY,
+    Description VARCHAR(50) COLLATE NOCASE,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+CREATE TABLE TitleLookup (               -- (*) LookupID "Title" -> People.Title VarWChar(5); type 1
+    Description VARCHAR(5) COLLATE NOCASE PRIMARY KEY,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+CREATE TABLE MaritalStatusLookup (       -- (*) LookupID "MaritalStatus" -> People.MaritalStatus VarWChar(12); type 1
+    Description VARCHAR(12) COLLATE NOCASE PRIMARY KEY,
+    LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
+);
+
+-- -------------------------------------------------------------------------------------
+-- Companies (dsCompanies typed DataSet is missing; CCompanies.cs:78-161).
+-- Key is ShortName.  There must be NO "ID" column: SecondChargesListManager.cs:21 selects an
+-- unqualified ID from "SecondCharges INNER JOIN Companies".
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE Companies (
+    ShortName                  VARCHAR(10) COLLATE NOCASE PRIMARY KEY,
+    FullName                   VARCHAR(50),
+    Address                    VARCHAR(255),
+    PostCode                   VARCHAR(12),
+    TelephoneNo                VARCHAR(15),
+    Email                      VARCHAR(255),
+    Notes                      TEXT,
+    ValidForCreditor           BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForEmployer           BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForEndowmentCompany   BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForEstateAgent        BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForHousingAssociation BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForIndemnityCompany   BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForInvoiceSource      BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForSecondCharge       BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    ValidForValuer             BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    Created                    DATETIME,
+    CreateUser                 VARCHAR(12),
+    LastUpdated                DATETIME,
+    LastUser                   VARCHAR(12)
+);
+
+-- -------------------------------------------------------------------------------------
+-- Cases (dsCases typed DataSet is missing): 56 columns, from the designer-generated
+-- cmdSelectCases/cmdInsertCases/cmdUpdateCases (MainForm.Designer.cs:2146-2292,
+-- identical copy in 001/MainForm.2.cs:2104-2233) and the bindings in MainForm.cs:627-650.
+-- Must not contain columns named CaseID, UserID, ActionDate, Completed, Title, Initials,
+-- Surname (unqualified names in joined queries).
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE Cases (
+    ID                         INTEGER PRIMARY KEY AUTOINCREMENT,   -- SELECT @@IDENTITY, MainForm.3.cs:938
+    AccountNumber              VARCHAR(8),
+    AccountTitle               VARCHAR(50),
+    AccountSalutation          VARCHAR(50),
+    BranchRef                  VARCHAR(5),          -- lookup "Branch"
+    PropertyAddress            VARCHAR(255),
+    PropertyPostCode           VARCHAR(12),
+    PropertyType               VARCHAR(1),          -- lookup "PropertyType"
+    PropertyTelephone          VARCHAR(20),
+    LastContactDate            DATETIME,
+    Degree                     INTEGER,
+    DegreeDate                 DATETIME,
+    AmountOfArrears            CURRENCY,
+    CauseOfArrears             VARCHAR(20),         -- lookup "CauseOfArrears"
+    BancruptcyOrder            BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- (sic) spelling used by the code
+    OtherDebts                 BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    PaymentProtection          BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    WithinEarlyRepaymentPeriod BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    CapitalBalance             CURRENCY,
+    CapitalBalanceDate         DATETIME,
+    PaymentAmount              CURRENCY,
+    PaymentAmountDate          DATETIME,
+    DSS                        BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    WeeklyDSS                  CURRENCY,
+    SharedOwnership            BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    HousingAssociation         VARCHAR(10),         -- Companies.ShortName
+    PercentageAdvance          SINGLE,
+    PercentageShare            SINGLE,
+    PossessionOrder            VARCHAR(12),         -- lookup "PossessionOrder"
+    PossessionDate             DATETIME,
+    IndemnityInsurance         BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    IndemnityCo                VARCHAR(10),         -- Companies.ShortName
+    IndemnityScheme            VARCHAR(10),         -- lookup "IndemnityScheme"
+    IndemnityAmount            CURRENCY,
+    IndemnityClaimed           CURRENCY,
+    IndemnityClaimDate         DATETIME,
+    IndemnityPayout            CURRENCY,
+    IndemnityPayoutDate        DATETIME,
+    EstateAgent                VARCHAR(10),         -- Companies.ShortName
+    DateInstructed             DATETIME,
+    DateMarketed               DATETIME,
+    MarketPrice                CURRENCY,
+    MarketPriceDate            DATETIME,
+    DateSold                   DATETIME,
+    SalePrice                  CURRENCY,
+    DebtOnSale                 CURRENCY,
+    AmountWrittenOff           CURRENCY,
+    DeferredInterest           CURRENCY,
+    ManualProvision            BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    Provision                  CURRENCY,
+    Archived                   BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    Notes                      TEXT,
+    Created                    DATETIME,
+    CreateUser                 VARCHAR(12),
+    LastUpdated                DATETIME,
+    LastUser                   VARCHAR(12)
+);
+-- MainForm.cs:479/484 tell the user a save failed "because of ... a duplicate account number";
+-- new cases are inserted with AccountNumber NULL, so the index must allow several NULLs (SQLite does).
+CREATE UNIQUE INDEX ux_Cases_AccountNumber ON Cases(AccountNumber);
+
+CREATE TABLE People (                    -- dsPeople missing; frmPerson.cs:232-292
+    ID                      INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID                  INTEGER,
+    PersonType              VARCHAR(1),      -- 'B','G','T' (MainForm.Designer.cs:984,1019,1054)
+    Title                   VARCHAR(5),
+    Initials                VARCHAR(5),
+    Surname                 VARCHAR(50),
+    Address                 VARCHAR(255),
+    PostCode                VARCHAR(12),
+    AddressAsProperty       BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- (bool) cast MainForm.cs:579
+    SameAsPropertyTelephone BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    TelephoneHome           VARCHAR(15),
+    TelephoneWork           VARCHAR(15),
+    MaritalStatus           VARCHAR(12),
+    Employer                VARCHAR(10),     -- Companies.ShortName (ValidForEmployer)
+    EmploymentDetails       VARCHAR(50),
+    EarningsAfterTax        CURRENCY,
+    Notes                   TEXT,
+    Created                 DATETIME,
+    CreateUser              VARCHAR(12),
+    LastUpdated             DATETIME,
+    LastUser                VARCHAR(12)
+);
+
+CREATE TABLE LoanAccounts (              -- frmAccounts missing; only MainForm.Designer.cs:2349 + DebtBaseForm columns
+    ID             INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID         INTEGER,
+    AccountType    INTEGER,                  -- = AccountTypeLookup.ID
+    AmountAdvanced CURRENCY,                 -- (decimal) MainForm.cs:614
+    StartDate      DATETIME,                 -- (DateTime) MainForm.cs:608
+    MaturityDate   DATETIME,                 -- (DateTime) MainForm.cs:611
+    Created        DATETIME,
+    CreateUser     VARCHAR(12),
+    LastUpdated    DATETIME,
+    LastUser       VARCHAR(12)
+);
+
+-- -------------------------------------------------------------------------------------
+-- Case history tables (HistoryBaseForm is missing)
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE CapitalBalanceHistory (     -- frmCapitalBalanceHistory.Designer.cs:31,87-120
+    ID             INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID         INTEGER,
+    AsAtDate       DATETIME,
+    CapitalBalance CURRENCY,
+    Created        DATETIME,
+    CreateUser     VARCHAR(12),
+    LastUpdated    DATETIME,
+    LastUser       VARCHAR(12)
+);
+
+CREATE TABLE ArrearsHistory (            -- frmDegreeHistory.cs:37,93-128
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    AsAtDate    DATETIME,
+    Degree      INTEGER,
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+CREATE TABLE PaymentAmountHistory (      -- frmPaymentHistory missing; MainForm.3.cs:501-503 only
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    AsAtDate    DATETIME,
+    Amount      CURRENCY,                -- copied into Cases.PaymentAmount (MainForm.3.cs:516)
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+CREATE TABLE MarketPriceHistory (        -- frmMarketPriceHistory missing; MainForm.3.cs:539-541 only
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    AsAtDate    DATETIME,
+    MarketPrice CURRENCY,                -- copied into Cases.MarketPrice (MainForm.3.cs:554)
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+-- -------------------------------------------------------------------------------------
+-- Diary (typed DataSet dsDiary present: 003/.../dsDiary.cs:518-557)
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE Diary (
+    ID           INTEGER PRIMARY KEY AUTOINCREMENT,
+    ActionDate   DATETIME,
+    ActionType   INTEGER,                -- = ActionTypeLookup.ID
+    CaseID       INTEGER,                -- NULL = not linked to a case (frmDiarise.cs:401)
+    UserID       INTEGER,                -- NULL = all users (frmDiarise.cs:396)
+    Completed    BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- "Completed = false" CDiary.cs:21
+    DateActioned DATETIME,
+    Description  VARCHAR(255),
+    Notes        TEXT,
+    Created      DATETIME,
+    CreateUser   VARCHAR(12),
+    LastUpdated  DATETIME,
+    LastUser     VARCHAR(12)
+);
+
+CREATE TABLE UserFavourites (            -- CaseTreeViewEx.cs:211,249,285-324
+    ID        INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID    INTEGER NOT NULL,
+    UserID    INTEGER NOT NULL,
+    DateAdded DATETIME
+);
+-- MainForm.3.cs:796-804 swallows the insert error "if it is there already": duplicates must fail.
+CREATE UNIQUE INDEX ux_UserFavourites ON UserFavourites(CaseID, UserID);
+
+-- -------------------------------------------------------------------------------------
+-- Letters
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE Letters (                   -- dsLetters missing; frmLetters.cs:409-460
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- SELECT @@IDENTITY, frmLetters.cs:1643
+    CaseID      INTEGER,
+    LetterType  INTEGER,                 -- = LetterTypeLookup.ID
+    LetterDate  DATETIME,
+    Saved       BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    Edited      BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    Directory   VARCHAR(255),
+    Filename    VARCHAR(255),
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+CREATE TABLE LetterRecipients (          -- frmLetters.cs:481-520; FillSchema at frmLetters.cs:223
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- must be reported as auto-increment by GetSchemaTable
+    LetterID    INTEGER,
+    PersonID    INTEGER,                 -- NULL = "Default Borrowers"
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+CREATE TABLE TempLetterRecipients (      -- scratch rows for one mail merge, frmLetters.cs:678-720,1073
+    PersonID    INTEGER,
+    CaseID      INTEGER,
+    LastUser    VARCHAR(12),
+    LastUpdated DATETIME                 -- matched with "=" against a DateTime parameter
+);
+
+-- -------------------------------------------------------------------------------------
+-- "Other" case records (list managers + OtherNode count queries, 002/MainForm.2.cs:19-49).
+-- Their edit forms are missing; CaseID/Created/CreateUser/LastUpdated/LastUser are required by
+-- DebtBaseForm (001/MainForm.cs:97-128, 252-265) for every form built on it.
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE Valuations (                -- frmValuations.cs:374-446
+    ID             INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID         INTEGER,
+    ValuationType  VARCHAR(1),           -- = ValuationTypeLookup.ID
+    Valuer         VARCHAR(10),          -- Companies.ShortName (ValidForValuer)
+    DateInstructed DATETIME,
+    ValuationDate  DATETIME,
+    ReplyReferred  DATETIME,
+    Valuation      CURRENCY,
+    ValuationFee   CURRENCY,
+    ERP            CURRENCY,
+    ERRP           CURRENCY,
+    Created        DATETIME,
+    CreateUser     VARCHAR(12),
+    LastUpdated    DATETIME,
+    LastUser       VARCHAR(12)
+);
+
+CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28 (frmHoldCodes missing)
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    HoldCode    VARCHAR(10),             -- = HoldCodeLookup.ID
+    DateSet     DATETIME,
+    User        VARCHAR(12),             -- "Set By" (a user name); reserved word in Jet, plain in SQLite
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21 (frmSecondCharges missing)
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    CompanyName VARCHAR(10),             -- = Companies.ShortName
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+CREATE TABLE Visits (                    -- VisitListManager.cs:21 (frmVisits missing)
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    VisitDate   DATETIME,
+    VisitMadeBy VARCHAR(50),
+    Comments    TEXT,
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26 (frmInvestmentAccounts missing)
+    ID            INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID        INTEGER,
+    AccountNumber VARCHAR(50),
+    Balance       CURRENCY,
+    Closed        DATETIME,              -- a date, cast (DateTime) at :34
+    Created       DATETIME,
+    CreateUser    VARCHAR(12),
+    LastUpdated   DATETIME,
+    LastUser      VARCHAR(12)
+);
+
+CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25 (frmInvoices missing)
+    ID            INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID        INTEGER,
+    InvoiceDate   DATETIME,
+    InvoiceSource VARCHAR(10),           -- probably Companies.ShortName (ValidForInvoiceSource)
+    InvoiceType   VARCHAR(50),
+    Amount        CURRENCY,
+    DatePaid      DATETIME,
+    Created       DATETIME,
+    CreateUser    VARCHAR(12),
+    LastUpdated   DATETIME,
+    LastUser      VARCHAR(12)
+);
+
+CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs:27 (frmAssociatedCosts missing)
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    [Date]      DATETIME,                -- bracketed in the code
+    Amount      CURRENCY,
+    Comments    TEXT,
+    Created     DATETIME,
+    CreateUser  VARCHAR(12),
+    LastUpdated DATETIME,
+    LastUser    VARCHAR(12)
+);
+
+-- Referenced only by "Select Count(ID) From X Where CaseID = ?" (002/MainForm.2.cs:23,24,27,49);
+-- every other column is unknown (EndowmentListManager/OfferListManager/MarketingReportListManager missing).
+CREATE TABLE EndowmentPolicies (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
+    Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
+);
+CREATE TABLE Offers (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
+    Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
+);
+CREATE TABLE MarketingReports (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
+    Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
+);
+CREATE TABLE BudgetPlanners (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
+    Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
+);
+
+-- -------------------------------------------------------------------------------------
+-- Payment agreements (typed DataSet dsPaymentAgreements present: 001/dsPaymentAgreements.cs)
+-- -------------------------------------------------------------------------------------
+
+CREATE TABLE PaymentAgreements (         -- dsPaymentAgreements.cs:228-265
+    ID                      INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID                  INTEGER,
+    EffectiveDate           DATETIME,
+    AmountToPay             CURRENCY,
+    IncludingRegularPayment BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    AgreementBreached       BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- DefaultValue = false in the DataSet
+    LastPaymentID           INTEGER,     -- presumably PaymentAgreementPayments.ID
+    LastChecked             DATETIME,
+    Comments                TEXT,
+    Created                 DATETIME,
+    CreateUser              VARCHAR(12),
+    LastUpdated             DATETIME,
+    LastUser                VARCHAR(12)
+);
+
+CREATE TABLE PaymentAgreementPayments (  -- dsPaymentAgreements.cs:905-934, relation at :1463-1490 (cascade)
+    ID                 INTEGER PRIMARY KEY AUTOINCREMENT,
+    PaymentAgreementID INTEGER REFERENCES PaymentAgreements(ID) ON DELETE CASCADE ON UPDATE CASCADE,
+    [Date]             DATETIME,
+    Amount             CURRENCY,
+    PaymentMade        BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,        -- DefaultValue = false in the DataSet
+    Created            DATETIME,
+    CreateUser         VARCHAR(12),
+    LastUpdated        DATETIME,
+    LastUser           VARCHAR(12)
+);
+
+-- =====================================================================================
+-- Start-up rows
+-- =====================================================================================
+
+-- Levels: 1 = user, 2 = supervisor, 3 = administrator (values are placeholders; only the
+-- ordering matters to the code: "UserLevel >= required level").
+INSERT INTO UserLevelLookup (ID, Description, LastUpdated, LastUser, Created, CreateUser) VALUES
+    (1, 'User',          '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
+    (2, 'Supervisor',    '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
+    (3, 'Administrator', '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup');
+
+-- First login: pick "admin", leave the password blank (CSession.cs:310-316 matches "Password is null").
+INSERT INTO Users (ID, UserName, Password, UserLevel, Manager) VALUES (1, 'admin', NULL, 3, NULL);
+
+INSERT INTO SecurityLevels (Config_ID, SaveLetters, OpenLetters, Settings, UserEditor, BulkMailMerge,
+                            Reports, ArchiveCases, DeleteCases, AddCases, MaintainCompanies)
+VALUES (1, 2, 1, 3, 3, 2, 1, 2, 3, 1, 2);
+
+-- One definition per LookupID used by a LookupCombo.  Without a row, LookupCombo.LookupID's
+-- setter dereferences a null LookupConfig inside InitializeComponent (LookupCombo.cs:100) and
+-- MainForm sets LoadError and closes (002/MainForm.cs:250-257).  LookupType/captions/lengths
+-- are inferred from the bound column sizes.
+--  cols: ID, LookupTable, AddChkField, AddChkValue, AddChkIsString, LookupType, ExtraField, Updateable,
+--        SecurityLevel, Composite, IDCaption, DescriptionCaption, AdditionalCaption, AdditionalSpecial,
+--        AdditionalSpecialParameter, MaxIDLength, MaxDescriptionLength, MaxAdditionalLength
+INSERT INTO LookupDefinitions VALUES
+ ('ActionType',      'ActionTypeLookup',      NULL, NULL, 0, 4, 'PictureType', 1, 2, NULL, NULL,          'Action Type',      'Picture Index', NULL,   NULL, 0,  50, 2),
+ ('Branch',          'BranchLookup',          NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Branch Code', 'Branch Name',      NULL,            NULL,   NULL, 5,  50, 0),
+ ('CauseOfArrears',  'CauseOfArrearsLookup',  NULL, NULL, 0, 1, NULL,          1, 2, NULL, NULL,          'Cause of Arrears', NULL,            NULL,   NULL, 0,  20, 0),
+ ('IndemnityScheme', 'IndemnitySchemeLookup', NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Scheme Code', 'Scheme Name',      NULL,            NULL,   NULL, 10, 50, 0),
+ ('LetterType',      'LetterTypeLookup',      NULL, NULL, 0, 4, 'Filename',    1, 2, NULL, NULL,          'Letter Name',      'Template File', 'FILE', NULL, 0,  20, 255),
+ ('MaritalStatus',   'MaritalStatusLookup',   NULL, NULL, 0, 1, NULL,          1, 2, NULL, NULL,          'Marital Status',   NULL,            NULL,   NULL, 0,  12, 0),
+ ('PersonType',      'PersonTypeLookup',      NULL, NULL, 0, 2, NULL,          0, 3, NULL, 'Code',        'Person Type',      NULL,            NULL,   NULL, 1,  50, 0),
+ ('PossessionOrder', 'PossessionOrderLookup', NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Order Code',  'Possession Order', NULL,            NULL,   NULL, 12, 50, 0),
+ ('PropertyType',    'PropertyTypeLookup',    NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Code',        'Property Type',    NULL,            NULL,   NULL, 1,  50, 0),
+ ('Title',           'TitleLookup',           NULL, NULL, 0, 1, NULL,          1, 2, NULL, NULL,          'Title',            NULL,            NULL,   NULL, 0,  5,  0),
+ ('ValuationType',   'ValuationTypeLookup',   NULL, NULL, 0, 2, NULL,          0, 3, NULL, 'Code',        'Valuation Type',   NULL,            NULL,   NULL, 1,  50, 0);
+
+
+-- Where each lookup's values are stored (used when a value is deleted/replaced).
+-- GetDependentUpdateSQL also writes LastUpdated/LastUser, so only tables having them are listed.
+INSERT INTO LookupFields (LookupID, TableName, FieldName) VALUES
+ ('Companies',       'Cases',         'EstateAgent'),
+ ('Companies',       'Cases',         'HousingAssociation'),
+ ('Companies',       'Cases',         'IndemnityCo'),
+ ('Companies',       'Valuations',    'Valuer'),
+ ('Companies',       'SecondCharges', 'CompanyName'),
+ ('Companies',       'People',        'Employer'),
+ ('Companies',       'Invoices',      'InvoiceSource'),
+ ('ActionType',      'Diary',         'ActionType'),
+ ('Branch',          'Cases',         'BranchRef'),
+ ('CauseOfArrears',  'Cases',         'CauseOfArrears'),
+ ('IndemnityScheme', 'Cases',         'IndemnityScheme'),
+ ('LetterType',      'Letters',       'LetterType'),
+ ('MaritalStatus',   'People',        'MaritalStatus'),
+ ('PersonType',      'People',        'PersonType'),
+ ('PossessionOrder', 'Cases',         'PossessionOrder'),
+ ('PropertyType',    'Cases',         'PropertyType'),
+ ('Title',           'People',        'Title'),
+ ('ValuationType',   'Valuations',    'ValuationType');
+
+-- Lookup values the code itself depends on (descriptions are placeholders).
+INSERT INTO PersonTypeLookup (ID, Description, LastUpdated, LastUser, Created, CreateUser) VALUES
+ ('B', 'Borrower',  '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
+ ('G', 'Guarantor', '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
+ ('T', 'Tenant',    '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup');
+
+INSERT INTO PropertyTypeLookup (ID, Description, LastUpdated, LastUser, Created, CreateUser) VALUES
+ ('R', 'Residential', '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup');
+
+INSERT INTO ValuationTypeLookup (ID, Description, LastUpdated, LastUser, Created, CreateUser) VALUES
+ ('P', 'Professional valuation', '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
+ ('O', 'Opinion',                '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
+ ('M', 'Market appraisal',       '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
+ ('R', 'Re-valuation',           '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup');
