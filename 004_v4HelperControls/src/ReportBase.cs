@@ -364,6 +364,7 @@ namespace v4HelperControls
 			e.Graphics.Clip = new Region(e.MarginBounds);
 
 			int StartRow = 0;
+			bool PageFull = false;
 
 			ArrayList MyRows = new ArrayList();
 
@@ -599,7 +600,8 @@ namespace v4HelperControls
 							// When a row does not fit, a trailing column-header or group-header
 							// row is removed so a page never ends with headings that have no data
 							// under them. NextRowType is reset to GroupHeader, so the next page
-							// reprints the heading.
+							// reprints the heading. A row not yet printed needs another page.
+							PageFull = NextRowType == RowType.GroupHeader || NextRowType == RowType.ColumnHeaders || NextRowType == RowType.DataRow;
 							if ((NextRowType == RowType.DataRow || NextRowType == RowType.ColumnHeaders) && MyRows.Count > 0)
 							{
 								if (((ReportRow)MyRows[MyRows.Count - 1]).Type == RowType.ColumnHeaders || ((ReportRow)MyRows[MyRows.Count - 1]).Type == RowType.GroupHeader)
@@ -781,9 +783,10 @@ namespace v4HelperControls
 
 			Row = StartRow;
 
-			// More pages follow until the last row index is reached. On the final page the report
-			// footer is printed only if it fits, or if the page is otherwise empty.
-			if (Row < Rows - 1)
+			// More pages follow until the last row index is reached, or while a row did not fit. On
+			// the final page the report footer is printed only if it fits, or if the page is
+			// otherwise empty.
+			if (Row < Rows - 1 || PageFull)
 			{
 				e.HasMorePages = true;
 			}
