@@ -53,6 +53,9 @@ namespace DebtManagerTest
 			daMain = daHoldCodes;
 			mDs = dsHoldCodes1;
 			mTableName = "HoldCodes";
+
+			//Map 3rd Party Controls
+			dtpDateSet.DataBindings.Add(new DTPBinding("Checked",dsHoldCodes1,"HoldCodes.DateSet"));
 		}
 
 		/// <summary>
@@ -167,10 +170,11 @@ namespace DebtManagerTest
 			//
 			// dtpDateSet
 			//
-			this.dtpDateSet.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.dsHoldCodes1, "HoldCodes.DateSet"));
+			this.dtpDateSet.Checked = false;
 			this.dtpDateSet.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dtpDateSet.Location = new System.Drawing.Point(134, 36);
 			this.dtpDateSet.Name = "dtpDateSet";
+			this.dtpDateSet.ShowCheckBox = true;
 			this.dtpDateSet.Size = new System.Drawing.Size(131, 20);
 			this.dtpDateSet.TabIndex = 3;
 			//

@@ -61,6 +61,7 @@ namespace DebtManagerTest
 			mTableName = "Invoices";
 
 			//Map 3rd Party Controls
+			dtpInvoiceDate.DataBindings.Add(new DTPBinding("Checked",dsInvoices1,"Invoices.InvoiceDate"));
 			txtAmount.DataBindings.Add(new CurrencyBinding("Text",dsInvoices1,"Invoices.Amount"));
 			dtpDatePaid.DataBindings.Add(new DTPBinding("Checked",dsInvoices1,"Invoices.DatePaid"));
 		}
@@ -163,10 +164,11 @@ namespace DebtManagerTest
 			//
 			// dtpInvoiceDate
 			//
-			this.dtpInvoiceDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.dsInvoices1, "Invoices.InvoiceDate"));
+			this.dtpInvoiceDate.Checked = false;
 			this.dtpInvoiceDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dtpInvoiceDate.Location = new System.Drawing.Point(134, 12);
 			this.dtpInvoiceDate.Name = "dtpInvoiceDate";
+			this.dtpInvoiceDate.ShowCheckBox = true;
 			this.dtpInvoiceDate.Size = new System.Drawing.Size(131, 20);
 			this.dtpInvoiceDate.TabIndex = 1;
 			//
@@ -422,7 +424,7 @@ namespace DebtManagerTest
 		{
 			// The base call must come first because it creates the row that Rows[0] refers to.
 			base.AddNew (CaseID);
-			// A new invoice is dated today, since the date picker cannot show an empty date.
+			// A new invoice is dated today; unticking the date leaves it unspecified.
 			dsInvoices1.Tables["Invoices"].Rows[0]["InvoiceDate"] = System.DateTime.Today;
 		}
 	}

@@ -51,6 +51,9 @@ namespace DebtManagerTest
 			daMain = daVisits;
 			mDs = dsVisits1;
 			mTableName = "Visits";
+
+			//Map 3rd Party Controls
+			dtpVisitDate.DataBindings.Add(new DTPBinding("Checked",dsVisits1,"Visits.VisitDate"));
 		}
 
 		/// <summary>
@@ -141,10 +144,11 @@ namespace DebtManagerTest
 			//
 			// dtpVisitDate
 			//
-			this.dtpVisitDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.dsVisits1, "Visits.VisitDate"));
+			this.dtpVisitDate.Checked = false;
 			this.dtpVisitDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dtpVisitDate.Location = new System.Drawing.Point(134, 12);
 			this.dtpVisitDate.Name = "dtpVisitDate";
+			this.dtpVisitDate.ShowCheckBox = true;
 			this.dtpVisitDate.Size = new System.Drawing.Size(131, 20);
 			this.dtpVisitDate.TabIndex = 1;
 			//
@@ -335,7 +339,7 @@ namespace DebtManagerTest
 		{
 			// The base call must come first because it creates the row that Rows[0] refers to.
 			base.AddNew (CaseID);
-			// A new visit is dated today, since the date picker cannot show an empty date.
+			// A new visit is dated today; unticking the date leaves it unspecified.
 			dsVisits1.Tables["Visits"].Rows[0]["VisitDate"] = System.DateTime.Today;
 		}
 	}
