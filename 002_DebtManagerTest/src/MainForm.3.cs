@@ -20,12 +20,6 @@ namespace DebtManagerTest
 
 		}
 
-		private void Dummy_Click(object sender, System.EventArgs e)
-		{
-		    frmOutputTest frm = new frmOutputTest();
-		    frm.ShowDialog();
-		    frm.Dispose();
-        }
 		#region Popup Menu Initiations and Functions
 
 		private void SetupMenus()
