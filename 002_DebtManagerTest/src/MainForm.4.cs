@@ -86,6 +86,13 @@ namespace DebtManagerTest
 			frm.Dispose();
 		}
 
+		private void mnuAdminMailMerge_Click(object sender, System.EventArgs e)
+		{
+			frmBulkMailMerge frm = new frmBulkMailMerge();
+			frm.ShowDialog();
+			frm.Dispose();
+		}
+
 		private void mnuAdminChangePassword_Click(object sender, System.EventArgs e)
 		{
 			CSession.ChangePassword(CSession.User.UserID);
