@@ -3,7 +3,6 @@ namespace Crownwood.Magic.Common
 {
 	public enum Direction
 	{
-		Horizontal,
-		Vertical
+		Horizontal
 	}
 }
