@@ -1,0 +1,17 @@
+// Stand-in for CrystalDecisions.ReportSource.ICachedReport (Crystal Reports' report cache): a
+// component that makes reports for a cache.
+using System;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+
+namespace CrystalDecisions.ReportSource
+{
+	public interface ICachedReport
+	{
+		bool IsCacheable { get; set; }
+		bool ShareDBLogonInfo { get; set; }
+		TimeSpan CacheTimeOut { get; set; }
+		ReportDocument CreateReport();
+		string GetCustomizedCacheKey(RequestContext request);
+	}
+}
