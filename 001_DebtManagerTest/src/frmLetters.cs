@@ -1045,6 +1045,16 @@ namespace DebtManagerTest
 
 		private bool OutputMailMergeData ( string fileName, string directory )
 		{
+			return OutputMailMergeData ( MergeData (), fileName, directory );
+		}
+
+		/// <summary>
+		/// Reads the merge records of this letter's case for its recipients, one row per recipient:
+		/// the case's account fields and the person's name and address (none for the Default
+		/// Borrowers).
+		/// </summary>
+		internal DataSet MergeData ()
+		{
 			// Add the Recipients
 
 			daTempRecipientsTable.InsertCommand.Parameters ["LastUser"].Value = CSession.User.Username;
@@ -1074,8 +1084,15 @@ namespace DebtManagerTest
 			cMyDB.Execute ( scrapCommand );
 			scrapCommand.Dispose();
 
-			
+			return dsMergeData;
+		}
 
+		/// <summary>
+		/// Turns merge records as MergeData reads them into the mail-merge data file fileName in
+		/// directory.
+		/// </summary>
+		internal static bool OutputMailMergeData ( DataSet dsMergeData, string fileName, string directory )
+		{
 			// convert process to the mail merge dataset
 			dsMailMerge dsmm = new dsMailMerge ();
 			// Each recipient row becomes one merge record, and so one letter in the merged output.
@@ -1326,6 +1343,47 @@ namespace DebtManagerTest
 
 			// now that we are ready - prepare for printing.
 
+			printed = PrintLetter ( sourceFile, destinationFile, Adding, chkSave.Checked );
+
+			// The letter and its recipients are recorded only when Word finished and the merge did
+			// not fail. A failed print leaves nothing in the database.
+			if ( Adding )
+			{
+				if ( printed )
+				{
+					if ( chkSave.Checked )
+					{
+						dsLetters1.Letters[0].BeginEdit ();
+						dsLetters1.Letters[0].Filename = lblFilename.Text;
+						dsLetters1.Letters[0].EndEdit();
+					}
+
+					// The letter row must be saved before the recipients, because their LetterID
+					// comes from the ID produced by that insert.
+					base.cmdOK_Click ( sender, e );
+					// add the recipients list
+
+					foreach ( DataRow dr in dsRecipients.Tables[0].Rows )
+						dr["LetterID"] = dsLetters1.Letters.Rows[0]["ID"];
+
+					daRecipients.Update ( dsRecipients, "LetterRecipients" );
+
+				}
+					
+			}
+
+
+		}
+
+		/// <summary>
+		/// Prints sourceFile from a Word instance of its own. With merge set, sourceFile is a letter
+		/// template merged with MailMergeData.rtf in the current directory (see OutputMailMergeData),
+		/// and the merged letters are first saved as destinationFile when save is set. True when Word
+		/// printed and the merge did not fail; every failure has shown its message.
+		/// </summary>
+		internal static bool PrintLetter ( object sourceFile, object destinationFile, bool merge, bool save )
+		{
+			bool printed = false;
 			bool errored = false;
 
 			object missing = System.Reflection.Missing.Value;
@@ -1351,7 +1409,7 @@ namespace DebtManagerTest
 					ref missing, ref missing, ref missing, ref missing, ref missing);
 
 				// Print out if its an add
-				if ( Adding )
+				if ( merge )
 				{
 					// This path must match the file written by OutputMailMergeData. Both use the
 					// current directory and the fixed name MailMergeData.rtf, so each merge
@@ -1378,7 +1436,7 @@ namespace DebtManagerTest
 					outputFile = null;
 					if ( ! errored )
 					{
-						if ( chkSave.Checked )
+						if ( save )
 							wordApp.ActiveDocument.SaveAs ( ref destinationFile, ref missing, ref missing, ref missing, ref missing, ref missing , ref missing, ref missing, ref missing, ref missing, ref missing );
 						// The first argument is Background = false, so PrintOut returns only after
 						// spooling. Closing and quitting straight after does not cut the job
@@ -1417,34 +1475,7 @@ namespace DebtManagerTest
 				}
 			}
 
-			// The letter and its recipients are recorded only when Word finished and the merge did
-			// not fail. A failed print leaves nothing in the database.
-			if ( Adding )
-			{
-				if ( printed && ! errored )
-				{
-					if ( chkSave.Checked )
-					{
-						dsLetters1.Letters[0].BeginEdit ();
-						dsLetters1.Letters[0].Filename = lblFilename.Text;
-						dsLetters1.Letters[0].EndEdit();
-					}
-
-					// The letter row must be saved before the recipients, because their LetterID
-					// comes from the ID produced by that insert.
-					base.cmdOK_Click ( sender, e );
-					// add the recipients list
-
-					foreach ( DataRow dr in dsRecipients.Tables[0].Rows )
-						dr["LetterID"] = dsLetters1.Letters.Rows[0]["ID"];
-
-					daRecipients.Update ( dsRecipients, "LetterRecipients" );
-
-				}
-					
-			}
-
-
+			return printed && ! errored;
 		}
 
 		private void cmdOpenLetter_Click(object sender, System.EventArgs e)
