@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -6,6 +7,46 @@ namespace DebtManagerTest.Tests
 {
 	public class SessionTests
 	{
+		[Fact]
+		public void FirstLaunchAsksForTheMissingSettingsSavesThemAndTheNextStartReadsThem()
+		{
+			TestDb.Create();
+			string letters = Path.Combine(TestDb.Folder, "letters"), saved = Path.Combine(TestDb.Folder, "saved");
+			CSession.DBPath = CSession.LetterPath = CSession.SavePath = CSession.WordAppPath = null;
+			var said = new List<string>();
+			bool okWithoutFolders = true;
+			Ui.OnMessageBox(DialogResult.OK, first =>
+			{
+				said.Add(first);
+				Ui.OnMessageBox(DialogResult.OK, second =>
+				{
+					said.Add(second);
+					Ui.OnDialog<frmConfig>(f =>
+					{
+						Button ok = (Button)f.AcceptButton;
+						Ui.OnCommonDialog(d => ((FolderBrowserDialog)d).SelectedPath = letters);
+						f.cmdLetters.PerformClick();
+						okWithoutFolders = ok.Enabled;
+						Ui.OnCommonDialog(d => ((FolderBrowserDialog)d).SelectedPath = saved);
+						f.cmdSavePath.PerformClick();
+						ok.PerformClick();
+					});
+				});
+			});
+			CSession.GetConfig();
+			Assert.Equal(new[] { "The configuration file for the system cannot be found, the system will now attempt to configure itself.",
+				"The system was unable to obtain all required configuration settings, please provide the remaining settings in the following form." }, said);
+			Assert.False(okWithoutFolders);
+			Assert.True(File.Exists(Path.Combine(TestDb.Folder, "config.xml")));
+
+			CSession.DBPath = CSession.LetterPath = CSession.SavePath = CSession.WordAppPath = null;
+			CSession.GetConfig();
+			Assert.Equal(Path.Combine(TestDb.Folder, "Debt2000NET.mdb"), CSession.DBPath);
+			Assert.Equal(letters, CSession.LetterPath);
+			Assert.Equal(saved, CSession.SavePath);
+			Assert.EndsWith("winword.exe", CSession.WordAppPath);
+		}
+
 		[Fact]
 		public void LogOnChecksThePasswordAndSetsTheRightsOfTheUsersLevel()
 		{

@@ -25,6 +25,20 @@ namespace DebtManagerTest.Tests
 			});
 		}
 
+		/// <summary>
+		/// Answers the next folder or file dialog (under Mono a CommonDialog shows a form of type
+		/// DialogForm, e.g. "Browse For Folder"): <paramref name="fill"/> gets the dialog behind it
+		/// (FolderBrowserDialog, OpenFileDialog ...) to set the choice on, then OK is pressed.
+		/// </summary>
+		public static void OnCommonDialog(Action<CommonDialog> fill)
+		{
+			OnForm(f => f.GetType().Name == "DialogForm", f =>
+			{
+				fill((CommonDialog)f.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+				f.DialogResult = DialogResult.OK;
+			});
+		}
+
 		public static string MessageText(Form box)
 		{
 			System.Reflection.FieldInfo fi = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
