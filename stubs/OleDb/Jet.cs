@@ -1,7 +1,6 @@
 // Stands in for the Microsoft Jet 4.0 OLE DB provider behind System.Data.OleDb: the Jet SQL and the
 // Jet value types the program relies on, carried over to SQLite (Mono.Data.Sqlite).
 using System.Globalization;
-using System.Text;
 
 namespace System.Data.OleDb
 {
@@ -43,7 +42,7 @@ namespace System.Data.OleDb
 				if (e >= 0 && tokens[e] == ")")
 				{
 					s = Match(tokens, e, -1);
-					if (Prev(tokens, s) >= 0 && IsWord(tokens[Prev(tokens, s)])) s = Prev(tokens, s);
+					if (s > 0 && IsWord(tokens[s - 1])) s--;   // a function call name(...)
 				}
 				else
 					while (s > 0 && Prev(tokens, s) > 0 && tokens[Prev(tokens, s)] == ".") s = Prev(tokens, Prev(tokens, s));
@@ -51,7 +50,7 @@ namespace System.Data.OleDb
 				s = Next(tokens, i);
 				e = s;
 				if (s > 0 && tokens[s] == "(") e = Match(tokens, s, 1);
-				else if (s > 0 && IsWord(tokens[s]) && Next(tokens, s) > 0 && tokens[Next(tokens, s)] == "(") e = Match(tokens, Next(tokens, s), 1);
+				else if (s > 0 && IsWord(tokens[s]) && s + 1 < tokens.Count && tokens[s + 1] == "(") e = Match(tokens, s + 1, 1);
 				else
 					while (e > 0 && Next(tokens, e) > 0 && tokens[Next(tokens, e)] == ".") e = Next(tokens, Next(tokens, e));
 				if (s > 0) wrap[s] = e;
