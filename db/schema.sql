@@ -28,7 +28,8 @@ CREATE TABLE Users (
 );
 
 CREATE TABLE UserLevelLookup (
-    ID          TINYINT PRIMARY KEY,                 -- joined to Users.UserLevel (frmUsers.cs:197)
+    ID          INTEGER PRIMARY KEY,                 -- joined to Users.UserLevel (frmUsers.cs:197); Int32 like the
+                                                     -- SecurityLevels and LookupDefinitions levels the level combos select
     Description VARCHAR(50) COLLATE NOCASE,
     LastUpdated DATETIME,
     LastUser    VARCHAR(12),
@@ -615,7 +616,8 @@ INSERT INTO LookupDefinitions VALUES
  ('PossessionOrder', 'PossessionOrderLookup', NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Order Code',  'Possession Order', NULL,            NULL,   NULL, 12, 50, 0),
  ('PropertyType',    'PropertyTypeLookup',    NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Code',        'Property Type',    NULL,            NULL,   NULL, 1,  50, 0),
  ('Title',           'TitleLookup',           NULL, NULL, 0, 1, NULL,          1, 2, NULL, NULL,          'Title',            NULL,            NULL,   NULL, 0,  5,  0),
- ('ValuationType',   'ValuationTypeLookup',   NULL, NULL, 0, 2, NULL,          0, 3, NULL, 'Code',        'Valuation Type',   NULL,            NULL,   NULL, 1,  50, 0);
+ ('ValuationType',   'ValuationTypeLookup',   NULL, NULL, 0, 2, NULL,          0, 3, NULL, 'Code',        'Valuation Type',   NULL,            NULL,   NULL, 1,  50, 0),
+ ('UserLevel',       'UserLevelLookup',       NULL, NULL, 0, 3, NULL,          0, 3, NULL, 'Level',       'Description',      NULL,            NULL,   NULL, 3,  50, 0);
 
 
 -- Where each lookup's values are stored (used when a value is deleted/replaced).
