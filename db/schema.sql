@@ -374,12 +374,12 @@ CREATE TABLE MarketPriceHistory (        -- frmMarketPriceHistory missing; MainF
 CREATE TABLE Diary (
     ID           INTEGER PRIMARY KEY AUTOINCREMENT,
     ActionDate   DATETIME,
-    ActionType   INTEGER,                -- = ActionTypeLookup.ID
+    ActionType   INTEGER NOT NULL CHECK (ActionType > 0),   -- = ActionTypeLookup.ID; a new entry holds 0 until one is chosen (frmDiarise.cs:130)
     CaseID       INTEGER,                -- NULL = not linked to a case (frmDiarise.cs:401)
     UserID       INTEGER,                -- NULL = all users (frmDiarise.cs:396)
     Completed    BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- "Completed = false" CDiary.cs:21
     DateActioned DATETIME,
-    Description  VARCHAR(255),
+    Description  VARCHAR(255) NOT NULL CHECK (Description <> ''),   -- required: frmDiarise/frmCompleteDiary show the refusal
     Notes        TEXT,
     Created      DATETIME,
     CreateUser   VARCHAR(12),
