@@ -1045,16 +1045,6 @@ namespace DebtManagerTest
 
 		private bool OutputMailMergeData ( string fileName, string directory )
 		{
-			return OutputMailMergeData ( MergeData (), fileName, directory );
-		}
-
-		/// <summary>
-		/// Reads the merge records of this letter's case for its recipients, one row per recipient:
-		/// the case's account fields and the person's name and address (none for the Default
-		/// Borrowers).
-		/// </summary>
-		internal DataSet MergeData ()
-		{
 			// Add the Recipients
 
 			daTempRecipientsTable.InsertCommand.Parameters ["LastUser"].Value = CSession.User.Username;
@@ -1084,12 +1074,13 @@ namespace DebtManagerTest
 			cMyDB.Execute ( scrapCommand );
 			scrapCommand.Dispose();
 
-			return dsMergeData;
+			return OutputMailMergeData ( dsMergeData, fileName, directory );
 		}
 
 		/// <summary>
-		/// Turns merge records as MergeData reads them into the mail-merge data file fileName in
-		/// directory.
+		/// Writes the merge records (rows with the columns cmdMergeData selects: the case's
+		/// account fields and, unless PersonID is null for the Default Borrowers, the person's)
+		/// as the mail-merge data file fileName in directory, one merge record a row.
 		/// </summary>
 		internal static bool OutputMailMergeData ( DataSet dsMergeData, string fileName, string directory )
 		{
