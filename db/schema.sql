@@ -456,7 +456,7 @@ CREATE TABLE Valuations (                -- frmValuations.cs:374-446
     LastUser       VARCHAR(12)
 );
 
-CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28 (frmHoldCodes missing)
+CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     HoldCode    VARCHAR(10),             -- = HoldCodeLookup.ID
@@ -468,7 +468,7 @@ CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28 (frmHoldCo
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21 (frmSecondCharges missing)
+CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     CompanyName VARCHAR(10),             -- = Companies.ShortName
@@ -478,7 +478,7 @@ CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21 (frmS
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE Visits (                    -- VisitListManager.cs:21 (frmVisits missing)
+CREATE TABLE Visits (                    -- VisitListManager.cs:21
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     VisitDate   DATETIME,
@@ -490,7 +490,7 @@ CREATE TABLE Visits (                    -- VisitListManager.cs:21 (frmVisits mi
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26 (frmInvestmentAccounts missing)
+CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26
     ID            INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID        INTEGER,
     AccountNumber VARCHAR(50),
@@ -502,11 +502,11 @@ CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26 (
     LastUser      VARCHAR(12)
 );
 
-CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25 (frmInvoices missing)
+CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25
     ID            INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID        INTEGER,
     InvoiceDate   DATETIME,
-    InvoiceSource VARCHAR(10),           -- probably Companies.ShortName (ValidForInvoiceSource)
+    InvoiceSource VARCHAR(10),           -- = Companies.ShortName (ValidForInvoiceSource)
     InvoiceType   VARCHAR(50),
     Amount        CURRENCY,
     DatePaid      DATETIME,
@@ -516,7 +516,7 @@ CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25 (frmInvoice
     LastUser      VARCHAR(12)
 );
 
-CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs:27 (frmAssociatedCosts missing)
+CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs:27
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     [Date]      DATETIME,                -- bracketed in the code
@@ -615,7 +615,8 @@ INSERT INTO LookupDefinitions VALUES
  ('PossessionOrder', 'PossessionOrderLookup', NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Order Code',  'Possession Order', NULL,            NULL,   NULL, 12, 50, 0),
  ('PropertyType',    'PropertyTypeLookup',    NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Code',        'Property Type',    NULL,            NULL,   NULL, 1,  50, 0),
  ('Title',           'TitleLookup',           NULL, NULL, 0, 1, NULL,          1, 2, NULL, NULL,          'Title',            NULL,            NULL,   NULL, 0,  5,  0),
- ('ValuationType',   'ValuationTypeLookup',   NULL, NULL, 0, 2, NULL,          0, 3, NULL, 'Code',        'Valuation Type',   NULL,            NULL,   NULL, 1,  50, 0);
+ ('ValuationType',   'ValuationTypeLookup',   NULL, NULL, 0, 2, NULL,          0, 3, NULL, 'Code',        'Valuation Type',   NULL,            NULL,   NULL, 1,  50, 0),
+ ('HoldCode',        'HoldCodeLookup',        NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Hold Code',   'Description',      NULL,            NULL,   NULL, 10, 50, 0);
 
 
 -- Where each lookup's values are stored (used when a value is deleted/replaced).
@@ -638,7 +639,8 @@ INSERT INTO LookupFields (LookupID, TableName, FieldName) VALUES
  ('PossessionOrder', 'Cases',         'PossessionOrder'),
  ('PropertyType',    'Cases',         'PropertyType'),
  ('Title',           'People',        'Title'),
- ('ValuationType',   'Valuations',    'ValuationType');
+ ('ValuationType',   'Valuations',    'ValuationType'),
+ ('HoldCode',        'HoldCodes',     'HoldCode');
 
 -- Lookup values the code itself depends on (descriptions are placeholders).
 INSERT INTO PersonTypeLookup (ID, Description, LastUpdated, LastUser, Created, CreateUser) VALUES

@@ -146,7 +146,7 @@ namespace DebtManagerTest
 			//
 			// cboHoldCode
 			//
-			this.cboHoldCode.AllowUpdates = false;
+			this.cboHoldCode.AllowUpdates = true;
 			this.cboHoldCode.ComboValue = null;
 			this.cboHoldCode.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.dsHoldCodes1, "HoldCodes.HoldCode"));
 			this.cboHoldCode.DataBound = true;
