@@ -457,7 +457,7 @@ CREATE TABLE Valuations (                -- frmValuations.cs:374-446
     LastUser       VARCHAR(12)
 );
 
-CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28 (frmHoldCodes missing)
+CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     HoldCode    VARCHAR(10),             -- = HoldCodeLookup.ID
@@ -469,7 +469,7 @@ CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28 (frmHoldCo
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21 (frmSecondCharges missing)
+CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     CompanyName VARCHAR(10),             -- = Companies.ShortName
@@ -479,7 +479,7 @@ CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21 (frmS
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE Visits (                    -- VisitListManager.cs:21 (frmVisits missing)
+CREATE TABLE Visits (                    -- VisitListManager.cs:21
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     VisitDate   DATETIME,
@@ -491,7 +491,7 @@ CREATE TABLE Visits (                    -- VisitListManager.cs:21 (frmVisits mi
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26 (frmInvestmentAccounts missing)
+CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26
     ID            INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID        INTEGER,
     AccountNumber VARCHAR(50),
@@ -503,11 +503,11 @@ CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26 (
     LastUser      VARCHAR(12)
 );
 
-CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25 (frmInvoices missing)
+CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25
     ID            INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID        INTEGER,
     InvoiceDate   DATETIME,
-    InvoiceSource VARCHAR(10),           -- probably Companies.ShortName (ValidForInvoiceSource)
+    InvoiceSource VARCHAR(10),           -- = Companies.ShortName (ValidForInvoiceSource)
     InvoiceType   VARCHAR(50),
     Amount        CURRENCY,
     DatePaid      DATETIME,
@@ -517,7 +517,7 @@ CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25 (frmInvoice
     LastUser      VARCHAR(12)
 );
 
-CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs:27 (frmAssociatedCosts missing)
+CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs:27
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     [Date]      DATETIME,                -- bracketed in the code
@@ -617,7 +617,8 @@ INSERT INTO LookupDefinitions VALUES
  ('PropertyType',    'PropertyTypeLookup',    NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Code',        'Property Type',    NULL,            NULL,   NULL, 1,  50, 0),
  ('Title',           'TitleLookup',           NULL, NULL, 0, 1, NULL,          1, 2, NULL, NULL,          'Title',            NULL,            NULL,   NULL, 0,  5,  0),
  ('ValuationType',   'ValuationTypeLookup',   NULL, NULL, 0, 2, NULL,          0, 3, NULL, 'Code',        'Valuation Type',   NULL,            NULL,   NULL, 1,  50, 0),
- ('UserLevel',       'UserLevelLookup',       NULL, NULL, 0, 3, NULL,          0, 3, NULL, 'Level',       'Description',      NULL,            NULL,   NULL, 3,  50, 0);
+ ('UserLevel',       'UserLevelLookup',       NULL, NULL, 0, 3, NULL,          0, 3, NULL, 'Level',       'Description',      NULL,            NULL,   NULL, 3,  50, 0),
+ ('HoldCode',        'HoldCodeLookup',        NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Hold Code',   'Description',      NULL,            NULL,   NULL, 10, 50, 0);
 
 
 -- Where each lookup's values are stored (used when a value is deleted/replaced).
@@ -640,7 +641,8 @@ INSERT INTO LookupFields (LookupID, TableName, FieldName) VALUES
  ('PossessionOrder', 'Cases',         'PossessionOrder'),
  ('PropertyType',    'Cases',         'PropertyType'),
  ('Title',           'People',        'Title'),
- ('ValuationType',   'Valuations',    'ValuationType');
+ ('ValuationType',   'Valuations',    'ValuationType'),
+ ('HoldCode',        'HoldCodes',     'HoldCode');
 
 -- Lookup values the code itself depends on (descriptions are placeholders).
 INSERT INTO PersonTypeLookup (ID, Description, LastUpdated, LastUser, Created, CreateUser) VALUES

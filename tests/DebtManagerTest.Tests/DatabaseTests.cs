@@ -96,7 +96,7 @@ namespace DebtManagerTest.Tests
 		public void IdentityAnswersForTheInsertsOfItsOwnConnection()
 		{
 			TestDb.Create();
-			DbCommand a = Command("Insert Into Diary (Description) Values ('a')"), b = Command("Insert Into Diary (Description) Values ('b')");
+			DbCommand a = Command("Insert Into Diary (Description, ActionType) Values ('a', 1)"), b = Command("Insert Into Diary (Description, ActionType) Values ('b', 1)");
 			a.Connection.Open();
 			b.Connection.Open();
 			a.ExecuteNonQuery();
