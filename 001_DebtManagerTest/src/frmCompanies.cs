@@ -563,7 +563,8 @@ namespace DebtManagerTest
 			{
 				foreach(DataRow dr in fields)
 				{
-					OleDbCommand cmd = new OleDbCommand("UPDATE " + dr["TableName"] + " SET " + dr["FieldName"] + " = ?, LastUpdated = ?, LastUser = ? WHERE " + dr["FieldName"] + " = ?", cnn, trn);
+					OleDbCommand cmd = new OleDbCommand("UPDATE " + dr["TableName"] + " SET " + dr["FieldName"] + " = ?, LastUpdated = ?, LastUser = ? WHERE " + dr["FieldName"] + " = ?", cnn);
+					cmd.Transaction = trn;
 					cmd.Parameters.Add(CUtil.NewParam("NewName", OleDbType.VarWChar, newName));
 					cmd.Parameters.Add(CUtil.NewParam("LastUpdated", OleDbType.Date, DateTime.Now));
 					cmd.Parameters.Add(CUtil.NewParam("LastUser", OleDbType.VarWChar, user));

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Data;
 
 namespace DebtManagerTest
 {
@@ -177,7 +176,11 @@ namespace DebtManagerTest
 			dsUsers.UsersRow _User = users.Users[0];
 			txtUserName.Text = _User.IsUserNameNull() ? "" : _User.UserName;
 			if(_User.IsUserLevelNull())
+			{
+				// Under Mono a bound list moved to -1 first goes to its first item, then stays at -1.
 				cboUserLevel.SelectedIndex = -1;
+				cboUserLevel.SelectedIndex = -1;
+			}
 			else
 				cboUserLevel.SelectedValue = _User.UserLevel;
 			txtPassword.Text = _User["Password"] + "";

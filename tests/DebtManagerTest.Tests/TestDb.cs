@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DebtManagerTest.Tests
@@ -38,6 +39,9 @@ namespace DebtManagerTest.Tests
 			CSession.AlwaysSave = false;
 			CSession.DisallowEdits = false;
 			cMyDB.Initialise();
+			// Caches that would outlive the database: the lookup definitions and the companies' adapter.
+			typeof(LookupDataManager).GetField("loaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+			typeof(CCompanies).GetField("mDaCompanies", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			LogOn(1, "");
 			return db;
 		}

@@ -376,8 +376,9 @@ namespace DebtManagerTest.LookupComboObjects
                         try
                         {
                             result = null; 
-                            if(dt.Rows[this.SelectedIndex][lc.DuplicateKeyField, DataRowVersion.Original] != 
-                                dt.Rows[this.SelectedIndex][lc.DuplicateKeyField, DataRowVersion.Proposed])
+                            // The key typed in the form (what the update below writes) against the key loaded.
+                            if(Convert.ToString(dt.Rows[this.SelectedIndex][lc.DuplicateKeyField, DataRowVersion.Original]) != 
+                                (lc.DuplicateKeyField == "ID" ? frm1.txtID.Text : frm1.txtDescription.Text))
                                 result = cMyDB.GetResult(lc.GetDuplicateCheckSQL(frm1.txtID.Text, frm1.txtDescription.Text)); 
                             if(result == null)
                             {
@@ -669,7 +670,7 @@ namespace DebtManagerTest.LookupComboObjects
         public bool VerifySelectedValue()
         {
             if(base.SelectedValue != null && this.Text != null )
-                return !cMyDB.IsEmpty(lc.GetCheckUpdateDateSQL((string)base.SelectedValue, this.Text));
+                return !cMyDB.IsEmpty(lc.GetCheckUpdateDateSQL(Convert.ToString(base.SelectedValue), this.Text));
             else
                 return false;
         }
