@@ -35,9 +35,14 @@ namespace Crownwood.Magic.Menus
 				MenuItems.Fill(strip.Items, commands, delegate { }, c => { chosen = c; strip.Close(); });
 				if (strip.Items.Count == 0) return null;
 				ContextMenuStrip outer = Tracking;
+				StripKeys keys = new StripKeys(strip);
 				Tracking = strip;
+				Application.AddMessageFilter(keys);
 				try
 				{
+					// Called from a mouse handler, the control clicked still holds the mouse,
+					// which would keep the menu from being clicked.
+					foreach (Form f in Application.OpenForms) ReleaseMouse(f);
 					strip.Show(screenPos);
 					while (strip.Visible)
 					{
@@ -47,11 +52,18 @@ namespace Crownwood.Magic.Menus
 				}
 				finally
 				{
+					Application.RemoveMessageFilter(keys);
 					Tracking = outer;
 				}
 			}
 			if (chosen != null) chosen.OnClick();
 			return chosen;
+		}
+
+		static void ReleaseMouse(Control control)
+		{
+			if (control.Capture) control.Capture = false;
+			foreach (Control child in control.Controls) ReleaseMouse(child);
 		}
 	}
 }
