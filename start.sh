@@ -14,6 +14,7 @@ if [ ! -f "$exe" ]; then
 	echo "start.sh: $exe was not built (the program builds as an .exe once MainForm is in the build)" >&2
 	exit 1
 fi
+bash printer.sh >/dev/null 2>&1 || true
 mkdir -p run/letters run/saved
 [ -f run/Debt2000NET.mdb ] || sqlite3 run/Debt2000NET.mdb < db/schema.sql
 cd run
