@@ -129,10 +129,17 @@ namespace DebtManagerTest
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Lookup Security";
+			this.Load += new System.EventHandler(this.frmLookupSettings_Load);
 			this.ResumeLayout(false);
 
 		}
 		#endregion
+
+		private void frmLookupSettings_Load(object sender, System.EventArgs e)
+		{
+			if(lstLookups.Items.Count > 0)
+				lstLookups.SelectedIndex = 0;
+		}
 
 		/// <summary>
 		/// Keeps the settings shown for the list being left, then shows those of the list chosen.
