@@ -529,20 +529,30 @@ CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs:27
     LastUser    VARCHAR(12)
 );
 
--- Referenced only by "Select Count(ID) From X Where CaseID = ?" (002/MainForm.2.cs:23,24,27,49);
--- every other column is unknown (EndowmentListManager/OfferListManager/MarketingReportListManager missing).
-CREATE TABLE EndowmentPolicies (
-    ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
+CREATE TABLE EndowmentPolicies (         -- EndowmentListManager, frmEndowments
+    ID           INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID       INTEGER,
+    Company      VARCHAR(10),            -- Companies.ShortName (ValidForEndowmentCompany)
+    PolicyNumber VARCHAR(50),
+    PolicyValue  CURRENCY,
     Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
 );
-CREATE TABLE Offers (
-    ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
+CREATE TABLE Offers (                    -- OfferListManager, frmOffers
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    OfferDate   DATETIME,
+    Amount      CURRENCY,
     Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
 );
-CREATE TABLE MarketingReports (
-    ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
+CREATE TABLE MarketingReports (          -- MarketingReportListManager, frmMarketingReports
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    CaseID      INTEGER,
+    ReportDate  DATETIME,
+    Comments    TEXT,
     Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
 );
+-- Referenced only by "Select Count(ID) From BudgetPlanners Where CaseID = ?" (002/MainForm.2.cs:49):
+-- the tree shows the count and has no list or form for it.
 CREATE TABLE BudgetPlanners (
     ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
     Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
@@ -579,6 +589,12 @@ CREATE TABLE PaymentAgreementPayments (  -- dsPaymentAgreements.cs:905-934, rela
     LastUpdated        DATETIME,
     LastUser           VARCHAR(12)
 );
+-- The relation's cascade (SQLite enforces REFERENCES only with foreign_keys on): deleting an
+-- agreement (DebtBaseForm.Delete loads only the agreement) deletes its payments.
+CREATE TRIGGER PaymentAgreementsDelete AFTER DELETE ON PaymentAgreements
+BEGIN
+    DELETE FROM PaymentAgreementPayments WHERE PaymentAgreementID = OLD.ID;
+END;
 
 -- =====================================================================================
 -- Start-up rows

@@ -261,8 +261,6 @@ namespace DebtManagerTest
 			// grdPayments
 			//
 			this.grdPayments.CaptionVisible = false;
-			this.grdPayments.DataMember = "PaymentAgreements.PaymentAgreementsPaymentAgreementPayments";
-			this.grdPayments.DataSource = this.dsPaymentAgreements1;
 			this.grdPayments.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.grdPayments.HeaderForeColor = System.Drawing.SystemColors.ControlText;
 			this.grdPayments.Name = "grdPayments";
@@ -441,6 +439,7 @@ namespace DebtManagerTest
 				this.cmdCancel});
 			this.Name = "frmPaymentAgreements";
 			this.Text = "Payment Agreement Details";
+			this.Load += new System.EventHandler(this.frmPaymentAgreements_Load);
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
 			this.tabPayments.ResumeLayout(false);
@@ -454,9 +453,18 @@ namespace DebtManagerTest
 		public override void AddNew(int CaseID)
 		{
 			// The base call creates the row; the date picker needs a date to show, so today is
-			// the default.
+			// the default, and a check box needs true or false.
 			base.AddNew (CaseID);
 			dsPaymentAgreements1.Tables["PaymentAgreements"].Rows[0]["EffectiveDate"] = System.DateTime.Today;
+			dsPaymentAgreements1.Tables["PaymentAgreements"].Rows[0]["IncludingRegularPayment"] = false;
+		}
+
+		/// <summary>
+		/// The grid shows the payments of the agreement row, so it is bound once that row is there.
+		/// </summary>
+		private void frmPaymentAgreements_Load(object sender, System.EventArgs e)
+		{
+			grdPayments.SetDataBinding(dsPaymentAgreements1, "PaymentAgreements.PaymentAgreementsPaymentAgreementPayments");
 		}
 
 		/// <summary>
