@@ -120,11 +120,12 @@ namespace DebtManagerTest
 		{
 			DebtManagerTest.frmDiarise f	= new DebtManagerTest.frmDiarise();
 			// The finally block disposes the form and raises DiaryUpdated even if PrepForEdit or
-			// the dialog throws, so listeners still refresh.
+			// the dialog throws, so listeners still refresh. PrepForEdit closes (disposes) the form
+			// when the entry is gone, and then it is not shown.
 			try
 			{
 				f.PrepForEdit(DiaryID);
-				f.ShowDialog();
+				if(!f.IsDisposed) f.ShowDialog();
 			}
 			finally
 			{
@@ -172,7 +173,7 @@ namespace DebtManagerTest
 			try
 			{
 				f.PrepForEdit(DiaryID);
-				f.ShowDialog();	
+				if(!f.IsDisposed) f.ShowDialog();	
 			}
 			finally
 			{

@@ -194,6 +194,46 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Fact]
+		public void AnEntryChangedOrDeletedByAnotherUserMeanwhileIsNotLostOrOverwrittenUnasked()
+		{
+			Fresh();
+			int call = ActionType("Phone call", "1");
+			int gone = Entry(call, "Gone", null, 1, DateTime.Today);
+			int mine = Entry(call, "Mine", null, 1, DateTime.Today);
+			int theirs = Entry(call, "Theirs", null, 1, DateTime.Today);
+			using (Form form = new Form())
+			{
+				DiaryListView lv = new DiaryListView();
+				lv.PendingEntriesOnly = true;
+				form.Controls.Add(lv);
+				form.Show();
+				lv.GetData();
+				cMyDB.Execute("Delete From Diary Where ID = " + gone);
+				var said = new List<string>();
+				Ui.OnMessageBox(DialogResult.OK, said.Add);
+				Pick("&Edit Entry");
+				RightClick(lv, Middle(Item(lv, gone)));
+				Assert.Equal(new[] { "The item selected cannot be displayed, it has been deleted by another user." }, said);
+				Assert.Equal(new[] { mine, theirs }, lv.Items.Cast<ListViewItem>().Select(i => (int)i.Tag).OrderBy(i => i));
+			}
+
+			foreach (string answer in new[] { "cmdSave", "cmdCancel" })
+			{
+				int id = answer == "cmdSave" ? mine : theirs;
+				Ui.OnDialog<frmCompleteDiary>(f =>
+				{
+					cMyDB.Execute("Update Diary Set Notes = 'changed', LastUpdated = '2020-01-02 03:04:05.000' Where ID = " + id);
+					Ui.OnDialog<RecordConflict>(c => ((Button)Find(c, answer)).PerformClick());
+					FillAndOk(f, null, "Done");
+				});
+				CDiary.CompleteDiary(id);
+			}
+			var rows = TestDb.Rows("Select Completed, Description, Notes From Diary Where ID In (" + mine + ", " + theirs + ") Order By ID").Rows;
+			Assert.Equal(new object[] { true, "Done", DBNull.Value }, rows[0].ItemArray);
+			Assert.Equal(new object[] { false, "Theirs", "changed" }, rows[1].ItemArray);
+		}
+
+		[Fact]
 		public void TheCaseListFollowsTheOpenCaseAndChangesMadeElsewhere()
 		{
 			Fresh();
