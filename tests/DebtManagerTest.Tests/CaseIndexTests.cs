@@ -61,7 +61,7 @@ namespace DebtManagerTest.Tests
 		/// </summary>
 		void Cases()
 		{
-			DiaryTests.Fresh();
+			TestDb.Create();
 			a1 = Case("A0001", ", PropertyAddress, PropertyPostCode, Degree, PossessionDate", ", '1 High St\r\nLeeds\r\nYorkshire', 'LS1 4AB', 2, '2023-03-05 00:00:00.000'");
 			a2 = Case("A0002", ", PropertyAddress, PropertyPostCode, Degree", ", '2 Low Rd\r\nLeeds\r\nYorkshire', 'LS1 5CD', 2");
 			a3 = Case("A0003", ", Archived", ", 1");

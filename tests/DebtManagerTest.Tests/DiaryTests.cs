@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using Crownwood.Magic.Menus;
 using DebtManagerTest.InterfaceComponents;
 using static DebtManagerTest.Tests.CaseIndexTests;
 using Xunit;
@@ -13,17 +11,6 @@ namespace DebtManagerTest.Tests
 {
 	public class DiaryTests
 	{
-		/// <summary>
-		/// A fresh database. CDiary keeps its adapters (with the connection of the database it first
-		/// met) and its listeners for the life of the program; here one program meets many databases.
-		/// </summary>
-		internal static void Fresh()
-		{
-			TestDb.Create();
-			foreach (FieldInfo f in typeof(CDiary).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
-				f.SetValue(null, null);
-		}
-
 		static int ActionType(string description, string picture)
 		{
 			cMyDB.Execute("Insert Into ActionTypeLookup (Description, PictureType) Values ('" + description + "', '" + picture + "')");
@@ -66,7 +53,7 @@ namespace DebtManagerTest.Tests
 		[Fact]
 		public void DiariseSavesAnActionForACaseAndUserOrForNoCaseAndAllUsers()
 		{
-			Fresh();
+			TestDb.Create();
 			int call = ActionType("Phone call", "2");
 			int a = Case("A0001");
 			Case("A0002");
@@ -98,7 +85,7 @@ namespace DebtManagerTest.Tests
 		[Fact]
 		public void AnEntryWithoutDescriptionOrActionTypeIsRefused()
 		{
-			Fresh();
+			TestDb.Create();
 			int call = ActionType("Phone call", "2");
 			var said = new List<string>();
 			Ui.OnDialog<frmDiarise>(f =>
@@ -123,7 +110,7 @@ namespace DebtManagerTest.Tests
 		[Fact]
 		public void AJournalEntryIsSavedDoneTodayWithOrWithoutACase()
 		{
-			Fresh();
+			TestDb.Create();
 			int visit = ActionType("Visit", "4");
 			int a = Case("A0001");
 
@@ -147,7 +134,7 @@ namespace DebtManagerTest.Tests
 		[Fact]
 		public void TheMainListShowsTheDueEntriesOfTheUserAndOfAllAndItsMenuCompletesAndDeletesThem()
 		{
-			Fresh();
+			TestDb.Create();
 			int call = ActionType("Phone call", "3");
 			int a = Case("A0001");
 			int mine = Entry(call, "Ring the borrower", a, 1, DateTime.Today);
@@ -196,7 +183,7 @@ namespace DebtManagerTest.Tests
 		[Fact]
 		public void AnEntryChangedOrDeletedByAnotherUserMeanwhileIsNotLostOrOverwrittenUnasked()
 		{
-			Fresh();
+			TestDb.Create();
 			int call = ActionType("Phone call", "1");
 			int gone = Entry(call, "Gone", null, 1, DateTime.Today);
 			int mine = Entry(call, "Mine", null, 1, DateTime.Today);
@@ -236,7 +223,7 @@ namespace DebtManagerTest.Tests
 		[Fact]
 		public void TheCaseListFollowsTheOpenCaseAndChangesMadeElsewhere()
 		{
-			Fresh();
+			TestDb.Create();
 			int call = ActionType("Phone call", "1");
 			int a = Case("A0001"), b = Case("A0002");
 			int due = Entry(call, "Ring", a, 1, DateTime.Today.AddDays(5));

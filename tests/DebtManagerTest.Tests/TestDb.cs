@@ -42,6 +42,8 @@ namespace DebtManagerTest.Tests
 			// Caches that would outlive the database: the lookup definitions and the companies' adapter.
 			typeof(LookupDataManager).GetField("loaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 			typeof(CCompanies).GetField("mDaCompanies", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			// CDiary's adapters (made with the connection of the database they first met) and its listeners.
+			foreach (FieldInfo f in typeof(CDiary).GetFields(BindingFlags.NonPublic | BindingFlags.Static)) f.SetValue(null, null);
 			LogOn(1, "");
 			return db;
 		}
