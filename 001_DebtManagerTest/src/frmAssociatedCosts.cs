@@ -73,12 +73,6 @@ namespace DebtManagerTest
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblDate = new System.Windows.Forms.Label();
-			this.dtpDate = new System.Windows.Forms.DateTimePicker();
-			this.lblAmount = new System.Windows.Forms.Label();
-			this.txtAmount = new System.Windows.Forms.TextBox();
-			this.lblComments = new System.Windows.Forms.Label();
-			this.txtComments = new System.Windows.Forms.TextBox();
 			this.dsAssociatedCosts1 = new System.Data.DataSet();
 			this.dtAssociatedCosts = new System.Data.DataTable();
 			this.colLastUser = new System.Data.DataColumn();
@@ -90,6 +84,12 @@ namespace DebtManagerTest
 			this.colComments = new System.Data.DataColumn();
 			this.colCaseID = new System.Data.DataColumn();
 			this.colAmount = new System.Data.DataColumn();
+			this.lblDate = new System.Windows.Forms.Label();
+			this.dtpDate = new System.Windows.Forms.DateTimePicker();
+			this.lblAmount = new System.Windows.Forms.Label();
+			this.txtAmount = new System.Windows.Forms.TextBox();
+			this.lblComments = new System.Windows.Forms.Label();
+			this.txtComments = new System.Windows.Forms.TextBox();
 			this.daAssociatedCosts = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
@@ -97,8 +97,6 @@ namespace DebtManagerTest
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.tabControl1.SuspendLayout();
 			this.tabGeneral.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dsAssociatedCosts1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtAssociatedCosts)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabControl1
@@ -132,62 +130,6 @@ namespace DebtManagerTest
 			//
 			this.cmdCancel.Location = new System.Drawing.Point(250, 185);
 			this.cmdCancel.Visible = true;
-			//
-			// lblDate
-			//
-			this.lblDate.Location = new System.Drawing.Point(12, 13);
-			this.lblDate.Name = "lblDate";
-			this.lblDate.Size = new System.Drawing.Size(100, 16);
-			this.lblDate.TabIndex = 0;
-			this.lblDate.Text = "Date";
-			this.lblDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// dtpDate
-			//
-			this.dtpDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.dsAssociatedCosts1, "AssociatedCosts.Date"));
-			this.dtpDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-			this.dtpDate.Location = new System.Drawing.Point(134, 12);
-			this.dtpDate.Name = "dtpDate";
-			this.dtpDate.Size = new System.Drawing.Size(131, 20);
-			this.dtpDate.TabIndex = 1;
-			//
-			// lblAmount
-			//
-			this.lblAmount.Location = new System.Drawing.Point(12, 37);
-			this.lblAmount.Name = "lblAmount";
-			this.lblAmount.Size = new System.Drawing.Size(100, 16);
-			this.lblAmount.TabIndex = 2;
-			this.lblAmount.Text = "Amount";
-			this.lblAmount.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// txtAmount
-			//
-			this.txtAmount.Location = new System.Drawing.Point(134, 36);
-			this.txtAmount.Name = "txtAmount";
-			this.txtAmount.Size = new System.Drawing.Size(113, 20);
-			this.txtAmount.TabIndex = 3;
-			this.txtAmount.Text = "";
-			this.txtAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			//
-			// lblComments
-			//
-			this.lblComments.Location = new System.Drawing.Point(12, 61);
-			this.lblComments.Name = "lblComments";
-			this.lblComments.Size = new System.Drawing.Size(100, 16);
-			this.lblComments.TabIndex = 4;
-			this.lblComments.Text = "Comments";
-			this.lblComments.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// txtComments
-			//
-			this.txtComments.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsAssociatedCosts1, "AssociatedCosts.Comments"));
-			this.txtComments.Location = new System.Drawing.Point(134, 60);
-			this.txtComments.Multiline = true;
-			this.txtComments.Name = "txtComments";
-			this.txtComments.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.txtComments.Size = new System.Drawing.Size(190, 80);
-			this.txtComments.TabIndex = 5;
-			this.txtComments.Text = "";
 			//
 			// dsAssociatedCosts1
 			//
@@ -251,6 +193,62 @@ namespace DebtManagerTest
 			//
 			this.colAmount.ColumnName = "Amount";
 			this.colAmount.DataType = typeof(decimal);
+			//
+			// lblDate
+			//
+			this.lblDate.Location = new System.Drawing.Point(12, 13);
+			this.lblDate.Name = "lblDate";
+			this.lblDate.Size = new System.Drawing.Size(100, 16);
+			this.lblDate.TabIndex = 0;
+			this.lblDate.Text = "Date";
+			this.lblDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// dtpDate
+			//
+			this.dtpDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.dsAssociatedCosts1, "AssociatedCosts.Date"));
+			this.dtpDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtpDate.Location = new System.Drawing.Point(134, 12);
+			this.dtpDate.Name = "dtpDate";
+			this.dtpDate.Size = new System.Drawing.Size(131, 20);
+			this.dtpDate.TabIndex = 1;
+			//
+			// lblAmount
+			//
+			this.lblAmount.Location = new System.Drawing.Point(12, 37);
+			this.lblAmount.Name = "lblAmount";
+			this.lblAmount.Size = new System.Drawing.Size(100, 16);
+			this.lblAmount.TabIndex = 2;
+			this.lblAmount.Text = "Amount";
+			this.lblAmount.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// txtAmount
+			//
+			this.txtAmount.Location = new System.Drawing.Point(134, 36);
+			this.txtAmount.Name = "txtAmount";
+			this.txtAmount.Size = new System.Drawing.Size(113, 20);
+			this.txtAmount.TabIndex = 3;
+			this.txtAmount.Text = "";
+			this.txtAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			//
+			// lblComments
+			//
+			this.lblComments.Location = new System.Drawing.Point(12, 61);
+			this.lblComments.Name = "lblComments";
+			this.lblComments.Size = new System.Drawing.Size(100, 16);
+			this.lblComments.TabIndex = 4;
+			this.lblComments.Text = "Comments";
+			this.lblComments.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// txtComments
+			//
+			this.txtComments.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsAssociatedCosts1, "AssociatedCosts.Comments"));
+			this.txtComments.Location = new System.Drawing.Point(134, 60);
+			this.txtComments.Multiline = true;
+			this.txtComments.Name = "txtComments";
+			this.txtComments.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.txtComments.Size = new System.Drawing.Size(190, 80);
+			this.txtComments.TabIndex = 5;
+			this.txtComments.Text = "";
 			//
 			// daAssociatedCosts
 			//
@@ -327,8 +325,6 @@ namespace DebtManagerTest
 			this.Text = "Associated Cost Details";
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.dsAssociatedCosts1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtAssociatedCosts)).EndInit();
 			this.ResumeLayout(false);
 
 		}

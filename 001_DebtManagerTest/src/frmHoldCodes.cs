@@ -75,12 +75,6 @@ namespace DebtManagerTest
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblHoldCode = new System.Windows.Forms.Label();
-			this.cboHoldCode = new DebtManagerTest.LookupComboObjects.LookupCombo();
-			this.lblDateSet = new System.Windows.Forms.Label();
-			this.dtpDateSet = new System.Windows.Forms.DateTimePicker();
-			this.lblUser = new System.Windows.Forms.Label();
-			this.txtUser = new System.Windows.Forms.TextBox();
 			this.dsHoldCodes1 = new System.Data.DataSet();
 			this.dtHoldCodes = new System.Data.DataTable();
 			this.colUser = new System.Data.DataColumn();
@@ -92,6 +86,12 @@ namespace DebtManagerTest
 			this.colCreateUser = new System.Data.DataColumn();
 			this.colCreated = new System.Data.DataColumn();
 			this.colCaseID = new System.Data.DataColumn();
+			this.lblHoldCode = new System.Windows.Forms.Label();
+			this.cboHoldCode = new DebtManagerTest.LookupComboObjects.LookupCombo();
+			this.lblDateSet = new System.Windows.Forms.Label();
+			this.dtpDateSet = new System.Windows.Forms.DateTimePicker();
+			this.lblUser = new System.Windows.Forms.Label();
+			this.txtUser = new System.Windows.Forms.TextBox();
 			this.daHoldCodes = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
@@ -99,8 +99,6 @@ namespace DebtManagerTest
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.tabControl1.SuspendLayout();
 			this.tabGeneral.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dsHoldCodes1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtHoldCodes)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabControl1
@@ -134,68 +132,6 @@ namespace DebtManagerTest
 			//
 			this.cmdCancel.Location = new System.Drawing.Point(250, 114);
 			this.cmdCancel.Visible = true;
-			//
-			// lblHoldCode
-			//
-			this.lblHoldCode.Location = new System.Drawing.Point(12, 13);
-			this.lblHoldCode.Name = "lblHoldCode";
-			this.lblHoldCode.Size = new System.Drawing.Size(100, 16);
-			this.lblHoldCode.TabIndex = 0;
-			this.lblHoldCode.Text = "Hold Code";
-			this.lblHoldCode.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// cboHoldCode
-			//
-			this.cboHoldCode.AllowUpdates = true;
-			this.cboHoldCode.ComboValue = null;
-			this.cboHoldCode.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.dsHoldCodes1, "HoldCodes.HoldCode"));
-			this.cboHoldCode.DataBound = true;
-			this.cboHoldCode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cboHoldCode.ExtraRefreshes = true;
-			this.cboHoldCode.Location = new System.Drawing.Point(134, 10);
-			this.cboHoldCode.LookupID = "HoldCode";
-			this.cboHoldCode.Name = "cboHoldCode";
-			this.cboHoldCode.Nullable = false;
-			this.cboHoldCode.Size = new System.Drawing.Size(131, 21);
-			this.cboHoldCode.TabIndex = 1;
-			//
-			// lblDateSet
-			//
-			this.lblDateSet.Location = new System.Drawing.Point(12, 37);
-			this.lblDateSet.Name = "lblDateSet";
-			this.lblDateSet.Size = new System.Drawing.Size(100, 16);
-			this.lblDateSet.TabIndex = 2;
-			this.lblDateSet.Text = "Date Set";
-			this.lblDateSet.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// dtpDateSet
-			//
-			this.dtpDateSet.Checked = false;
-			this.dtpDateSet.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-			this.dtpDateSet.Location = new System.Drawing.Point(134, 36);
-			this.dtpDateSet.Name = "dtpDateSet";
-			this.dtpDateSet.ShowCheckBox = true;
-			this.dtpDateSet.Size = new System.Drawing.Size(131, 20);
-			this.dtpDateSet.TabIndex = 3;
-			//
-			// lblUser
-			//
-			this.lblUser.Location = new System.Drawing.Point(12, 61);
-			this.lblUser.Name = "lblUser";
-			this.lblUser.Size = new System.Drawing.Size(100, 16);
-			this.lblUser.TabIndex = 4;
-			this.lblUser.Text = "Set By";
-			this.lblUser.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// txtUser
-			//
-			this.txtUser.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsHoldCodes1, "HoldCodes.User"));
-			this.txtUser.Location = new System.Drawing.Point(134, 60);
-			this.txtUser.MaxLength = 12;
-			this.txtUser.Name = "txtUser";
-			this.txtUser.Size = new System.Drawing.Size(190, 20);
-			this.txtUser.TabIndex = 5;
-			this.txtUser.Text = "";
 			//
 			// dsHoldCodes1
 			//
@@ -258,6 +194,68 @@ namespace DebtManagerTest
 			//
 			this.colCaseID.ColumnName = "CaseID";
 			this.colCaseID.DataType = typeof(int);
+			//
+			// lblHoldCode
+			//
+			this.lblHoldCode.Location = new System.Drawing.Point(12, 13);
+			this.lblHoldCode.Name = "lblHoldCode";
+			this.lblHoldCode.Size = new System.Drawing.Size(100, 16);
+			this.lblHoldCode.TabIndex = 0;
+			this.lblHoldCode.Text = "Hold Code";
+			this.lblHoldCode.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// cboHoldCode
+			//
+			this.cboHoldCode.AllowUpdates = true;
+			this.cboHoldCode.ComboValue = null;
+			this.cboHoldCode.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.dsHoldCodes1, "HoldCodes.HoldCode"));
+			this.cboHoldCode.DataBound = true;
+			this.cboHoldCode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboHoldCode.ExtraRefreshes = true;
+			this.cboHoldCode.Location = new System.Drawing.Point(134, 10);
+			this.cboHoldCode.LookupID = "HoldCode";
+			this.cboHoldCode.Name = "cboHoldCode";
+			this.cboHoldCode.Nullable = false;
+			this.cboHoldCode.Size = new System.Drawing.Size(131, 21);
+			this.cboHoldCode.TabIndex = 1;
+			//
+			// lblDateSet
+			//
+			this.lblDateSet.Location = new System.Drawing.Point(12, 37);
+			this.lblDateSet.Name = "lblDateSet";
+			this.lblDateSet.Size = new System.Drawing.Size(100, 16);
+			this.lblDateSet.TabIndex = 2;
+			this.lblDateSet.Text = "Date Set";
+			this.lblDateSet.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// dtpDateSet
+			//
+			this.dtpDateSet.Checked = false;
+			this.dtpDateSet.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtpDateSet.Location = new System.Drawing.Point(134, 36);
+			this.dtpDateSet.Name = "dtpDateSet";
+			this.dtpDateSet.ShowCheckBox = true;
+			this.dtpDateSet.Size = new System.Drawing.Size(131, 20);
+			this.dtpDateSet.TabIndex = 3;
+			//
+			// lblUser
+			//
+			this.lblUser.Location = new System.Drawing.Point(12, 61);
+			this.lblUser.Name = "lblUser";
+			this.lblUser.Size = new System.Drawing.Size(100, 16);
+			this.lblUser.TabIndex = 4;
+			this.lblUser.Text = "Set By";
+			this.lblUser.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// txtUser
+			//
+			this.txtUser.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsHoldCodes1, "HoldCodes.User"));
+			this.txtUser.Location = new System.Drawing.Point(134, 60);
+			this.txtUser.MaxLength = 12;
+			this.txtUser.Name = "txtUser";
+			this.txtUser.Size = new System.Drawing.Size(190, 20);
+			this.txtUser.TabIndex = 5;
+			this.txtUser.Text = "";
 			//
 			// daHoldCodes
 			//
@@ -334,8 +332,6 @@ namespace DebtManagerTest
 			this.Text = "Hold Code Details";
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.dsHoldCodes1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtHoldCodes)).EndInit();
 			this.ResumeLayout(false);
 
 		}

@@ -74,12 +74,6 @@ namespace DebtManagerTest
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblAccountNumber = new System.Windows.Forms.Label();
-			this.txtAccountNumber = new System.Windows.Forms.TextBox();
-			this.lblBalance = new System.Windows.Forms.Label();
-			this.txtBalance = new System.Windows.Forms.TextBox();
-			this.lblClosed = new System.Windows.Forms.Label();
-			this.dtpClosed = new System.Windows.Forms.DateTimePicker();
 			this.dsInvestmentAccounts1 = new System.Data.DataSet();
 			this.dtInvestmentAccounts = new System.Data.DataTable();
 			this.colLastUser = new System.Data.DataColumn();
@@ -91,6 +85,12 @@ namespace DebtManagerTest
 			this.colCaseID = new System.Data.DataColumn();
 			this.colBalance = new System.Data.DataColumn();
 			this.colAccountNumber = new System.Data.DataColumn();
+			this.lblAccountNumber = new System.Windows.Forms.Label();
+			this.txtAccountNumber = new System.Windows.Forms.TextBox();
+			this.lblBalance = new System.Windows.Forms.Label();
+			this.txtBalance = new System.Windows.Forms.TextBox();
+			this.lblClosed = new System.Windows.Forms.Label();
+			this.dtpClosed = new System.Windows.Forms.DateTimePicker();
 			this.daInvestmentAccounts = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
@@ -98,8 +98,6 @@ namespace DebtManagerTest
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.tabControl1.SuspendLayout();
 			this.tabGeneral.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dsInvestmentAccounts1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtInvestmentAccounts)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabControl1
@@ -133,62 +131,6 @@ namespace DebtManagerTest
 			//
 			this.cmdCancel.Location = new System.Drawing.Point(250, 114);
 			this.cmdCancel.Visible = true;
-			//
-			// lblAccountNumber
-			//
-			this.lblAccountNumber.Location = new System.Drawing.Point(12, 13);
-			this.lblAccountNumber.Name = "lblAccountNumber";
-			this.lblAccountNumber.Size = new System.Drawing.Size(100, 16);
-			this.lblAccountNumber.TabIndex = 0;
-			this.lblAccountNumber.Text = "Account Number";
-			this.lblAccountNumber.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// txtAccountNumber
-			//
-			this.txtAccountNumber.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsInvestmentAccounts1, "InvestmentAccounts.AccountNumber"));
-			this.txtAccountNumber.Location = new System.Drawing.Point(134, 12);
-			this.txtAccountNumber.MaxLength = 50;
-			this.txtAccountNumber.Name = "txtAccountNumber";
-			this.txtAccountNumber.Size = new System.Drawing.Size(190, 20);
-			this.txtAccountNumber.TabIndex = 1;
-			this.txtAccountNumber.Text = "";
-			//
-			// lblBalance
-			//
-			this.lblBalance.Location = new System.Drawing.Point(12, 37);
-			this.lblBalance.Name = "lblBalance";
-			this.lblBalance.Size = new System.Drawing.Size(100, 16);
-			this.lblBalance.TabIndex = 2;
-			this.lblBalance.Text = "Balance";
-			this.lblBalance.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// txtBalance
-			//
-			this.txtBalance.Location = new System.Drawing.Point(134, 36);
-			this.txtBalance.Name = "txtBalance";
-			this.txtBalance.Size = new System.Drawing.Size(113, 20);
-			this.txtBalance.TabIndex = 3;
-			this.txtBalance.Text = "";
-			this.txtBalance.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			//
-			// lblClosed
-			//
-			this.lblClosed.Location = new System.Drawing.Point(12, 61);
-			this.lblClosed.Name = "lblClosed";
-			this.lblClosed.Size = new System.Drawing.Size(100, 16);
-			this.lblClosed.TabIndex = 4;
-			this.lblClosed.Text = "Closed";
-			this.lblClosed.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// dtpClosed
-			//
-			this.dtpClosed.Checked = false;
-			this.dtpClosed.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-			this.dtpClosed.Location = new System.Drawing.Point(134, 60);
-			this.dtpClosed.Name = "dtpClosed";
-			this.dtpClosed.ShowCheckBox = true;
-			this.dtpClosed.Size = new System.Drawing.Size(131, 20);
-			this.dtpClosed.TabIndex = 5;
 			//
 			// dsInvestmentAccounts1
 			//
@@ -252,6 +194,62 @@ namespace DebtManagerTest
 			// colAccountNumber
 			//
 			this.colAccountNumber.ColumnName = "AccountNumber";
+			//
+			// lblAccountNumber
+			//
+			this.lblAccountNumber.Location = new System.Drawing.Point(12, 13);
+			this.lblAccountNumber.Name = "lblAccountNumber";
+			this.lblAccountNumber.Size = new System.Drawing.Size(100, 16);
+			this.lblAccountNumber.TabIndex = 0;
+			this.lblAccountNumber.Text = "Account Number";
+			this.lblAccountNumber.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// txtAccountNumber
+			//
+			this.txtAccountNumber.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsInvestmentAccounts1, "InvestmentAccounts.AccountNumber"));
+			this.txtAccountNumber.Location = new System.Drawing.Point(134, 12);
+			this.txtAccountNumber.MaxLength = 50;
+			this.txtAccountNumber.Name = "txtAccountNumber";
+			this.txtAccountNumber.Size = new System.Drawing.Size(190, 20);
+			this.txtAccountNumber.TabIndex = 1;
+			this.txtAccountNumber.Text = "";
+			//
+			// lblBalance
+			//
+			this.lblBalance.Location = new System.Drawing.Point(12, 37);
+			this.lblBalance.Name = "lblBalance";
+			this.lblBalance.Size = new System.Drawing.Size(100, 16);
+			this.lblBalance.TabIndex = 2;
+			this.lblBalance.Text = "Balance";
+			this.lblBalance.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// txtBalance
+			//
+			this.txtBalance.Location = new System.Drawing.Point(134, 36);
+			this.txtBalance.Name = "txtBalance";
+			this.txtBalance.Size = new System.Drawing.Size(113, 20);
+			this.txtBalance.TabIndex = 3;
+			this.txtBalance.Text = "";
+			this.txtBalance.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			//
+			// lblClosed
+			//
+			this.lblClosed.Location = new System.Drawing.Point(12, 61);
+			this.lblClosed.Name = "lblClosed";
+			this.lblClosed.Size = new System.Drawing.Size(100, 16);
+			this.lblClosed.TabIndex = 4;
+			this.lblClosed.Text = "Closed";
+			this.lblClosed.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// dtpClosed
+			//
+			this.dtpClosed.Checked = false;
+			this.dtpClosed.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtpClosed.Location = new System.Drawing.Point(134, 60);
+			this.dtpClosed.Name = "dtpClosed";
+			this.dtpClosed.ShowCheckBox = true;
+			this.dtpClosed.Size = new System.Drawing.Size(131, 20);
+			this.dtpClosed.TabIndex = 5;
 			//
 			// daInvestmentAccounts
 			//
@@ -328,8 +326,6 @@ namespace DebtManagerTest
 			this.Text = "Investment Account Details";
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.dsInvestmentAccounts1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtInvestmentAccounts)).EndInit();
 			this.ResumeLayout(false);
 
 		}

@@ -83,16 +83,6 @@ namespace DebtManagerTest
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblInvoiceDate = new System.Windows.Forms.Label();
-			this.dtpInvoiceDate = new System.Windows.Forms.DateTimePicker();
-			this.lblInvoiceSource = new System.Windows.Forms.Label();
-			this.cboInvoiceSource = new DebtManagerTest.InterfaceComponents.CompanyLookup();
-			this.lblInvoiceType = new System.Windows.Forms.Label();
-			this.txtInvoiceType = new System.Windows.Forms.TextBox();
-			this.lblAmount = new System.Windows.Forms.Label();
-			this.txtAmount = new System.Windows.Forms.TextBox();
-			this.lblDatePaid = new System.Windows.Forms.Label();
-			this.dtpDatePaid = new System.Windows.Forms.DateTimePicker();
 			this.dsInvoices1 = new System.Data.DataSet();
 			this.dtInvoices = new System.Data.DataTable();
 			this.colLastUser = new System.Data.DataColumn();
@@ -106,6 +96,16 @@ namespace DebtManagerTest
 			this.colCreated = new System.Data.DataColumn();
 			this.colCaseID = new System.Data.DataColumn();
 			this.colAmount = new System.Data.DataColumn();
+			this.lblInvoiceDate = new System.Windows.Forms.Label();
+			this.dtpInvoiceDate = new System.Windows.Forms.DateTimePicker();
+			this.lblInvoiceSource = new System.Windows.Forms.Label();
+			this.cboInvoiceSource = new DebtManagerTest.InterfaceComponents.CompanyLookup();
+			this.lblInvoiceType = new System.Windows.Forms.Label();
+			this.txtInvoiceType = new System.Windows.Forms.TextBox();
+			this.lblAmount = new System.Windows.Forms.Label();
+			this.txtAmount = new System.Windows.Forms.TextBox();
+			this.lblDatePaid = new System.Windows.Forms.Label();
+			this.dtpDatePaid = new System.Windows.Forms.DateTimePicker();
 			this.daInvoices = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
@@ -113,8 +113,6 @@ namespace DebtManagerTest
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.tabControl1.SuspendLayout();
 			this.tabGeneral.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dsInvoices1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtInvoices)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabControl1
@@ -152,6 +150,80 @@ namespace DebtManagerTest
 			//
 			this.cmdCancel.Location = new System.Drawing.Point(250, 162);
 			this.cmdCancel.Visible = true;
+			//
+			// dsInvoices1
+			//
+			this.dsInvoices1.DataSetName = "dsInvoices";
+			this.dsInvoices1.Locale = new System.Globalization.CultureInfo("en-GB");
+			this.dsInvoices1.Tables.AddRange(new System.Data.DataTable[] {
+																							this.dtInvoices});
+			//
+			// dtInvoices
+			//
+			this.dtInvoices.Columns.AddRange(new System.Data.DataColumn[] {
+																							this.colLastUser,
+																							this.colLastUpdated,
+																							this.colInvoiceType,
+																							this.colInvoiceSource,
+																							this.colInvoiceDate,
+																							this.colID,
+																							this.colDatePaid,
+																							this.colCreateUser,
+																							this.colCreated,
+																							this.colCaseID,
+																							this.colAmount});
+			this.dtInvoices.TableName = "Invoices";
+			//
+			// colLastUser
+			//
+			this.colLastUser.ColumnName = "LastUser";
+			//
+			// colLastUpdated
+			//
+			this.colLastUpdated.ColumnName = "LastUpdated";
+			this.colLastUpdated.DataType = typeof(System.DateTime);
+			//
+			// colInvoiceType
+			//
+			this.colInvoiceType.ColumnName = "InvoiceType";
+			//
+			// colInvoiceSource
+			//
+			this.colInvoiceSource.ColumnName = "InvoiceSource";
+			//
+			// colInvoiceDate
+			//
+			this.colInvoiceDate.ColumnName = "InvoiceDate";
+			this.colInvoiceDate.DataType = typeof(System.DateTime);
+			//
+			// colID
+			//
+			this.colID.ColumnName = "ID";
+			this.colID.DataType = typeof(int);
+			//
+			// colDatePaid
+			//
+			this.colDatePaid.ColumnName = "DatePaid";
+			this.colDatePaid.DataType = typeof(System.DateTime);
+			//
+			// colCreateUser
+			//
+			this.colCreateUser.ColumnName = "CreateUser";
+			//
+			// colCreated
+			//
+			this.colCreated.ColumnName = "Created";
+			this.colCreated.DataType = typeof(System.DateTime);
+			//
+			// colCaseID
+			//
+			this.colCaseID.ColumnName = "CaseID";
+			this.colCaseID.DataType = typeof(int);
+			//
+			// colAmount
+			//
+			this.colAmount.ColumnName = "Amount";
+			this.colAmount.DataType = typeof(decimal);
 			//
 			// lblInvoiceDate
 			//
@@ -256,80 +328,6 @@ namespace DebtManagerTest
 			this.dtpDatePaid.Size = new System.Drawing.Size(131, 20);
 			this.dtpDatePaid.TabIndex = 9;
 			//
-			// dsInvoices1
-			//
-			this.dsInvoices1.DataSetName = "dsInvoices";
-			this.dsInvoices1.Locale = new System.Globalization.CultureInfo("en-GB");
-			this.dsInvoices1.Tables.AddRange(new System.Data.DataTable[] {
-																							this.dtInvoices});
-			//
-			// dtInvoices
-			//
-			this.dtInvoices.Columns.AddRange(new System.Data.DataColumn[] {
-																							this.colLastUser,
-																							this.colLastUpdated,
-																							this.colInvoiceType,
-																							this.colInvoiceSource,
-																							this.colInvoiceDate,
-																							this.colID,
-																							this.colDatePaid,
-																							this.colCreateUser,
-																							this.colCreated,
-																							this.colCaseID,
-																							this.colAmount});
-			this.dtInvoices.TableName = "Invoices";
-			//
-			// colLastUser
-			//
-			this.colLastUser.ColumnName = "LastUser";
-			//
-			// colLastUpdated
-			//
-			this.colLastUpdated.ColumnName = "LastUpdated";
-			this.colLastUpdated.DataType = typeof(System.DateTime);
-			//
-			// colInvoiceType
-			//
-			this.colInvoiceType.ColumnName = "InvoiceType";
-			//
-			// colInvoiceSource
-			//
-			this.colInvoiceSource.ColumnName = "InvoiceSource";
-			//
-			// colInvoiceDate
-			//
-			this.colInvoiceDate.ColumnName = "InvoiceDate";
-			this.colInvoiceDate.DataType = typeof(System.DateTime);
-			//
-			// colID
-			//
-			this.colID.ColumnName = "ID";
-			this.colID.DataType = typeof(int);
-			//
-			// colDatePaid
-			//
-			this.colDatePaid.ColumnName = "DatePaid";
-			this.colDatePaid.DataType = typeof(System.DateTime);
-			//
-			// colCreateUser
-			//
-			this.colCreateUser.ColumnName = "CreateUser";
-			//
-			// colCreated
-			//
-			this.colCreated.ColumnName = "Created";
-			this.colCreated.DataType = typeof(System.DateTime);
-			//
-			// colCaseID
-			//
-			this.colCaseID.ColumnName = "CaseID";
-			this.colCaseID.DataType = typeof(int);
-			//
-			// colAmount
-			//
-			this.colAmount.ColumnName = "Amount";
-			this.colAmount.DataType = typeof(decimal);
-			//
 			// daInvoices
 			//
 			this.daInvoices.DeleteCommand = this.oleDbDeleteCommand1;
@@ -413,8 +411,6 @@ namespace DebtManagerTest
 			this.Text = "Invoice Details";
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.dsInvoices1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtInvoices)).EndInit();
 			this.ResumeLayout(false);
 
 		}

@@ -65,8 +65,6 @@ namespace DebtManagerTest
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblCompanyName = new System.Windows.Forms.Label();
-			this.cboCompanyName = new DebtManagerTest.InterfaceComponents.CompanyLookup();
 			this.dsSecondCharges1 = new System.Data.DataSet();
 			this.dtSecondCharges = new System.Data.DataTable();
 			this.colLastUser = new System.Data.DataColumn();
@@ -76,6 +74,8 @@ namespace DebtManagerTest
 			this.colCreated = new System.Data.DataColumn();
 			this.colCompanyName = new System.Data.DataColumn();
 			this.colCaseID = new System.Data.DataColumn();
+			this.lblCompanyName = new System.Windows.Forms.Label();
+			this.cboCompanyName = new DebtManagerTest.InterfaceComponents.CompanyLookup();
 			this.daSecondCharges = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
@@ -83,8 +83,6 @@ namespace DebtManagerTest
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.tabControl1.SuspendLayout();
 			this.tabGeneral.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dsSecondCharges1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtSecondCharges)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabControl1
@@ -114,34 +112,6 @@ namespace DebtManagerTest
 			//
 			this.cmdCancel.Location = new System.Drawing.Point(250, 70);
 			this.cmdCancel.Visible = true;
-			//
-			// lblCompanyName
-			//
-			this.lblCompanyName.Location = new System.Drawing.Point(12, 13);
-			this.lblCompanyName.Name = "lblCompanyName";
-			this.lblCompanyName.Size = new System.Drawing.Size(100, 16);
-			this.lblCompanyName.TabIndex = 0;
-			this.lblCompanyName.Text = "Company";
-			this.lblCompanyName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// cboCompanyName
-			//
-			this.cboCompanyName.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.dsSecondCharges1, "SecondCharges.CompanyName"));
-			this.cboCompanyName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cboCompanyName.Location = new System.Drawing.Point(134, 10);
-			this.cboCompanyName.Name = "cboCompanyName";
-			this.cboCompanyName.Size = new System.Drawing.Size(190, 21);
-			this.cboCompanyName.TabIndex = 1;
-			this.cboCompanyName.ValidForCreditor = false;
-			this.cboCompanyName.ValidForEmployer = false;
-			this.cboCompanyName.ValidForEndowmentCompany = false;
-			this.cboCompanyName.ValidForEstateAgent = false;
-			this.cboCompanyName.ValidForHousingAssociation = false;
-			this.cboCompanyName.ValidForIndemnityCompany = false;
-			this.cboCompanyName.ValidForInvoiceSource = false;
-			this.cboCompanyName.ValidForSecondCharge = true;
-			this.cboCompanyName.ValidForValuer = false;
-			this.cboCompanyName.zDataBound = true;
 			//
 			// dsSecondCharges1
 			//
@@ -193,6 +163,34 @@ namespace DebtManagerTest
 			//
 			this.colCaseID.ColumnName = "CaseID";
 			this.colCaseID.DataType = typeof(int);
+			//
+			// lblCompanyName
+			//
+			this.lblCompanyName.Location = new System.Drawing.Point(12, 13);
+			this.lblCompanyName.Name = "lblCompanyName";
+			this.lblCompanyName.Size = new System.Drawing.Size(100, 16);
+			this.lblCompanyName.TabIndex = 0;
+			this.lblCompanyName.Text = "Company";
+			this.lblCompanyName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// cboCompanyName
+			//
+			this.cboCompanyName.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.dsSecondCharges1, "SecondCharges.CompanyName"));
+			this.cboCompanyName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboCompanyName.Location = new System.Drawing.Point(134, 10);
+			this.cboCompanyName.Name = "cboCompanyName";
+			this.cboCompanyName.Size = new System.Drawing.Size(190, 21);
+			this.cboCompanyName.TabIndex = 1;
+			this.cboCompanyName.ValidForCreditor = false;
+			this.cboCompanyName.ValidForEmployer = false;
+			this.cboCompanyName.ValidForEndowmentCompany = false;
+			this.cboCompanyName.ValidForEstateAgent = false;
+			this.cboCompanyName.ValidForHousingAssociation = false;
+			this.cboCompanyName.ValidForIndemnityCompany = false;
+			this.cboCompanyName.ValidForInvoiceSource = false;
+			this.cboCompanyName.ValidForSecondCharge = true;
+			this.cboCompanyName.ValidForValuer = false;
+			this.cboCompanyName.zDataBound = true;
 			//
 			// daSecondCharges
 			//
@@ -263,8 +261,6 @@ namespace DebtManagerTest
 			this.Text = "Second Charge Details";
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.dsSecondCharges1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtSecondCharges)).EndInit();
 			this.ResumeLayout(false);
 
 		}

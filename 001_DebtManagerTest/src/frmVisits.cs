@@ -73,12 +73,6 @@ namespace DebtManagerTest
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblVisitDate = new System.Windows.Forms.Label();
-			this.dtpVisitDate = new System.Windows.Forms.DateTimePicker();
-			this.lblVisitMadeBy = new System.Windows.Forms.Label();
-			this.txtVisitMadeBy = new System.Windows.Forms.TextBox();
-			this.lblComments = new System.Windows.Forms.Label();
-			this.txtComments = new System.Windows.Forms.TextBox();
 			this.dsVisits1 = new System.Data.DataSet();
 			this.dtVisits = new System.Data.DataTable();
 			this.colVisitMadeBy = new System.Data.DataColumn();
@@ -90,6 +84,12 @@ namespace DebtManagerTest
 			this.colCreated = new System.Data.DataColumn();
 			this.colComments = new System.Data.DataColumn();
 			this.colCaseID = new System.Data.DataColumn();
+			this.lblVisitDate = new System.Windows.Forms.Label();
+			this.dtpVisitDate = new System.Windows.Forms.DateTimePicker();
+			this.lblVisitMadeBy = new System.Windows.Forms.Label();
+			this.txtVisitMadeBy = new System.Windows.Forms.TextBox();
+			this.lblComments = new System.Windows.Forms.Label();
+			this.txtComments = new System.Windows.Forms.TextBox();
 			this.daVisits = new System.Data.OleDb.OleDbDataAdapter();
 			this.oleDbDeleteCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.oleDbInsertCommand1 = new System.Data.OleDb.OleDbCommand();
@@ -97,8 +97,6 @@ namespace DebtManagerTest
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.tabControl1.SuspendLayout();
 			this.tabGeneral.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dsVisits1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtVisits)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabControl1
@@ -132,64 +130,6 @@ namespace DebtManagerTest
 			//
 			this.cmdCancel.Location = new System.Drawing.Point(250, 185);
 			this.cmdCancel.Visible = true;
-			//
-			// lblVisitDate
-			//
-			this.lblVisitDate.Location = new System.Drawing.Point(12, 13);
-			this.lblVisitDate.Name = "lblVisitDate";
-			this.lblVisitDate.Size = new System.Drawing.Size(100, 16);
-			this.lblVisitDate.TabIndex = 0;
-			this.lblVisitDate.Text = "Visit Date";
-			this.lblVisitDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// dtpVisitDate
-			//
-			this.dtpVisitDate.Checked = false;
-			this.dtpVisitDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-			this.dtpVisitDate.Location = new System.Drawing.Point(134, 12);
-			this.dtpVisitDate.Name = "dtpVisitDate";
-			this.dtpVisitDate.ShowCheckBox = true;
-			this.dtpVisitDate.Size = new System.Drawing.Size(131, 20);
-			this.dtpVisitDate.TabIndex = 1;
-			//
-			// lblVisitMadeBy
-			//
-			this.lblVisitMadeBy.Location = new System.Drawing.Point(12, 37);
-			this.lblVisitMadeBy.Name = "lblVisitMadeBy";
-			this.lblVisitMadeBy.Size = new System.Drawing.Size(100, 16);
-			this.lblVisitMadeBy.TabIndex = 2;
-			this.lblVisitMadeBy.Text = "Visit Made By";
-			this.lblVisitMadeBy.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// txtVisitMadeBy
-			//
-			this.txtVisitMadeBy.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsVisits1, "Visits.VisitMadeBy"));
-			this.txtVisitMadeBy.Location = new System.Drawing.Point(134, 36);
-			this.txtVisitMadeBy.MaxLength = 50;
-			this.txtVisitMadeBy.Name = "txtVisitMadeBy";
-			this.txtVisitMadeBy.Size = new System.Drawing.Size(190, 20);
-			this.txtVisitMadeBy.TabIndex = 3;
-			this.txtVisitMadeBy.Text = "";
-			//
-			// lblComments
-			//
-			this.lblComments.Location = new System.Drawing.Point(12, 61);
-			this.lblComments.Name = "lblComments";
-			this.lblComments.Size = new System.Drawing.Size(100, 16);
-			this.lblComments.TabIndex = 4;
-			this.lblComments.Text = "Comments";
-			this.lblComments.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// txtComments
-			//
-			this.txtComments.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsVisits1, "Visits.Comments"));
-			this.txtComments.Location = new System.Drawing.Point(134, 60);
-			this.txtComments.Multiline = true;
-			this.txtComments.Name = "txtComments";
-			this.txtComments.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.txtComments.Size = new System.Drawing.Size(190, 80);
-			this.txtComments.TabIndex = 5;
-			this.txtComments.Text = "";
 			//
 			// dsVisits1
 			//
@@ -252,6 +192,64 @@ namespace DebtManagerTest
 			//
 			this.colCaseID.ColumnName = "CaseID";
 			this.colCaseID.DataType = typeof(int);
+			//
+			// lblVisitDate
+			//
+			this.lblVisitDate.Location = new System.Drawing.Point(12, 13);
+			this.lblVisitDate.Name = "lblVisitDate";
+			this.lblVisitDate.Size = new System.Drawing.Size(100, 16);
+			this.lblVisitDate.TabIndex = 0;
+			this.lblVisitDate.Text = "Visit Date";
+			this.lblVisitDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// dtpVisitDate
+			//
+			this.dtpVisitDate.Checked = false;
+			this.dtpVisitDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtpVisitDate.Location = new System.Drawing.Point(134, 12);
+			this.dtpVisitDate.Name = "dtpVisitDate";
+			this.dtpVisitDate.ShowCheckBox = true;
+			this.dtpVisitDate.Size = new System.Drawing.Size(131, 20);
+			this.dtpVisitDate.TabIndex = 1;
+			//
+			// lblVisitMadeBy
+			//
+			this.lblVisitMadeBy.Location = new System.Drawing.Point(12, 37);
+			this.lblVisitMadeBy.Name = "lblVisitMadeBy";
+			this.lblVisitMadeBy.Size = new System.Drawing.Size(100, 16);
+			this.lblVisitMadeBy.TabIndex = 2;
+			this.lblVisitMadeBy.Text = "Visit Made By";
+			this.lblVisitMadeBy.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// txtVisitMadeBy
+			//
+			this.txtVisitMadeBy.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsVisits1, "Visits.VisitMadeBy"));
+			this.txtVisitMadeBy.Location = new System.Drawing.Point(134, 36);
+			this.txtVisitMadeBy.MaxLength = 50;
+			this.txtVisitMadeBy.Name = "txtVisitMadeBy";
+			this.txtVisitMadeBy.Size = new System.Drawing.Size(190, 20);
+			this.txtVisitMadeBy.TabIndex = 3;
+			this.txtVisitMadeBy.Text = "";
+			//
+			// lblComments
+			//
+			this.lblComments.Location = new System.Drawing.Point(12, 61);
+			this.lblComments.Name = "lblComments";
+			this.lblComments.Size = new System.Drawing.Size(100, 16);
+			this.lblComments.TabIndex = 4;
+			this.lblComments.Text = "Comments";
+			this.lblComments.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// txtComments
+			//
+			this.txtComments.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.dsVisits1, "Visits.Comments"));
+			this.txtComments.Location = new System.Drawing.Point(134, 60);
+			this.txtComments.Multiline = true;
+			this.txtComments.Name = "txtComments";
+			this.txtComments.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.txtComments.Size = new System.Drawing.Size(190, 80);
+			this.txtComments.TabIndex = 5;
+			this.txtComments.Text = "";
 			//
 			// daVisits
 			//
@@ -328,8 +326,6 @@ namespace DebtManagerTest
 			this.Text = "Visit Details";
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.dsVisits1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtVisits)).EndInit();
 			this.ResumeLayout(false);
 
 		}
