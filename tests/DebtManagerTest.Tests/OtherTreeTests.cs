@@ -16,7 +16,7 @@ namespace DebtManagerTest.Tests
 				new OtherNode("Paperwork", 0, 1),
 				new OtherNode("Valuations", 0, 1, "Select Count(ID) From Valuations Where CaseID = ?", null),
 				new OtherNode("Costs Incurred", 0, 1),
-				new OtherNode("Endowment Policies", 0, 1, "Select Count(ID) From EndowmentPolicies Where CaseID = ?", null),
+				new OtherNode("Endowment Policies", 0, 1, "Select Count(ID) From EndowmentPolicies Where CaseID = ?", new EndowmentListManager()),
 				new OtherNode("Offers", 0, 1, "Select Count(ID) From Offers Where CaseID = ?", new OfferListManager()),
 				new OtherNode("Hold Codes", 0, 1, "Select Count(ID) From HoldCodes Where CaseID = ?", null),
 				new OtherNode("Second Charges", 0, 1, "Select Count(ID) From SecondCharges Where CaseID = ?", null),
@@ -96,6 +96,7 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Theory]
+		[InlineData("Endowment Policies", "txtPolicyValue", "5000", "6000", 2)]
 		[InlineData("Offers", "txtAmount", "1250", "2000", 1)]
 		[InlineData("Marketing Reports", "txtComments", "Board up", "Sold sign", 1)]
 		[InlineData("Payment Agreements", "txtAmountToPay", "300", "350", 1)]
