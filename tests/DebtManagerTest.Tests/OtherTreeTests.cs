@@ -84,6 +84,8 @@ namespace DebtManagerTest.Tests
 
 			var thread = new Thread(new ThreadStart(nodes.UpdateNodes));
 			thread.Start();
+			// The texts change on this (the tree's) thread: the counting thread waits for it.
+			Assert.False(thread.Join(500));
 			while (thread.IsAlive) Application.DoEvents();
 
 			Assert.Equal(new[] { "Paperwork", "Valuations (2)", "Costs Incurred", "Endowment Policies (0)", "Offers (0)", "Hold Codes (0)", "Second Charges (0)",
