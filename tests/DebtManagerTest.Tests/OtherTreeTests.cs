@@ -16,7 +16,7 @@ namespace DebtManagerTest.Tests
 				new OtherNode("Paperwork", 0, 1),
 				new OtherNode("Valuations", 0, 1, "Select Count(ID) From Valuations Where CaseID = ?", null),
 				new OtherNode("Costs Incurred", 0, 1),
-				new OtherNode("Endowment Policies", 0, 1, "Select Count(ID) From EndowmentPolicies Where CaseID = ?", null),
+				new OtherNode("Endowment Policies", 0, 1, "Select Count(ID) From EndowmentPolicies Where CaseID = ?", new EndowmentListManager()),
 				new OtherNode("Offers", 0, 1, "Select Count(ID) From Offers Where CaseID = ?", new OfferListManager()),
 				new OtherNode("Hold Codes", 0, 1, "Select Count(ID) From HoldCodes Where CaseID = ?", null),
 				new OtherNode("Second Charges", 0, 1, "Select Count(ID) From SecondCharges Where CaseID = ?", null),
@@ -84,6 +84,8 @@ namespace DebtManagerTest.Tests
 
 			var thread = new Thread(new ThreadStart(nodes.UpdateNodes));
 			thread.Start();
+			// The texts change on this (the tree's) thread: the counting thread waits for it.
+			Assert.False(thread.Join(500));
 			while (thread.IsAlive) Application.DoEvents();
 
 			Assert.Equal(new[] { "Paperwork", "Valuations (2)", "Costs Incurred", "Endowment Policies (0)", "Offers (0)", "Hold Codes (0)", "Second Charges (0)",
@@ -96,6 +98,7 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Theory]
+		[InlineData("Endowment Policies", "txtPolicyValue", "5000", "6000", 2)]
 		[InlineData("Offers", "txtAmount", "1250", "2000", 1)]
 		[InlineData("Marketing Reports", "txtComments", "Board up", "Sold sign", 1)]
 		[InlineData("Payment Agreements", "txtAmountToPay", "300", "350", 1)]
