@@ -1900,6 +1900,10 @@ namespace DebtManagerTest
             this.dtpPossessionDate.Size = new System.Drawing.Size(118, 21);
             this.dtpPossessionDate.TabIndex = 37;
             this.dtpPossessionDate.ValueChanged += new System.EventHandler(this.dtpPossessionDate_ValueChanged);
+            // Mono's DateTimePicker raises no ValueChanged when its check box is ticked or cleared
+            // (.NET's does), so the possession fields also follow a click or key on the picker.
+            this.dtpPossessionDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtpPossessionDate_ValueChanged);
+            this.dtpPossessionDate.KeyUp += new System.Windows.Forms.KeyEventHandler(this.dtpPossessionDate_ValueChanged);
             // 
             // lblPossessionDate
             // 

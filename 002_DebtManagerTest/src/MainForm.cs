@@ -410,6 +410,9 @@ namespace DebtManagerTest
 				// This call is necessary because the account number, postcode, address, possession date and archived column is not
 				// referenced within the tabs with binding, and therefore won't be properly
 				// updated. Commenting out would mean technically the tree is not updated.
+				// Mono's EndCurrentEdit does not take the value still in the focused control (a
+				// menu command leaves the focus there), as .NET's does; validating the controls does.
+				this.ValidateChildren();
 				this.BindingContext[dsCases1, "Cases"].EndCurrentEdit();
 
 				// Check if the tree would be affected

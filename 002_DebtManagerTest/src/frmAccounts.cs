@@ -107,8 +107,6 @@ namespace DebtManagerTest
 			this.oleDbUpdateCommand1 = new System.Data.OleDb.OleDbCommand();
 			this.tabControl1.SuspendLayout();
 			this.tabGeneral.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dsLoanAccounts1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtLoanAccounts)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabGeneral
@@ -122,30 +120,6 @@ namespace DebtManagerTest
 																					this.lblStartDate,
 																					this.cboAccountType,
 																					this.lblAccountType});
-			//
-			// lblAccountType
-			//
-			this.lblAccountType.Location = new System.Drawing.Point(12, 13);
-			this.lblAccountType.Name = "lblAccountType";
-			this.lblAccountType.Size = new System.Drawing.Size(100, 16);
-			this.lblAccountType.TabIndex = 0;
-			this.lblAccountType.Text = "Account Type";
-			this.lblAccountType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			//
-			// cboAccountType
-			//
-			this.cboAccountType.AllowUpdates = true;
-			this.cboAccountType.ComboValue = null;
-			this.cboAccountType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.dsLoanAccounts1, "LoanAccounts.AccountType"));
-			this.cboAccountType.DataBound = true;
-			this.cboAccountType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cboAccountType.ExtraRefreshes = true;
-			this.cboAccountType.Location = new System.Drawing.Point(134, 10);
-			this.cboAccountType.LookupID = "AccountType";
-			this.cboAccountType.Name = "cboAccountType";
-			this.cboAccountType.Nullable = true;
-			this.cboAccountType.Size = new System.Drawing.Size(170, 21);
-			this.cboAccountType.TabIndex = 1;
 			//
 			// dsLoanAccounts1
 			//
@@ -216,6 +190,30 @@ namespace DebtManagerTest
 			// dataColumn10
 			//
 			this.dataColumn10.ColumnName = "LastUser";
+			//
+			// lblAccountType
+			//
+			this.lblAccountType.Location = new System.Drawing.Point(12, 13);
+			this.lblAccountType.Name = "lblAccountType";
+			this.lblAccountType.Size = new System.Drawing.Size(100, 16);
+			this.lblAccountType.TabIndex = 0;
+			this.lblAccountType.Text = "Account Type";
+			this.lblAccountType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			// cboAccountType
+			//
+			this.cboAccountType.AllowUpdates = true;
+			this.cboAccountType.ComboValue = null;
+			this.cboAccountType.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.dsLoanAccounts1, "LoanAccounts.AccountType"));
+			this.cboAccountType.DataBound = true;
+			this.cboAccountType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboAccountType.ExtraRefreshes = true;
+			this.cboAccountType.Location = new System.Drawing.Point(134, 10);
+			this.cboAccountType.LookupID = "AccountType";
+			this.cboAccountType.Name = "cboAccountType";
+			this.cboAccountType.Nullable = true;
+			this.cboAccountType.Size = new System.Drawing.Size(170, 21);
+			this.cboAccountType.TabIndex = 1;
 			//
 			// lblStartDate
 			//
@@ -345,8 +343,6 @@ namespace DebtManagerTest
 			this.Text = "Loan Account Details";
 			this.tabControl1.ResumeLayout(false);
 			this.tabGeneral.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.dsLoanAccounts1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dtLoanAccounts)).EndInit();
 			this.ResumeLayout(false);
 
 		}
