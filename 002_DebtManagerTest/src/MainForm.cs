@@ -411,8 +411,10 @@ namespace DebtManagerTest
 				// referenced within the tabs with binding, and therefore won't be properly
 				// updated. Commenting out would mean technically the tree is not updated.
 				// Mono's EndCurrentEdit does not take the value still in the focused control (a
-				// menu command leaves the focus there), as .NET's does; validating the controls does.
-				this.ValidateChildren();
+				// menu command leaves the focus there), as .NET's does; it is written here.
+				foreach (Binding b in this.BindingContext[dsCases1, "Cases"].Bindings)
+					if (b.Control.Focused)
+						b.WriteValue();
 				this.BindingContext[dsCases1, "Cases"].EndCurrentEdit();
 
 				// Check if the tree would be affected
