@@ -14,20 +14,20 @@ namespace DebtManagerTest.Tests
 		{
 			var nodes = new OtherNodeArray(new OtherNode[] {
 				new OtherNode("Paperwork", 0, 1),
-				new OtherNode("Valuations", 0, 1, "Select Count(ID) From Valuations Where CaseID = ?", null),
+				new OtherNode("Valuations", 0, 1, "Select Count(ID) From Valuations Where CaseID = ?", new ValuationListManager()),
 				new OtherNode("Costs Incurred", 0, 1),
 				new OtherNode("Endowment Policies", 0, 1, "Select Count(ID) From EndowmentPolicies Where CaseID = ?", new EndowmentListManager()),
 				new OtherNode("Offers", 0, 1, "Select Count(ID) From Offers Where CaseID = ?", new OfferListManager()),
-				new OtherNode("Hold Codes", 0, 1, "Select Count(ID) From HoldCodes Where CaseID = ?", null),
-				new OtherNode("Second Charges", 0, 1, "Select Count(ID) From SecondCharges Where CaseID = ?", null),
+				new OtherNode("Hold Codes", 0, 1, "Select Count(ID) From HoldCodes Where CaseID = ?", new HoldCodeListManager()),
+				new OtherNode("Second Charges", 0, 1, "Select Count(ID) From SecondCharges Where CaseID = ?", new SecondChargesListManager()),
 				new OtherNode("Marketing Reports", 0, 1, "Select Count(ID) From MarketingReports Where CaseID = ?", new MarketingReportListManager()),
-				new OtherNode("Site Visits", 0, 1, "Select Count(ID) From Visits Where CaseID = ?", null),
+				new OtherNode("Site Visits", 0, 1, "Select Count(ID) From Visits Where CaseID = ?", new VisitListManager()),
 				new OtherNode("Payment Agreements", 0, 1, "Select Count(ID) From PaymentAgreements Where CaseID = ?", new PaymentAgreementListManager()),
-				new OtherNode("Investment Accounts", 0, 1, "Select Count(ID) From InvestmentAccounts Where CaseID = ?", null)
+				new OtherNode("Investment Accounts", 0, 1, "Select Count(ID) From InvestmentAccounts Where CaseID = ?", new InvestmentAccountListManager())
 			});
 			nodes.OtherNodes[2].Nodes.AddRange(new OtherNode[] {
-				new OtherNode("Invoices", 0, 1, "Select Count(ID) From Invoices Where CaseID = ?", null),
-				new OtherNode("Miscellaneous Expenses", 0, 1, "Select Count(ID) From AssociatedCosts Where CaseID = ?", null)});
+				new OtherNode("Invoices", 0, 1, "Select Count(ID) From Invoices Where CaseID = ?", new InvoiceListManager()),
+				new OtherNode("Miscellaneous Expenses", 0, 1, "Select Count(ID) From AssociatedCosts Where CaseID = ?", new AssociatedCostListManager())});
 			nodes.OtherNodes[0].Nodes.AddRange(new OtherNode[] {
 				new OtherNode("Letters and Memos", 0, 1, "Select Count(ID) From Letters Where CaseID = ?", null),
 				new OtherNode("Forms", 0, 1)});
