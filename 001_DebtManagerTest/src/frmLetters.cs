@@ -777,6 +777,9 @@ namespace DebtManagerTest
 
 			}
 
+			// Mono's bindings do not follow a change made to the row itself, so the directory is
+			// shown again here before the buttons are judged on it.
+			((CurrencyManager) BindingContext [ dsLetters1, "Letters" ]).Refresh();
 			// False only re-evaluates the buttons, because the recipient rows have not changed.
 			FillRecipientsList ( false );
 
@@ -954,6 +957,7 @@ namespace DebtManagerTest
 			}
 
 			fb.Dispose();
+			((CurrencyManager) BindingContext [ dsLetters1, "Letters" ]).Refresh();
 			FillRecipientsList ( false );
 		}
 

@@ -32,6 +32,87 @@ namespace DebtManagerTest.Tests
 			return said;
 		}
 
+		/// <summary>A case (ID returned) with a borrower at his own address and one at the property, and the letter type "Arrears" (its template Arrears.doc).</summary>
+		static int CaseWithBorrowers()
+		{
+			cMyDB.Execute("Insert Into Cases (AccountNumber, AccountTitle, AccountSalutation, PropertyAddress, PropertyPostCode, AmountOfArrears) Values ('A0001', 'Mr J and Mrs A Smith', 'Mr and Mrs Smith', '1 High St\r\nTown', 'TN1 1AA', 250.5)");
+			int id = (int)TestDb.Value("Select ID From Cases");
+			cMyDB.Execute("Insert Into People (CaseID, PersonType, Title, Initials, Surname, Address, PostCode) Values (" + id + ", 'B', 'Mr', 'J', 'Smith', '5 Low Rd\r\nCity', 'CT2 2BB')");
+			cMyDB.Execute("Insert Into People (CaseID, PersonType, Title, Surname, AddressAsProperty) Values (" + id + ", 'B', 'Mrs', 'Smith', true)");
+			string template = Path.Combine(Letters, "Arrears.doc");
+			File.WriteAllText(template, "template");
+			cMyDB.Execute("Insert Into LetterTypeLookup (Description, Filename) Values ('Arrears', '" + template + "')");
+			Word8.ApplicationClass.Log.Clear();
+			return id;
+		}
+
+		static Control On(frmLetters f, string name)
+		{
+			return f.tabGeneral.Controls[name];
+		}
+
+		static string[] Listed(frmLetters f)
+		{
+			return ((ListView)On(f, "listViewEx1")).Items.Cast<ListViewItem>().Select(i => i.Text + " | " + i.SubItems[1].Text).ToArray();
+		}
+
+		/// <summary>Add clicked and the people at these indexes picked in frmSelectRecipients.</summary>
+		static void AddRecipients(frmLetters f, params int[] people)
+		{
+			Ui.OnDialog<frmSelectRecipients>(s =>
+			{
+				foreach (int i in people) s.lvwAvailable.Items[i].Selected = true;
+				s.AcceptButton.PerformClick();
+			});
+			((Button)On(f, "cmdAdd")).PerformClick();
+		}
+
+		[Fact]
+		public void ANewLetterIsMergedForItsRecipientsPrintedSavedAndListed()
+		{
+			TestDb.Create();
+			int caseId = CaseWithBorrowers();
+			string[] listed = null;
+			Ui.OnDialog<frmLetters>(f =>
+			{
+				((ComboBox)On(f, "lookupCombo1")).SelectedIndex = 0;
+				f.ValidateChildren();
+				((CheckBox)On(f, "chkSave")).Checked = true;
+				AddRecipients(f, 0, 1);
+				AddRecipients(f, 1);
+				listed = Listed(f);
+				f.cmdOK.PerformClick();
+				if (f.Visible) f.cmdCancel.PerformClick();
+			});
+			new LetterListManager().Add(caseId);
+
+			Assert.Equal(new[] { "Default Borrowers | Property Address", "Mr J Smith | 5 Low Rd, City", "Mrs  Smith | Property Address" }, listed);
+			string rtf = File.ReadAllText(Path.Combine(TestDb.Folder, "MailMergeData.rtf"));
+			string[] rows = rtf.Split(new[] { @"\row" }, StringSplitOptions.None);
+			Assert.Equal(4, rows.Length);
+			Assert.All(rows.Take(3), r => Assert.Contains(@"\cf0\cb1 A0001\cell}", r));
+			Assert.All(rows.Take(3), r => Assert.Contains(@"\'A3250.50\cell}", r));
+			Assert.Contains(@"1 High St\par Town\cell}", rows[0]);
+			Assert.Contains(@"Mr J and Mrs A Smith\cell}", rows[0]);
+			Assert.Contains(@"5 Low Rd\par City\cell}", rows[1]);
+			Assert.Contains(@"Mr J Smith\cell}", rows[1]);
+			Assert.Contains(@"1 High St\par Town\cell}", rows[2]);
+
+			var letter = TestDb.Rows("Select ID, LetterType, Saved, Directory, Filename From Letters Where CaseID = " + caseId).Rows.Cast<System.Data.DataRow>().Single();
+			Assert.Equal(true, letter["Saved"]);
+			Assert.StartsWith(caseId + "-", (string)letter["Filename"]);
+			string saved = ((string)letter["Directory"]).TrimEnd('\\') + "\\" + letter["Filename"];
+			string template = Path.Combine(Letters, "Arrears.doc");
+			Assert.Equal(new[] { "Start", "Open " + template, "MailMerge.OpenDataSource " + template + " <- " + TestDb.Folder + @"\MailMergeData.rtf",
+				"MailMerge.Execute " + template + " with " + TestDb.Folder + @"\MailMergeData.rtf -> Merged Arrears.doc", "Close " + template,
+				"SaveAs Merged Arrears.doc -> " + saved, "PrintOut " + saved + ", copies 1", "Close " + saved, "Quit" }, Word8.ApplicationClass.Log);
+			Assert.Equal(new object[] { DBNull.Value, 1, 2 }, TestDb.Rows("Select PersonID From LetterRecipients Where LetterID = " + letter["ID"] + " Order By PersonID").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+
+			ListView lvw = new ListView();
+			new LetterListManager().FillList(lvw, caseId);
+			Assert.Equal(new[] { DateTime.Today.ToShortDateString(), "Arrears", "Yes", "No" }, lvw.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+		}
+
 		[Fact]
 		public void SetupLettersRegistersALetterTypeAndCreatesTheHeader()
 		{
