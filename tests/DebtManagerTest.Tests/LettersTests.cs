@@ -114,6 +114,93 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Fact]
+		public void WithNoRecipientsALetterCannotBePrinted()
+		{
+			TestDb.Create();
+			int caseId = CaseWithBorrowers();
+			bool before = false, after = true;
+			string[] listed = null;
+			Ui.OnDialog<frmLetters>(f =>
+			{
+				((ComboBox)On(f, "lookupCombo1")).SelectedIndex = 0;
+				before = f.cmdOK.Enabled;
+				((ListView)On(f, "listViewEx1")).Items[0].Selected = true;
+				((Button)On(f, "cmdRemove")).PerformClick();
+				listed = Listed(f);
+				after = f.cmdOK.Enabled;
+				f.cmdCancel.PerformClick();
+			});
+			new LetterListManager().Add(caseId);
+
+			Assert.True(before);
+			Assert.Empty(listed);
+			Assert.False(after);
+			Assert.Equal(0, TestDb.Value("Select Count(*) From Letters"));
+		}
+
+		[Fact]
+		public void AStoredLetterShowsItsRecipientsAndOnlyASavedOneIsReprinted()
+		{
+			TestDb.Create();
+			int caseId = CaseWithBorrowers();
+			string file = Path.Combine(CSession.SavePath, caseId + "-1.doc");
+			File.WriteAllText(file, "merged letter");
+			cMyDB.Execute("Insert Into Letters (CaseID, LetterType, LetterDate, Saved, Directory, Filename) Values (" + caseId + ", 1, '2024-03-01 00:00:00.000', true, '" + CSession.SavePath + "', '" + caseId + "-1.doc')");
+			cMyDB.Execute("Insert Into Letters (CaseID, LetterType, LetterDate, Saved) Values (" + caseId + ", 1, '2024-03-02 00:00:00.000', false)");
+			cMyDB.Execute("Insert Into LetterRecipients (LetterID, PersonID) Values (1, Null)");
+			cMyDB.Execute("Insert Into LetterRecipients (LetterID, PersonID) Values (1, 1)");
+			cMyDB.Execute("Insert Into LetterRecipients (LetterID, PersonID) Values (2, 2)");
+			string[] listed = null, listedUnsaved = null;
+			string ok = null, close = null;
+			bool okUnsaved = true;
+			Ui.OnDialog<frmLetters>(f =>
+			{
+				listed = Listed(f);
+				ok = f.cmdOK.Visible ? f.cmdOK.Text : null;
+				f.cmdOK.PerformClick();
+				if (f.Visible) f.cmdCancel.PerformClick();
+			});
+			new LetterListManager().Edit(1);
+			Ui.OnDialog<frmLetters>(f =>
+			{
+				listedUnsaved = Listed(f);
+				okUnsaved = f.cmdOK.Visible;
+				close = f.cmdCancel.Text;
+				f.cmdCancel.PerformClick();
+			});
+			new LetterListManager().Edit(2);
+
+			Assert.Equal(new[] { "Default Borrowers | Property Address", "Mr J Smith | 5 Low Rd, City" }, listed);
+			Assert.Equal("Reprint Letter ", ok);
+			Assert.Equal(new[] { "Start", "Open " + CSession.SavePath + "\\" + caseId + "-1.doc", "PrintOut " + CSession.SavePath + "\\" + caseId + "-1.doc, copies 1",
+				"Close " + CSession.SavePath + "\\" + caseId + "-1.doc", "Quit" }, Word8.ApplicationClass.Log);
+			Assert.Equal(new[] { "Mrs  Smith | Property Address" }, listedUnsaved);
+			Assert.False(okUnsaved);
+			Assert.Equal("Close ", close);
+			Assert.Equal(2, TestDb.Value("Select Count(*) From Letters"));
+		}
+
+		[Fact]
+		public void OpeningATemplateSaysWordIsNotAvailableWhereWordCannotBeAttached()
+		{
+			TestDb.Create();
+			int caseId = CaseWithBorrowers();
+			// Word's path as the settings give it: the stand-in's placeholder winword.exe.
+			CSession.WordAppPath = Path.Combine(Path.GetDirectoryName(typeof(Word8.ApplicationClass).Assembly.Location), "winword.exe");
+			string said = null;
+			Ui.OnDialog<frmLetters>(f =>
+			{
+				((ComboBox)On(f, "lookupCombo1")).SelectedIndex = 0;
+				Ui.OnMessageBox(DialogResult.OK, t => said = t);
+				((Button)On(f, "cmdOpenTemplate")).PerformClick();
+				f.cmdCancel.PerformClick();
+			});
+			new LetterListManager().Add(caseId);
+
+			Assert.Equal("Microsoft Word based functions are not currently available on this PC. Please Contact Tech Support.", said);
+		}
+
+		[Fact]
 		public void SetupLettersRegistersALetterTypeAndCreatesTheHeader()
 		{
 			TestDb.Create();
