@@ -283,7 +283,7 @@ CREATE TABLE Cases (
 -- new cases are inserted with AccountNumber NULL, so the index must allow several NULLs (SQLite does).
 CREATE UNIQUE INDEX ux_Cases_AccountNumber ON Cases(AccountNumber);
 
-CREATE TABLE People (                    -- dsPeople missing; frmPerson.cs:232-292
+CREATE TABLE People (                    -- dsPeople, frmPerson.cs:232-292
     ID                      INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID                  INTEGER,
     PersonType              VARCHAR(1),      -- 'B','G','T' (MainForm.Designer.cs:984,1019,1054)
@@ -307,7 +307,7 @@ CREATE TABLE People (                    -- dsPeople missing; frmPerson.cs:232-2
     LastUser                VARCHAR(12)
 );
 
-CREATE TABLE LoanAccounts (              -- frmAccounts missing; only MainForm.Designer.cs:2349 + DebtBaseForm columns
+CREATE TABLE LoanAccounts (              -- frmAccounts; MainForm.Designer.cs:2349
     ID             INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID         INTEGER,
     AccountType    INTEGER,                  -- = AccountTypeLookup.ID
@@ -622,6 +622,7 @@ VALUES (1, 2, 1, 3, 3, 2, 1, 2, 3, 1, 2);
 --        SecurityLevel, Composite, IDCaption, DescriptionCaption, AdditionalCaption, AdditionalSpecial,
 --        AdditionalSpecialParameter, MaxIDLength, MaxDescriptionLength, MaxAdditionalLength
 INSERT INTO LookupDefinitions VALUES
+ ('AccountType',     'AccountTypeLookup',     NULL, NULL, 0, 4, NULL,          1, 2, NULL, NULL,          'Account Type',     NULL,            NULL,   NULL, 0,  50, 0),
  ('ActionType',      'ActionTypeLookup',      NULL, NULL, 0, 4, 'PictureType', 1, 2, NULL, NULL,          'Action Type',      'Picture Index', NULL,   NULL, 0,  50, 2),
  ('Branch',          'BranchLookup',          NULL, NULL, 0, 2, NULL,          1, 2, NULL, 'Branch Code', 'Branch Name',      NULL,            NULL,   NULL, 5,  50, 0),
  ('CauseOfArrears',  'CauseOfArrearsLookup',  NULL, NULL, 0, 1, NULL,          1, 2, NULL, NULL,          'Cause of Arrears', NULL,            NULL,   NULL, 0,  20, 0),
@@ -640,6 +641,7 @@ INSERT INTO LookupDefinitions VALUES
 -- Where each lookup's values are stored (used when a value is deleted/replaced).
 -- GetDependentUpdateSQL also writes LastUpdated/LastUser, so only tables having them are listed.
 INSERT INTO LookupFields (LookupID, TableName, FieldName) VALUES
+ ('AccountType',     'LoanAccounts',  'AccountType'),
  ('Companies',       'Cases',         'EstateAgent'),
  ('Companies',       'Cases',         'HousingAssociation'),
  ('Companies',       'Cases',         'IndemnityCo'),
