@@ -194,7 +194,7 @@ namespace DebtManagerTest.Tests
 
 				CSession.SelectCase(id);
 				Menu(f, "&File", "Delete Case");
-				Assert.Equal(0, TestDb.Rows("Select ID From Cases").Rows.Count);
+				Assert.Empty(TestDb.Rows("Select ID From Cases").Rows);
 				Assert.Null(Node(f, id).Text);
 			}
 		}
@@ -284,7 +284,7 @@ namespace DebtManagerTest.Tests
 
 		#region Case menu and lists
 		[Fact]
-		public void NewBorrowerIsListedAndTheTreeFollowsItsName()
+		public void ABorrowerIsAddedEditedAndDeletedAndTheTreeFollowsTheName()
 		{
 			using (MainForm f = Start())
 			{
@@ -304,7 +304,22 @@ namespace DebtManagerTest.Tests
 
 				Menu(f, "&File", "&Save Case");
 				Assert.Contains("Smith", Under(Field<TreeView>(f, "tvwIndex").Nodes[0].Nodes[2]));
-				Assert.False(MainForm.BorrowersChanged);
+
+				ListView lvw = Field<ListView>(f, "lvwBorrowers");
+				Ui.OnDialog<frmPerson>(d =>
+				{
+					Control surname = d.Controls.Find("textBox2", true)[0];
+					surname.Focus();
+					surname.Text = "Smythe";
+					d.Controls.Find("cmdOK", true)[0].Focus();
+					((Button)d.Controls.Find("cmdOK", true)[0]).PerformClick();
+				});
+				Popup(f, lvw, "&Edit");
+				Assert.Equal("Smythe", TestDb.Value("Select Surname From People"));
+				Popup(f, lvw, "&Delete");
+				Assert.Empty(TestDb.Rows("Select ID From People").Rows);
+				Assert.Empty(lvw.Items);
+				Assert.True(MainForm.BorrowersChanged);
 			}
 		}
 
@@ -332,7 +347,7 @@ namespace DebtManagerTest.Tests
 				Assert.Equal(96000m, TestDb.Value("Select AmountAdvanced From LoanAccounts Where ID = " + account));
 				Popup(f, lvw, "&Delete");
 				Assert.Equal(2, lvw.Items.Count);
-				Assert.Equal(0, TestDb.Rows("Select ID From LoanAccounts Where ID = " + account).Rows.Count);
+				Assert.Empty(TestDb.Rows("Select ID From LoanAccounts Where ID = " + account).Rows);
 			}
 		}
 
