@@ -29,7 +29,7 @@ namespace DebtManagerTest.Tests
 				new OtherNode("Invoices", 0, 1, "Select Count(ID) From Invoices Where CaseID = ?", new InvoiceListManager()),
 				new OtherNode("Miscellaneous Expenses", 0, 1, "Select Count(ID) From AssociatedCosts Where CaseID = ?", new AssociatedCostListManager())});
 			nodes.OtherNodes[0].Nodes.AddRange(new OtherNode[] {
-				new OtherNode("Letters and Memos", 0, 1, "Select Count(ID) From Letters Where CaseID = ?", null),
+				new OtherNode("Letters and Memos", 0, 1, "Select Count(ID) From Letters Where CaseID = ?", new LetterListManager()),
 				new OtherNode("Forms", 0, 1)});
 			nodes.OtherNodes[0].Nodes[1].Nodes.Add(new OtherNode("Budget Planners", 0, 1, "Select Count(ID) From BudgetPlanners Where CaseID = ?"));
 			var form = new Form();
