@@ -19,6 +19,7 @@ mkdir -p run/letters run/saved
 [ -f run/Debt2000NET.mdb ] || sqlite3 run/Debt2000NET.mdb < db/schema.sql
 cd run
 export MONO_IOMAP=all
+export LANG=en_GB.UTF-8
 export FONTCONFIG_FILE="$(cd .. && pwd)/fonts.conf"
 if [ -z "$DISPLAY" ]; then
 	exec xvfb-run -a mono "$exe" "$@"

@@ -280,8 +280,9 @@ CREATE TABLE Cases (
     LastUser                   VARCHAR(12)
 );
 -- MainForm.cs:479/484 tell the user a save failed "because of ... a duplicate account number";
--- new cases are inserted with AccountNumber NULL, so the index must allow several NULLs (SQLite does).
-CREATE UNIQUE INDEX ux_Cases_AccountNumber ON Cases(AccountNumber);
+-- new cases are inserted with AccountNumber NULL, so the index must allow several NULLs (SQLite does);
+-- Mono's bindings write an empty box back as '' even when nothing was typed, so '' is let through too.
+CREATE UNIQUE INDEX ux_Cases_AccountNumber ON Cases(AccountNumber) WHERE AccountNumber <> '';
 
 CREATE TABLE People (                    -- dsPeople, frmPerson.cs:232-292
     ID                      INTEGER PRIMARY KEY AUTOINCREMENT,
