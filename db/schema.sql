@@ -22,7 +22,7 @@
 CREATE TABLE Users (
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- AutoNumber; login combo value, CSession.cs:304
     UserName    VARCHAR(12) COLLATE NOCASE,          -- frmUsers.cs:191 (VarWChar 12)
-    Password    VARCHAR(50),                         -- NULL = "no password" (CSession.cs:312, 409, 421)
+    Password    VARCHAR(50) COLLATE NOCASE,          -- NULL = "no password" (CSession.cs:312, 409, 421)
     UserLevel   TINYINT NOT NULL DEFAULT 1,          -- Byte (UnsignedTinyInt); Convert.ToInt32 at CSession.cs:322 fails on NULL
     Manager     INTEGER                              -- only selected (frmUsers.cs:197); real type unknown
 );
