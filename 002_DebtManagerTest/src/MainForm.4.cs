@@ -1,6 +1,5 @@
 using System;
 
-using DebtManagerTest.InterfaceComponents;
 
 namespace DebtManagerTest
 {
@@ -14,32 +13,22 @@ namespace DebtManagerTest
 
 		#region Company lists
 		/// <summary>
-		/// A company added or edited from one company list has already reloaded that list; the
-		/// other two are reloaded here so they offer the same companies.
+		/// A company added or edited from one company list reloads the company lists, so the
+		/// others offer the same companies.
 		/// </summary>
 		private void cboEstateAgent_ListUpdated(object sender, System.EventArgs e)
 		{
-			RefreshOtherCompanyCombos(sender);
+			RefreshCompanyCombos();
 		}
 
 		private void cboHousingAssociation_ListUpdated(object sender, System.EventArgs e)
 		{
-			RefreshOtherCompanyCombos(sender);
+			RefreshCompanyCombos();
 		}
 
 		private void cboIndemnityCompany_ListUpdated(object sender, System.EventArgs e)
 		{
-			RefreshOtherCompanyCombos(sender);
-		}
-
-		private void RefreshOtherCompanyCombos(object updated)
-		{
-			foreach(CompanyLookup c in new CompanyLookup[] {cboEstateAgent, cboHousingAssociation, cboIndemnityCompany})
-				if(c != updated)
-					c.RefreshData();
-
-			// The new baseline stops the next OpenCase reloading the lists again for this change.
-			this.CompanyState = cMyDB.GetFirstRow("Select Count(*) as cnt, Max(LastUpdated) as maxDate from Companies");
+			RefreshCompanyCombos();
 		}
 		#endregion
 
