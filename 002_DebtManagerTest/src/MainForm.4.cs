@@ -1,6 +1,5 @@
 using System;
 
-
 namespace DebtManagerTest
 {
 	public partial class MainForm : System.Windows.Forms.Form
