@@ -515,6 +515,8 @@ namespace DebtManagerTest {
 						// Braces are escaped after this step; "\par " itself contains no braces,
 						// so it comes through unchanged.
 						strCellValue.Replace("\r\n", @"\par ");
+						// Text typed under Mono ends its lines with "\n" alone.
+						strCellValue.Replace("\n", @"\par ");
 						strCellValue.Replace(@"}", @"\}");
 						strCellValue.Replace(@"{", @"\{");
 						sb.Append(@"\pard\intbl{\qr\fs20\f2\cf0\cb1 ");

@@ -148,7 +148,7 @@ namespace DebtManagerTest
 							if ( person[4].Equals ( true ))
 								lvi.SubItems.Add("Property Address");
 							else
-								lvi.SubItems.Add ( person[3].ToString ().Replace ( "\r\n", ", "));
+								lvi.SubItems.Add ( person[3].ToString ().Replace ( "\r\n", ", ").Replace ( "\n", ", "));
 							// The person ID in the tag is what the duplicate checks and Remove
 							// match against. The default row's tag is DBNull.
 							lvi.Tag = person[5];

@@ -36,7 +36,7 @@ namespace DebtManagerTest
 				if (dr["AddressAsProperty"].Equals(true))
 					lvi.SubItems.Add("Property Address");
 				else
-					lvi.SubItems.Add(dr["Address"].ToString().Replace("\r\n", ", "));
+					lvi.SubItems.Add(dr["Address"].ToString().Replace("\r\n", ", ").Replace("\n", ", "));
 				lvi.Tag = dr["ID"];
 			}
 			lvwAvailable.EndUpdate();

@@ -1,4 +1,5 @@
 // Part of the Word8 stand-in: a document of an ApplicationClass; reports what is done to it.
+using System.IO;
 using System.Reflection;
 
 namespace Word8
@@ -47,6 +48,10 @@ namespace Word8
 			ref object SaveNativePictureFormat, ref object SaveFormsData, ref object SaveAsAOCELetter)
 		{
 			ApplicationClass.Report("SaveAs " + Name + " -> " + FileName);
+			// A document opened from a file is saved under the new name as it stands; a merged
+			// document is not written, since the stand-in merges nothing.
+			if (File.Exists(Name))
+				File.Copy(Name, (string)FileName, true);
 			Name = (string)FileName;
 		}
 	}

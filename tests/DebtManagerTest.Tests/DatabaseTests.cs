@@ -48,6 +48,7 @@ namespace DebtManagerTest.Tests
 		{
 			TestDb.Create();
 			cMyDB.Execute("Insert Into Cases (AccountNumber, AmountOfArrears, PercentageAdvance, LastContactDate) Values ('A0001', 1234.5, 0.25, '2024-03-01 00:00:00.000')");
+			cMyDB.Execute("Update Cases Set Notes = '1 High St' || char(10) || 'Town'");
 			const string sql = "Select AccountNumber, AmountOfArrears, PercentageAdvance, LastContactDate, Archived, Notes From Cases";
 
 			Assert.True(cMyDB.OutputRTF(sql, "cases.rtf", TestDb.Folder, true, false));
@@ -55,7 +56,7 @@ namespace DebtManagerTest.Tests
 			Assert.StartsWith(@"{\rtf1", rtf);
 			Assert.Contains(@"\cellx8400", rtf);
 			Assert.Contains(@"AccountNumber\cell AmountOfArrears\cell PercentageAdvance\cell LastContactDate\cell Archived\cell Notes\cell ", rtf);
-			foreach (string cell in new[] { "A0001", @"\'A31,234.50", "25%", new DateTime(2024, 3, 1).ToLongDateString(), "No", "" })
+			foreach (string cell in new[] { "A0001", @"\'A31,234.50", "25%", new DateTime(2024, 3, 1).ToLongDateString(), "No", @"1 High St\par Town" })
 				Assert.Contains(@"\cf0\cb1 " + cell + @"\cell}", rtf);
 
 			Assert.True(cMyDB.OutputRTF(sql, "headers.rtf", TestDb.Folder, true, true));

@@ -231,6 +231,7 @@ namespace DebtManagerTest.Tests
 			string copy = (string)TestDb.Value("Select Filename From LetterTypeLookup Where Description = 'Arrears'");
 			Assert.Equal(Path.Combine(Letters, "Arrears 1 .doc"), copy.Replace('\\', '/'));
 			Assert.Contains("SaveAs " + file + " -> " + copy, Word8.ApplicationClass.Log);
+			Assert.Equal("template", File.ReadAllText(copy.Replace('\\', '/')));
 
 			Assert.Equal("The selected system name already exists, please choose a different name.", SetupLetter(file, "arrears", false));
 			Assert.Equal("The selected file does not exist.", SetupLetter(file + "x", "Other", false));
