@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace DebtManagerTest
 {
 	/// <summary>
-	/// Binding that formats and parses single values as a percentage: 12.5 shows as "12.5%".
-	/// The column holds the figure as typed, so the mail merge reads 12.5 rather than 0.125.
+	/// Binding that formats and parses single values as a percentage: 0.125 shows as "12.5%",
+	/// as cMyDB.OutputRTF writes a Single column for the mail merge.
 	/// </summary>
 	public class PercentageBinding:Binding
 	{
@@ -18,17 +18,17 @@ namespace DebtManagerTest
 		{
 			if(cevent.DesiredType != typeof(string))return;
 			if(!cevent.Value.Equals(System.DBNull.Value))
-				cevent.Value=((float)cevent.Value).ToString("0.##")+"%";
+				cevent.Value=((float)cevent.Value).ToString("#0.##%");
 			base.OnFormat(cevent);
 		}
 
 		protected override void OnParse(ConvertEventArgs cevent)
 		{
 			if(cevent.DesiredType != typeof(float))return;
-			// The percent sign is optional when typing: "12.5" and "12.5%" both store 12.5.
+			// The percent sign is optional when typing: "12.5" and "12.5%" both store 0.125.
 			string text=cevent.Value.ToString().Trim().TrimEnd('%').Trim();
 			if(text!="")
-				cevent.Value=float.Parse(text,System.Globalization.NumberStyles.Float,null);
+				cevent.Value=float.Parse(text,System.Globalization.NumberStyles.Float,null)/100;
 			else
 				cevent.Value=System.DBNull.Value;
 			base.OnParse(cevent);

@@ -166,7 +166,7 @@ namespace DebtManagerTest.Tests
 				Menu(f, "&File", "&Save Case");
 
 				DataRow r = Case(id);
-				Assert.Equal(new object[] { "AC1", "AB1 2CD", 85f, 1250m, 300m, "note" },
+				Assert.Equal(new object[] { "AC1", "AB1 2CD", 0.85f, 1250m, 300m, "note" },
 					new[] { r["AccountNumber"], r["PropertyPostCode"], r["PercentageAdvance"], r["AmountOfArrears"], r["AmountWrittenOff"], r["Notes"] });
 				Assert.Equal(new CaseTreeNodeText { Text = "AC1", Selected = true }, Node(f, id));
 			}
@@ -453,7 +453,7 @@ namespace DebtManagerTest.Tests
 		{
 			dsCases ds = new dsCases();
 			dsCases.CasesRow row = ds.Cases.NewCasesRow();
-			row["PercentageShare"] = 12.5f;
+			row["PercentageShare"] = 0.125f;
 			ds.Cases.Rows.Add(row);
 			using (Form f = new Form())
 			{
@@ -468,7 +468,7 @@ namespace DebtManagerTest.Tests
 				txt.Focus();
 				txt.Text = "40";
 				other.Focus();
-				Assert.Equal(40f, row["PercentageShare"]);
+				Assert.Equal(0.4f, row["PercentageShare"]);
 
 				txt.Focus();
 				txt.Text = "";
