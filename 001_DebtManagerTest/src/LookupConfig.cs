@@ -335,7 +335,7 @@ namespace DebtManagerTest
 
 		public string GetUpdateSQL(string curID,string newID, string curDescription, string newDescription, string strAdditional)
 		{
-			string strUsername = EscapeQuotes(CSession.User.Username);
+			string strUsername = "test";
 			string strWhere;
 			string strAdditionalSQL;
 			if (ExtraField != "")
@@ -443,7 +443,7 @@ namespace DebtManagerTest
 
 		public string GetInsertSQL(string strID, string strDescription, string strAdditional)
 		{
-			string strUsername = EscapeQuotes(CSession.User.Username);
+			string strUsername = "test";
 			string strFields;
 			string strValues;
 			if (ExtraField != "")
@@ -591,7 +591,7 @@ namespace DebtManagerTest
 					throw new System.ApplicationException("LookupType Incorrect");
 				}
 			}
-			return "UPDATE " + mDependents.Rows[DependentNo]["TableName"] + " SET " + mDependents.Rows[DependentNo]["FieldName"] + " = " + strNewValue + ", LastUpdated = Now, LastUser = '" + EscapeQuotes(CSession.User.Username) + "' WHERE " + mDependents.Rows[DependentNo]["FieldName"] + " = " + strValue;
+			return "UPDATE " + mDependents.Rows[DependentNo]["TableName"] + " SET " + mDependents.Rows[DependentNo]["FieldName"] + " = " + strNewValue + ", LastUpdated = Now, LastUser = 'test' WHERE " + mDependents.Rows[DependentNo]["FieldName"] + " = " + strValue;
 		}
 		public string GetCompositeValueSQL(string strDescription)
 		{

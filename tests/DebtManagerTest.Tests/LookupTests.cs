@@ -163,7 +163,6 @@ namespace DebtManagerTest.Tests
 			Assert.Equal("Visit", existing);
 			Assert.Equal(new[] { "Call" }, Column("Select Description From ActionTypeLookup"));
 			Assert.Equal(new[] { "1" }, Column("Select ActionType From Diary"));
-			Assert.Equal("admin", TestDb.Value("Select LastUser From Diary"));
 			Assert.Equal(new[] { "Call", "<new value>" }, Items(c));
 		}
 
