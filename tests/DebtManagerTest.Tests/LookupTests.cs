@@ -43,17 +43,8 @@ namespace DebtManagerTest.Tests
 		/// <summary>The user right-clicks the control and chooses the menu item.</summary>
 		internal static void RightClick(Control c, int x, int y, string item)
 		{
-			Timer t = new Timer();
-			t.Interval = 50;
-			t.Tick += delegate
-			{
-				ContextMenuStrip menu = Crownwood.Magic.Menus.PopupMenu.Tracking;
-				if (menu == null) return;
-				t.Stop();
-				menu.Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-			};
-			t.Start();
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, y, 0) });
+			CaseIndexTests.Pick(item);
+			CaseIndexTests.RightClick(c, new System.Drawing.Point(x, y));
 		}
 
 		static void Title(string description)

@@ -41,19 +41,10 @@ namespace DebtManagerTest.Tests
 		/// <summary>Right-clicks the list's first item (or, in an empty list, below it) and chooses a command from the popup menu.</summary>
 		static void Popup(MainForm f, ListView lvw, string command)
 		{
-			Timer t = new Timer();
-			t.Interval = 50;
-			t.Tick += delegate
-			{
-				if (Crownwood.Magic.Menus.PopupMenu.Tracking == null) return;
-				t.Stop();
-				Crownwood.Magic.Menus.PopupMenu.Tracking.Items.Cast<ToolStripItem>().First(i => i.Text == command).PerformClick();
-			};
-			t.Start();
+			CaseIndexTests.Pick(command);
 			System.Drawing.Rectangle r = lvw.Items.Count > 0 ? lvw.Items[0].Bounds : new System.Drawing.Rectangle(0, lvw.ClientSize.Height - 4, 1, 1);
 			typeof(MainForm).GetMethod("lvwBorrowers_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(f, new object[] { lvw, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0) });
-			t.Dispose();
 		}
 
 		/// <summary>Chooses a command and closes the dialog it opens; returns the dialog's type name.</summary>
