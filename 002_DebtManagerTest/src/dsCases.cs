@@ -18,7 +18,9 @@ namespace DebtManagerTest
 	{
 		/// <summary>
 		/// One row per case, keyed by ID. Every column of the Cases table is here, because the
-		/// reports fill it with "Select *".
+		/// reports fill it with "Select *". The columns follow the order of daCases' select
+		/// command, since RecordConflict matches a row read back from the database with this one
+		/// field by field.
 		/// </summary>
 		[DebuggerStepThrough]
 		public class CasesDataTable : DataTable
@@ -79,62 +81,62 @@ namespace DebtManagerTest
 
 			private void InitClass()
 			{
-				columnID = Columns.Add("ID", typeof(int));
 				Columns.Add("AccountNumber", typeof(string));
-				Columns.Add("AccountTitle", typeof(string));
 				Columns.Add("AccountSalutation", typeof(string));
-				Columns.Add("BranchRef", typeof(string));
-				Columns.Add("PropertyAddress", typeof(string));
-				Columns.Add("PropertyPostCode", typeof(string));
-				columnPropertyType = Columns.Add("PropertyType", typeof(string));
-				Columns.Add("PropertyTelephone", typeof(string));
-				Columns.Add("LastContactDate", typeof(DateTime));
-				Columns.Add("Degree", typeof(int));
-				Columns.Add("DegreeDate", typeof(DateTime));
+				Columns.Add("AccountTitle", typeof(string));
 				Columns.Add("AmountOfArrears", typeof(decimal));
-				Columns.Add("CauseOfArrears", typeof(string));
+				Columns.Add("AmountWrittenOff", typeof(decimal));
 				Columns.Add("BancruptcyOrder", typeof(bool));
-				Columns.Add("OtherDebts", typeof(bool));
-				Columns.Add("PaymentProtection", typeof(bool));
-				Columns.Add("WithinEarlyRepaymentPeriod", typeof(bool));
+				Columns.Add("BranchRef", typeof(string));
 				Columns.Add("CapitalBalance", typeof(decimal));
 				Columns.Add("CapitalBalanceDate", typeof(DateTime));
-				Columns.Add("PaymentAmount", typeof(decimal));
-				Columns.Add("PaymentAmountDate", typeof(DateTime));
-				Columns.Add("DSS", typeof(bool));
-				Columns.Add("WeeklyDSS", typeof(decimal));
-				Columns.Add("SharedOwnership", typeof(bool));
-				Columns.Add("HousingAssociation", typeof(string));
-				Columns.Add("PercentageAdvance", typeof(float));
-				Columns.Add("PercentageShare", typeof(float));
-				Columns.Add("PossessionOrder", typeof(string));
-				Columns.Add("PossessionDate", typeof(DateTime));
-				Columns.Add("IndemnityInsurance", typeof(bool));
-				Columns.Add("IndemnityCo", typeof(string));
-				Columns.Add("IndemnityScheme", typeof(string));
-				Columns.Add("IndemnityAmount", typeof(decimal));
-				Columns.Add("IndemnityClaimed", typeof(decimal));
-				Columns.Add("IndemnityClaimDate", typeof(DateTime));
-				Columns.Add("IndemnityPayout", typeof(decimal));
-				Columns.Add("IndemnityPayoutDate", typeof(DateTime));
-				Columns.Add("EstateAgent", typeof(string));
-				Columns.Add("DateInstructed", typeof(DateTime));
-				Columns.Add("DateMarketed", typeof(DateTime));
-				Columns.Add("MarketPrice", typeof(decimal));
-				Columns.Add("MarketPriceDate", typeof(DateTime));
-				Columns.Add("DateSold", typeof(DateTime));
-				Columns.Add("SalePrice", typeof(decimal));
-				Columns.Add("DebtOnSale", typeof(decimal));
-				Columns.Add("AmountWrittenOff", typeof(decimal));
-				Columns.Add("DeferredInterest", typeof(decimal));
-				Columns.Add("ManualProvision", typeof(bool));
-				Columns.Add("Provision", typeof(decimal));
-				Columns.Add("Archived", typeof(bool));
-				Columns.Add("Notes", typeof(string));
+				Columns.Add("CauseOfArrears", typeof(string));
 				columnCreated = Columns.Add("Created", typeof(DateTime));
 				columnCreateUser = Columns.Add("CreateUser", typeof(string));
+				Columns.Add("DateInstructed", typeof(DateTime));
+				Columns.Add("DateMarketed", typeof(DateTime));
+				Columns.Add("DateSold", typeof(DateTime));
+				Columns.Add("DebtOnSale", typeof(decimal));
+				Columns.Add("DeferredInterest", typeof(decimal));
+				Columns.Add("Degree", typeof(int));
+				Columns.Add("DegreeDate", typeof(DateTime));
+				Columns.Add("DSS", typeof(bool));
+				Columns.Add("EstateAgent", typeof(string));
+				Columns.Add("HousingAssociation", typeof(string));
+				columnID = Columns.Add("ID", typeof(int));
+				Columns.Add("IndemnityAmount", typeof(decimal));
+				Columns.Add("IndemnityClaimed", typeof(decimal));
+				Columns.Add("IndemnityCo", typeof(string));
+				Columns.Add("IndemnityInsurance", typeof(bool));
+				Columns.Add("IndemnityPayout", typeof(decimal));
+				Columns.Add("IndemnityPayoutDate", typeof(DateTime));
+				Columns.Add("IndemnityScheme", typeof(string));
+				Columns.Add("LastContactDate", typeof(DateTime));
 				columnLastUpdated = Columns.Add("LastUpdated", typeof(DateTime));
 				columnLastUser = Columns.Add("LastUser", typeof(string));
+				Columns.Add("ManualProvision", typeof(bool));
+				Columns.Add("MarketPrice", typeof(decimal));
+				Columns.Add("MarketPriceDate", typeof(DateTime));
+				Columns.Add("Notes", typeof(string));
+				Columns.Add("OtherDebts", typeof(bool));
+				Columns.Add("PaymentAmount", typeof(decimal));
+				Columns.Add("PaymentAmountDate", typeof(DateTime));
+				Columns.Add("PaymentProtection", typeof(bool));
+				Columns.Add("PercentageAdvance", typeof(float));
+				Columns.Add("PercentageShare", typeof(float));
+				Columns.Add("PossessionDate", typeof(DateTime));
+				Columns.Add("PossessionOrder", typeof(string));
+				Columns.Add("PropertyAddress", typeof(string));
+				Columns.Add("PropertyPostCode", typeof(string));
+				Columns.Add("PropertyTelephone", typeof(string));
+				columnPropertyType = Columns.Add("PropertyType", typeof(string));
+				Columns.Add("Provision", typeof(decimal));
+				Columns.Add("SalePrice", typeof(decimal));
+				Columns.Add("SharedOwnership", typeof(bool));
+				Columns.Add("WeeklyDSS", typeof(decimal));
+				Columns.Add("WithinEarlyRepaymentPeriod", typeof(bool));
+				Columns.Add("Archived", typeof(bool));
+				Columns.Add("IndemnityClaimDate", typeof(DateTime));
 				Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[1]
 				{
 					columnID

@@ -73,6 +73,28 @@ namespace DebtManagerTest.Tests
 			return seen;
 		}
 
+		/// <summary>Runs the action; any modal dialog it opens is noted and closed. Returns the dialogs' types.</summary>
+		static string[] Dialogs(Action action)
+		{
+			var seen = new System.Collections.Generic.List<string>();
+			Timer t = new Timer();
+			t.Interval = 50;
+			t.Tick += delegate
+			{
+				foreach (Form d in Application.OpenForms)
+					if (d.Visible && d.Modal)
+					{
+						seen.Add(d.GetType().Name == "MessageBoxForm" ? Ui.MessageText(d) : d.GetType().Name);
+						d.Close();
+						return;
+					}
+			};
+			t.Start();
+			try { action(); }
+			finally { t.Dispose(); }
+			return seen.ToArray();
+		}
+
 		static string[] Commands(MainForm f, string menu)
 		{
 			MenuStrip strip = (MenuStrip)Field<Control>(f, "mnuMain").Controls[0];
@@ -207,6 +229,23 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Fact]
+		public void ASaveTheIndexShowsKeepsTheNewCaseAndEachCaseItsOwnValues()
+		{
+			using (MainForm f = Start())
+			{
+				int first = NewCase(f);
+				Type(f, "tabGeneral", "txtAcc", "AC1");
+				int second = NewCase(f);
+				Type(f, "tabGeneral", "txtAcc", "AC2");
+				string[] shown = Dialogs(() => Menu(f, "&File", "&Save Case"));
+				Assert.Empty(shown);
+				Assert.Equal(second, CSession.CaseID);
+				Assert.Equal(new object[] { "AC1", "AC2" }, new[] { Case(first)["AccountNumber"], Case(second)["AccountNumber"] });
+				Assert.Equal(new CaseTreeNodeText { Text = "AC2", Selected = true }, Node(f, second));
+			}
+		}
+
+		[Fact]
 		public void AFailedSaveKeepsTheCaseOrOffersToDiscardIt()
 		{
 			using (MainForm f = Start())
@@ -241,9 +280,17 @@ namespace DebtManagerTest.Tests
 				int id = NewCase(f);
 				cMyDB.Execute("Update Cases Set AccountTitle = 'Theirs', LastUpdated = '2030-01-01 00:00:00.000' Where ID = " + id);
 				Type(f, "tabGeneral", "txtTitle", "Mine");
-				Ui.OnDialog<RecordConflict>(d => d.AcceptButton.PerformClick());
+				string[] listed = null;
+				Ui.OnDialog<RecordConflict>(d =>
+				{
+					listed = ((ListView)d.Controls.Find("lstDifferences", true)[0]).Items.Cast<ListViewItem>()
+						.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
+					d.AcceptButton.PerformClick();
+				});
 				Menu(f, "&File", "&Save Case");
 				Assert.Equal("Mine", Case(id)["AccountTitle"]);
+				Assert.Equal("AccountTitle|Theirs|Mine", listed[0]);
+				Assert.Equal(new[] { "AccountTitle", "LastUpdated" }, listed.Select(l => l.Split('|')[0]));
 			}
 		}
 

@@ -150,7 +150,10 @@ namespace DebtManagerTest.InterfaceComponents
 				// Each index node is cleaned up before its child nodes are cleared.
 				foreach (DictionaryEntry entry in IndexNodes)
 					((IndexNode)entry.Value).CleanUp();
+				// Mono selects the next node as the selected one is removed; that is no user's choice.
+				mSupressEvents = true;
 				ClearAll(Nodes);
+				mSupressEvents = false;
 				IndexNodes.Clear();
 			}
 
