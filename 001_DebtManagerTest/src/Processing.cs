@@ -75,6 +75,7 @@ namespace DebtManagerTest
 			// Processing
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.Text = "Processing";
 			this.ClientSize = new System.Drawing.Size(300, 62);
 			this.ControlBox = false;
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
@@ -86,7 +87,6 @@ namespace DebtManagerTest
 			this.Name = "Processing";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "Processing";
 			this.ResumeLayout(false);
 
 		}

@@ -416,7 +416,6 @@ namespace DebtManagerTest
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdOK.Location = new System.Drawing.Point(304, 252);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(61, 23);
@@ -485,11 +484,14 @@ namespace DebtManagerTest
 			if(txtShortName.Text.Trim() == "" || txtFullName.Text.Trim() == "")
 			{
 				MessageBox.Show("Please provide a short name and a full name for the company.", "Invalid Data");
-				this.DialogResult = DialogResult.None;
 				return;
 			}
 			DataRow dr = dsCompanies1.Companies.Rows[0];
-			if(dr.RowState == DataRowState.Unchanged) return;
+			if(dr.RowState == DataRowState.Unchanged)
+			{
+				this.DialogResult = DialogResult.OK;
+				return;
+			}
 			if(dr.RowState == DataRowState.Added)
 			{
 				dr["Created"] = DateTime.Now;
@@ -500,11 +502,11 @@ namespace DebtManagerTest
 			try
 			{
 				CCompanies.DataAdapter.Update(dsCompanies1, "Companies");
+				this.DialogResult = DialogResult.OK;
 			}
 			catch(Exception _e)
 			{
 				MessageBox.Show("The company could not be saved. [" + _e.Message + "]", "Save Error");
-				this.DialogResult = DialogResult.None;
 			}
 		}
 

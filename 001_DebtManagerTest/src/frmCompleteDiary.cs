@@ -384,6 +384,7 @@ namespace DebtManagerTest
 			this.AcceptButton = this.cmdOK;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.cmdCancel;
+			this.Text = "Complete Diary Entry";
 			this.ClientSize = new System.Drawing.Size(313, 363);
 			this.ControlBox = false;
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
@@ -396,7 +397,6 @@ namespace DebtManagerTest
 			this.MinimizeBox = false;
 			this.Name = "frmCompleteDiary";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "Complete Diary Entry";
 			this.tabs.ResumeLayout(false);
 			this.tpDetails.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.dsDiary1)).EndInit();

@@ -58,7 +58,6 @@ namespace DebtManagerTest
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdOK.Location = new System.Drawing.Point(166, 202);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(61, 23);
@@ -195,11 +194,11 @@ namespace DebtManagerTest
 						lc.SecurityLevel = (int)LookupDataManager.nz(dr["SecurityLevel"], -1);
 					}
 				}
+				this.DialogResult = DialogResult.OK;
 			}
 			catch(Exception _e)
 			{
 				MessageBox.Show("The lookup settings could not be saved. [" + _e.Message + "]", "Save Error");
-				this.DialogResult = DialogResult.None;
 			}
 			cmd.Dispose();
 		}

@@ -88,7 +88,6 @@ namespace DebtManagerTest
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdOK.Location = new System.Drawing.Point(166, 276);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(61, 23);
@@ -359,7 +358,6 @@ namespace DebtManagerTest
 				if(c is LookupCombo && ((LookupCombo)c).SelectedIndex == -1)
 				{
 					MessageBox.Show("Please select a level for every right.", "Invalid Data");
-					this.DialogResult = DialogResult.None;
 					return;
 				}
 			}
@@ -377,11 +375,11 @@ namespace DebtManagerTest
 			try
 			{
 				cMyDB.Execute(cmd);
+				this.DialogResult = DialogResult.OK;
 			}
 			catch(Exception _e)
 			{
 				MessageBox.Show("The access levels could not be saved. [" + _e.Message + "]", "Save Error");
-				this.DialogResult = DialogResult.None;
 			}
 			cmd.Dispose();
 		}

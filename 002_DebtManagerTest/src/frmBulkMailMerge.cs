@@ -84,7 +84,6 @@ namespace DebtManagerTest
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdOK.Location = new System.Drawing.Point(130, 48);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(75, 23);
@@ -129,8 +128,6 @@ namespace DebtManagerTest
 		/// </summary>
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
-			this.DialogResult = DialogResult.None;
-
 			if(cboLetterType.SelectedIndex < 0)
 			{
 				MessageBox.Show("Choose the letter to merge.", "Bulk Mail Merge");

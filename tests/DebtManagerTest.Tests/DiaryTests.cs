@@ -114,13 +114,16 @@ namespace DebtManagerTest.Tests
 			int visit = ActionType("Visit", "4");
 			int a = Case("A0001");
 
+			bool buttonsShown = false;
 			Ui.OnDialog<frmCompleteDiary>(f =>
 			{
 				Assert.Equal("Journal Entry", f.Text);
 				Assert.Equal(a, ((ComboBox)Find(f, "cboCases")).SelectedValue);
+				buttonsShown = Find(f, "cmdOK").Bottom <= f.ClientSize.Height && Find(f, "cmdCancel").Bottom <= f.ClientSize.Height;
 				FillAndOk(f, visit, "Visited the property");
 			});
 			CDiary.NewJournal(a);
+			Assert.True(buttonsShown);
 			Ui.OnDialog<frmCompleteDiary>(f => FillAndOk(f, visit, "Spoke to the lender"));
 			CDiary.NewJournal();
 

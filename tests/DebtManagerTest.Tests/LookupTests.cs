@@ -300,21 +300,50 @@ namespace DebtManagerTest.Tests
 			Assert.Single(updates);
 		}
 
+		/// <summary>
+		/// Opens the dialog; the answer makes the input refused, presses OK, notes whether the dialog began
+		/// to close, then cancels. Returns whether the dialog stayed open and what the refusal said, up to its "[".
+		/// </summary>
+		static string Refused<T>(Action open, Action<T> refuse) where T : Form
+		{
+			string said = null;
+			bool closing = false, stayed = false;
+			Ui.OnDialog<T>(f =>
+			{
+				f.FormClosing += delegate { closing = true; };
+				refuse(f);
+				Ui.OnMessageBox(DialogResult.OK, s => said = s);
+				f.AcceptButton.PerformClick();
+				stayed = !closing;
+				f.CancelButton.PerformClick();
+			});
+			open();
+			return (stayed ? "open: " : "closed: ") + said.Split('[')[0].Trim();
+		}
+
 		[Fact]
-		public void ACompanyWithoutANameIsNotSaved()
+		public void ARefusedInputKeepsItsDialogOpen()
 		{
 			TestDb.Create();
 			CompanyLookup c = EstateAgents(new List<string>());
-			string said = null;
-			Ui.OnDialog<frmCompanies>(f =>
+			Assert.Equal(new[]
 			{
-				Set(f, "txtFullName", "No Short Name");
-				Ui.OnMessageBox(DialogResult.OK, s => said = s);
-				f.AcceptButton.PerformClick();
-				f.CancelButton.PerformClick();
+				"open: Please provide a short name and a full name for the company.",
+				"open: Choose the letter to merge.",
+				"open: Please select a level for every right.",
+				"open: The lookup settings could not be saved.",
+			}, new[]
+			{
+				Refused<frmCompanies>(() => RightClick(c, 2, 2, "&New Company"), f => Set(f, "txtFullName", "No Short Name")),
+				Refused<frmBulkMailMerge>(() => new frmBulkMailMerge().ShowDialog(), f => { }),
+				Refused<frmSecurityLevels>(() => new frmSecurityLevels().ShowDialog(), f => ((ComboBox)f.Controls.Find("cboReports", true)[0]).SelectedIndex = -1),
+				Refused<frmLookupSettings>(() => new frmLookupSettings().ShowDialog(), f =>
+				{
+					CheckBox updateable = (CheckBox)f.Controls.Find("chkUpdateable", true)[0];
+					updateable.Checked = !updateable.Checked;
+					cMyDB.Execute("Drop Table LookupDefinitions");
+				}),
 			});
-			RightClick(c, 2, 2, "&New Company");
-			Assert.Equal("Please provide a short name and a full name for the company.", said);
 			Assert.Equal(3, Convert.ToInt32(TestDb.Value("Select Count(*) From Companies")));
 		}
 	}
