@@ -607,16 +607,19 @@ namespace DebtManagerTest
 			{
 				ListViewItem item = lvw.Items.Add(dr["Type"] + "");
 
-				// Null dates and advance are skipped instead of added as empty, so a later column
-				// can shift left into the wrong heading.
+				// Null dates and advance are added as empty cells, so each value stays under its
+				// own heading.
 				if (!dr["StartDate"].Equals(DBNull.Value))
 					item.SubItems.Add(((DateTime) dr["StartDate"]).ToShortDateString());
+				else item.SubItems.Add("");
 
 				if (!dr["MaturityDate"].Equals(DBNull.Value))
 					item.SubItems.Add(((DateTime) dr["MaturityDate"]).ToShortDateString());
+				else item.SubItems.Add("");
 
 				if (!dr["AmountAdvanced"].Equals(DBNull.Value))
 					item.SubItems.Add(((decimal) dr["AmountAdvanced"]).ToString("c"));
+				else item.SubItems.Add("");
 
 				item.Tag = dr["ID"];
 			}

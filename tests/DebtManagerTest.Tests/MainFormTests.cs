@@ -246,6 +246,27 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Fact]
+		public void ANewValueAddedFromACaseListIsStoredWithTheCase()
+		{
+			using (MainForm f = Start())
+			{
+				int id = NewCase(f);
+				ComboBox branch = Field<ComboBox>(f, "cboBranch");
+				Ui.OnDialog<LookupAddAndEditForm>(d =>
+				{
+					d.txtID.Text = "LDS";
+					d.txtDescription.Text = "Leeds Branch";
+					d.AcceptButton.PerformClick();
+				});
+				branch.SelectedIndex = branch.FindStringExact("<new value>");
+				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(branch, new object[] { EventArgs.Empty });
+				Assert.Equal("Leeds Branch", branch.Text);
+				Menu(f, "&File", "&Save Case");
+				Assert.Equal("LDS", Case(id)["BranchRef"]);
+			}
+		}
+
+		[Fact]
 		public void AFailedSaveKeepsTheCaseOrOffersToDiscardIt()
 		{
 			using (MainForm f = Start())
@@ -375,9 +396,10 @@ namespace DebtManagerTest.Tests
 
 				Ui.OnDialog<frmAccounts>(Account("1000"));
 				Popup(f, lvw, "&Add New");
-				cMyDB.Execute("Insert Into LoanAccounts (CaseID, AmountAdvanced) Values (" + id + ", 5)");
+				cMyDB.Execute("Insert Into LoanAccounts (CaseID, MaturityDate, AmountAdvanced) Values (" + id + ", '2040-01-31 00:00:00.000', 5)");
 				Popup(f, lvw, "&Refresh");
 				Assert.Equal(3, lvw.Items.Count);
+				Assert.Equal(new[] { "", "", "31/01/2040", 5m.ToString("c") }, lvw.Items[2].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
 
 				int account = (int)lvw.Items[0].Tag;
 				Ui.OnDialog<frmAccounts>(Account("96000"));

@@ -619,6 +619,8 @@ namespace DebtManagerTest.LookupComboObjects
                 } 
                 else 
                     this.SelectedIndex = this.FindStringExact(strDescription);    
+                // The new item becomes the bound value (Mono writes no selection made in code).
+                foreach(Binding b in this.DataBindings) b.WriteValue();
                 return true;
             }
             else
