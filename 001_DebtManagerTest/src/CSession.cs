@@ -193,7 +193,7 @@ namespace DebtManagerTest
 			System.Xml.XmlTextWriter writer;
 			try
 			{
-				System.IO.FileStream fileStream = new System.IO.FileStream(System.Environment.CurrentDirectory + @"\config.xml", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+				System.IO.FileStream fileStream = new System.IO.FileStream(System.Environment.CurrentDirectory + @"\config.xml", System.IO.FileMode.Create, System.IO.FileAccess.Write);
 				System.Text.Encoding encoding = System.Text.Encoding.Default;
 				writer = new System.Xml.XmlTextWriter(fileStream, encoding);
 			}

@@ -48,6 +48,18 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Fact]
+		public void SettingsSavedAgainReplaceTheFileAndAreReadBack()
+		{
+			TestDb.Create();
+			string word = Path.Combine(Path.GetDirectoryName(typeof(Word8.ApplicationClass).Assembly.Location), "winword.exe");
+			CSession.SaveConfig(CSession.DBPath, CSession.LetterPath, CSession.SavePath, word, false, false);
+			CSession.SaveConfig(CSession.DBPath, CSession.LetterPath, CSession.SavePath, word, true, false);
+			new System.Xml.XmlDocument().Load(Path.Combine(TestDb.Folder, "config.xml"));
+			CSession.GetConfig();
+			Assert.True(CSession.AlwaysSave);
+		}
+
+		[Fact]
 		public void LogOnChecksThePasswordAndSetsTheRightsOfTheUsersLevel()
 		{
 			TestDb.Create();
