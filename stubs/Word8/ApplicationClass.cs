@@ -1,7 +1,7 @@
 // Stand-in for Word8.ApplicationClass (Microsoft Word's automation interface; Word is not rebuilt).
 // It keeps and reports what it is asked to do (the files opened, the data source merged, what was
-// printed or saved) and writes, merges or prints nothing itself. Each request is added to Log and
-// written to standard error as "Word: ...".
+// printed or saved) and merges or prints nothing itself; Save As copies the file a document was
+// opened or merged from. Each request is added to Log and written to standard error as "Word: ...".
 using System;
 using System.Collections.Generic;
 

@@ -8,11 +8,14 @@ namespace Word8
 	{
 		readonly ApplicationClass app;
 		readonly WordMailMerge mailMerge;
+		/// <summary>The letter template a merged document was merged from.</summary>
+		readonly string template;
 
-		internal WordDocument(ApplicationClass app, string name)
+		internal WordDocument(ApplicationClass app, string name, string template = null)
 		{
 			this.app = app;
 			Name = name;
+			this.template = template;
 			mailMerge = new WordMailMerge(app, this);
 		}
 
@@ -49,9 +52,10 @@ namespace Word8
 		{
 			ApplicationClass.Report("SaveAs " + Name + " -> " + FileName);
 			// A document opened from a file is saved under the new name as it stands; a merged
-			// document is not written, since the stand-in merges nothing.
-			if (File.Exists(Name))
-				File.Copy(Name, (string)FileName, true);
+			// document as the template it was merged from, since the stand-in merges nothing.
+			string from = template ?? Name;
+			if (File.Exists(from))
+				File.Copy(from, (string)FileName, true);
 			Name = (string)FileName;
 		}
 	}

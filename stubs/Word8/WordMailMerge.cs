@@ -40,7 +40,7 @@ namespace Word8
 			if (dataSource == null) throw new InvalidOperationException("This document has no mail merge data source.");
 			string merged = "Merged " + Path.GetFileName(document.Name);
 			ApplicationClass.Report("MailMerge.Execute " + document.Name + " with " + dataSource + " -> " + merged);
-			app.Add(new WordDocument(app, merged));
+			app.Add(new WordDocument(app, merged, document.Name));
 		}
 	}
 }

@@ -111,6 +111,17 @@ namespace DebtManagerTest.Tests
 			ListView lvw = new ListView();
 			new LetterListManager().FillList(lvw, caseId);
 			Assert.Equal(new[] { DateTime.Today.ToShortDateString(), "Arrears", "Yes", "No" }, lvw.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+
+			// The saved copy (the Word stand-in's merge is the template as it stands) is reprinted.
+			Assert.Equal("template", File.ReadAllText(saved));
+			Word8.ApplicationClass.Log.Clear();
+			Ui.OnDialog<frmLetters>(f =>
+			{
+				f.cmdOK.PerformClick();
+				if (f.Visible) f.cmdCancel.PerformClick();
+			});
+			new LetterListManager().Edit((int)letter["ID"]);
+			Assert.Equal(new[] { "Start", "Open " + saved, "PrintOut " + saved + ", copies 1", "Close " + saved, "Quit" }, Word8.ApplicationClass.Log);
 		}
 
 		[Fact]
