@@ -174,11 +174,14 @@ namespace DebtManagerTest.Tests
 				});
 				Assert.Equal("A0001 A0002 A0004", Favourites(tree));
 
+				// The open case stays open when it leaves the favourites.
 				TreeNode fav = Index(tree, "Favourites").Nodes.Cast<TreeNode>().First(n => n.Text == "A0001");
+				tree.SelectedNode = fav;
 				List<string> shown = Pick("&Remove from favourites");
 				RightClick(tree, Show(tree, fav));
 				Assert.DoesNotContain("&Add to favourites", shown);
 				Assert.Equal("A0002 A0004", Favourites(tree));
+				Assert.Equal(a1, CSession.CaseID);
 				Assert.Equal(2, Convert.ToInt32(TestDb.Value("Select Count(*) From UserFavourites")));
 
 				cMyDB.Execute("Insert Into UserFavourites (CaseID, UserID) Values (" + a1 + ", 1)");

@@ -150,10 +150,7 @@ namespace DebtManagerTest.InterfaceComponents
 				// Each index node is cleaned up before its child nodes are cleared.
 				foreach (DictionaryEntry entry in IndexNodes)
 					((IndexNode)entry.Value).CleanUp();
-				// Mono selects the next node as the selected one is removed; that is no user's choice.
-				mSupressEvents = true;
 				ClearAll(Nodes);
-				mSupressEvents = false;
 				IndexNodes.Clear();
 			}
 
@@ -332,11 +329,15 @@ namespace DebtManagerTest.InterfaceComponents
 
 		private void ClearAll(TreeNodeCollection nc)
 		{
-			// Clears child collections depth-first before clearing this level.
+			// Clears child collections depth-first before clearing this level. Mono selects the
+			// next node as the selected one is removed; that is no user's choice of case.
+			bool supress = mSupressEvents;
+			mSupressEvents = true;
 			foreach (TreeNode tn in nc)
 				if (tn.Nodes.Count > 0)
 					ClearAll(tn.Nodes);
 			nc.Clear();
+			mSupressEvents = supress;
 		}
 
 		public void ShowCase(int CaseID)
