@@ -50,30 +50,13 @@ namespace DebtManagerTest.Tests
 		/// <summary>Chooses a command and closes the dialog it opens; returns the dialog's type name.</summary>
 		static string Opens(MainForm f, string menu, string command)
 		{
-			string seen = null;
-			Timer t = new Timer();
-			t.Interval = 50;
-			t.Tick += delegate
-			{
-				foreach (Form d in Application.OpenForms)
-					if (d != f && d.Visible && d.Modal)
-					{
-						t.Stop();
-						seen = d.GetType().Name;
-						if (d.CancelButton != null)
-							d.CancelButton.PerformClick();
-						else
-							d.Close();
-						return;
-					}
-			};
-			t.Start();
-			Menu(f, menu, command);
-			t.Dispose();
-			return seen;
+			return Dialogs(() => Menu(f, menu, command)).FirstOrDefault();
 		}
 
-		/// <summary>Runs the action; any modal dialog it opens is noted and closed. Returns the dialogs' types.</summary>
+		/// <summary>
+		/// Runs the action; each modal dialog it opens is noted (a message box by its text) and closed
+		/// (Cancel where it has one). Returns what was noted.
+		/// </summary>
 		static string[] Dialogs(Action action)
 		{
 			var seen = new System.Collections.Generic.List<string>();
@@ -85,7 +68,10 @@ namespace DebtManagerTest.Tests
 					if (d.Visible && d.Modal)
 					{
 						seen.Add(d.GetType().Name == "MessageBoxForm" ? Ui.MessageText(d) : d.GetType().Name);
-						d.Close();
+						if (d.CancelButton != null)
+							d.CancelButton.PerformClick();
+						else
+							d.Close();
 						return;
 					}
 			};
