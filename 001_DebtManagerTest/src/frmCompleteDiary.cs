@@ -204,7 +204,6 @@ namespace DebtManagerTest
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdOK.Location = new System.Drawing.Point(152, 334);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(68, 23);
@@ -429,6 +428,7 @@ namespace DebtManagerTest
 				// the row.
 				this.dsDiary1.Diary[0].EndEdit();
 				CDiary.MainAdapter.Update(this.dsDiary1, "Diary");
+				this.DialogResult = DialogResult.OK;
 			}
 			catch(Exception ex)
 			{

@@ -339,7 +339,6 @@ namespace DebtManagerTest
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdOK.Location = new System.Drawing.Point(237, 218);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.TabIndex = 10;
@@ -414,6 +413,7 @@ namespace DebtManagerTest
 				this.dsDiary1.Diary[0].EndEdit();
 
 				CDiary.MainAdapter.Update(dsDiary1, "Diary");
+				this.DialogResult = DialogResult.OK;
 			}
 			catch(Exception ex)
 			{

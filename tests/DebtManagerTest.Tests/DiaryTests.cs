@@ -24,8 +24,8 @@ namespace DebtManagerTest.Tests
 			return (int)TestDb.Value("Select Max(ID) From Diary");
 		}
 
-		/// <summary>As a user fills the dialog: the action chosen (null: left alone), the text typed, then OK.</summary>
-		static void FillAndOk(Form f, object action, string description)
+		/// <summary>As a user fills the dialog: the action chosen (null: left alone), the text typed, then (FillAndOk) OK.</summary>
+		static void Fill(Form f, object action, string description)
 		{
 			ComboBox type = (ComboBox)Find(f, "cboActionType");
 			if (action != null)
@@ -35,9 +35,13 @@ namespace DebtManagerTest.Tests
 			}
 			Find(f, "txtDescription").Focus();
 			Find(f, "txtDescription").Text = description;
-			Button ok = (Button)Find(f, "cmdOK");
-			ok.Focus();
-			ok.PerformClick();
+			Find(f, "cmdOK").Focus();
+		}
+
+		static void FillAndOk(Form f, object action, string description)
+		{
+			Fill(f, action, description);
+			((Button)Find(f, "cmdOK")).PerformClick();
 		}
 
 		static Point Middle(ListViewItem item)
@@ -83,27 +87,21 @@ namespace DebtManagerTest.Tests
 		}
 
 		[Fact]
-		public void AnEntryWithoutDescriptionOrActionTypeIsRefused()
+		public void AnEntryWithoutDescriptionOrActionTypeIsRefusedAndItsDialogStaysOpen()
 		{
 			TestDb.Create();
 			int call = ActionType("Phone call", "2");
-			var said = new List<string>();
-			Ui.OnDialog<frmDiarise>(f =>
+			string[] said =
 			{
-				Ui.OnMessageBox(DialogResult.OK, said.Add);
-				FillAndOk(f, call, "");
-			});
-			CDiary.Diarise();
-			Ui.OnDialog<frmDiarise>(f =>
-			{
-				Ui.OnMessageBox(DialogResult.OK, said.Add);
-				FillAndOk(f, null, "Ring the borrower");
-			});
-			CDiary.Diarise();
+				LookupTests.Refused<frmDiarise>(() => CDiary.Diarise(), f => Fill(f, call, "")),
+				LookupTests.Refused<frmDiarise>(() => CDiary.Diarise(), f => Fill(f, null, "Ring the borrower")),
+				LookupTests.Refused<frmCompleteDiary>(() => CDiary.NewJournal(), f => Fill(f, call, ""))
+			};
 
-			Assert.Equal(2, said.Count);
+			Assert.All(said, s => Assert.StartsWith("open: ", s));
 			Assert.Contains("Description", said[0]);
 			Assert.Contains("ActionType", said[1]);
+			Assert.Contains("Description", said[2]);
 			Assert.Equal(0, Convert.ToInt32(TestDb.Value("Select Count(*) From Diary")));
 		}
 
@@ -255,12 +253,18 @@ namespace DebtManagerTest.Tests
 				RightClick(lv, Middle(Item(lv, bs)));
 				Assert.Contains("&Re-open", shown);
 				Assert.DoesNotContain("&Complete", shown);
+				Assert.DoesNotContain("&Go to Case", shown);
 				Assert.Equal("False", Item(lv, bs).SubItems[3].Text);
 
 				Ui.OnDialog<frmDiarise>(f => FillAndOk(f, null, "Write again"));
 				Pick("&Edit Entry");
 				RightClick(lv, Middle(Item(lv, bs)));
 				Assert.Equal("Write again", Item(lv, bs).SubItems[2].Text);
+
+				// A closed list no longer follows the session.
+				form.Dispose();
+				CSession.SelectCase(a);
+				Assert.Equal(new[] { bs }, lv.Items.Cast<ListViewItem>().Select(i => (int)i.Tag));
 			}
 		}
 	}

@@ -304,7 +304,7 @@ namespace DebtManagerTest.Tests
 		/// Opens the dialog; the answer makes the input refused, presses OK, notes whether the dialog began
 		/// to close, then cancels. Returns whether the dialog stayed open and what the refusal said, up to its "[".
 		/// </summary>
-		static string Refused<T>(Action open, Action<T> refuse) where T : Form
+		internal static string Refused<T>(Action open, Action<T> refuse) where T : Form
 		{
 			string said = null;
 			bool closing = false, stayed = false;

@@ -193,6 +193,8 @@ namespace DebtManagerTest.InterfaceComponents
 				{
 					data.Dispose();
 				}
+				CDiary.DiaryUpdated -= new EventHandler(DiaryUpdated);
+				CSession.CaseSelected -= new CaseEventHandler(CaseChanged);
 			}
 			base.Dispose( disposing );
 		}
@@ -279,6 +281,7 @@ namespace DebtManagerTest.InterfaceComponents
 				{
 					ListViewItem item = GetItemAt(e.X,e.Y);
 					int id = (int)item.Tag;
+					mnuGotoCase.Visible = false;
 					// Completed entries offer Re-open instead of the two Complete commands.
 					if(item.SubItems[3].Text == "True")
 					{
