@@ -15,6 +15,7 @@ namespace DebtManagerTest
 		public static void CleanUp()
 		{
 			ht=null;
+			loaded=false;
 		}
 
 		/// <summary>

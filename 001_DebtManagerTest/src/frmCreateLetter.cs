@@ -191,7 +191,7 @@ namespace DebtManagerTest
 			{
 				// Make sure the desc is unique
 				OleDbCommand cmd = new OleDbCommand("Select ID from LetterTypeLookup Where Description = ?");
-				cmd.Parameters.Add(CUtil.NewParam("Desc",OleDbType.VarWChar,txtSysName.Text));
+				cmd.Parameters.Add(CUtil.NewParam("Desc",OleDbType.VarWChar,txtSysName.Text.Length > 20 ? txtSysName.Text.Remove(20) : txtSysName.Text));
 				// System names must be unique in LetterTypeLookup, so any existing row with this
 				// description stops the import.
 				if(!cMyDB.IsEmpty(cmd))

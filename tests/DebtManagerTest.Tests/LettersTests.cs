@@ -245,6 +245,8 @@ namespace DebtManagerTest.Tests
 			Assert.Equal("template", File.ReadAllText(copy.Replace('\\', '/')));
 
 			Assert.Equal("The selected system name already exists, please choose a different name.", SetupLetter(file, "arrears", false));
+			cMyDB.Execute("Update LetterTypeLookup Set Description = 'Arrears first letter'");
+			Assert.Equal("The selected system name already exists, please choose a different name.", SetupLetter(file, "Arrears first letter.doc", false));
 			Assert.Equal("The selected file does not exist.", SetupLetter(file + "x", "Other", false));
 			Assert.Equal(1, TestDb.Value("Select Count(*) From LetterTypeLookup"));
 		}

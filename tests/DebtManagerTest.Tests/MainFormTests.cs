@@ -211,6 +211,7 @@ namespace DebtManagerTest.Tests
 				Type(f, "tabGeneral", "txtTitle", "Mrs B");
 				f.Close();
 				Assert.Equal("Mrs B", Case(second)["AccountTitle"]);
+				Assert.NotNull(LookupDataManager.GetConfig("Branch"));
 			}
 		}
 
