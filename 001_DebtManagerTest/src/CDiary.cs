@@ -308,11 +308,17 @@ namespace DebtManagerTest
 			if(e.RecordsAffected == 0 && e.Errors is System.Data.DBConcurrencyException)
 			{
 				DebtManagerTest.InterfaceComponents.dsDiary ds = new DebtManagerTest.InterfaceComponents.dsDiary();
-				MainAdapter.SelectCommand.Parameters["id"].Value = e.Row["id"];
+				MainAdapter.SelectCommand.Parameters["id"].Value = e.Row["id", System.Data.DataRowVersion.Original];
 				MainAdapter.Fill(ds,"Diary");
 				// If the record no longer exists, nothing is done and the concurrency error is
-				// left on the row.
-				if(ds.Diary.Rows.Count > 0)
+				// left on the row. A deleted row has no values to compare, so it is not offered for
+				// overwriting.
+				if(ds.Diary.Rows.Count > 0 && e.StatementType == System.Data.StatementType.Delete)
+				{
+					System.Windows.Forms.MessageBox.Show("This item has been changed by another user and was not deleted.", "Update Error");
+					e.Status = System.Data.UpdateStatus.SkipCurrentRow;
+				}
+				else if(ds.Diary.Rows.Count > 0)
 				{
 					DebtManagerTest.RecordConflict c = new DebtManagerTest.RecordConflict();
 					c.Compare(ds.Diary.Rows[0],e.Row);

@@ -79,6 +79,13 @@ namespace DebtManagerTest
 		{
 			if (((OleDbRowUpdatedEventArgs)e).RecordsAffected==0 && ((OleDbRowUpdatedEventArgs)e).Errors is DBConcurrencyException && current.Tables[0].Rows.Count>0)
 			{
+				// A deleted row has no values to compare, so it is not offered for overwriting.
+				if (e.StatementType == StatementType.Delete)
+				{
+					MessageBox.Show("This item has been changed by another user and was not deleted.", "Update Error");
+					e.Status = UpdateStatus.SkipCurrentRow;
+					return;
+				}
 				RecordConflict rc = new RecordConflict();
 				rc.Compare(current.Tables[0].Rows[0],((OleDbRowUpdatedEventArgs)e).Row);
 				rc.ShowDialog();

@@ -275,7 +275,7 @@ namespace DebtManagerTest
 			{//means concurrency issue occurred 
 				System.Data.DataSet myDataSet = new DataSet();        
 				//set the select command parameter to the value in the datarow that was updated
-				mDa.SelectCommand.Parameters["ID"].Value = e.Row["ID"];        
+				mDa.SelectCommand.Parameters["ID"].Value = e.Row["ID", DataRowVersion.Original];        
 				//check that the row you tried to update still exists
 				mDa.Fill(myDataSet);                         
 				                

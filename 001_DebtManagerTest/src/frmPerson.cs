@@ -685,7 +685,7 @@ namespace DebtManagerTest
 				// Re-query DB to see if record exists
 				DataSet dsTempDSR = new DataSet();
 				// This overwrites the shared select parameter that Edit and Delete also set.
-				daPerson.SelectCommand.Parameters["ID"].Value = e.Row["ID"];
+				daPerson.SelectCommand.Parameters["ID"].Value = e.Row["ID", DataRowVersion.Original];
 				daPerson.Fill(dsTempDSR);
 				if (dsTempDSR.Tables[0].Rows.Count > 0)
 				{
