@@ -225,6 +225,7 @@ namespace DebtManagerTest
             frmCompanies F = new frmCompanies();
             F.NewCompany(Housing, Endowment, Indemnity, Valuer, SecondCharge, Creditor, EstateAgent, InvoiceSource, Employer);
             F.ShowDialog();
+            F.Dispose();
         }
 
         /// <summary>
@@ -235,6 +236,7 @@ namespace DebtManagerTest
             frmCompanies F = new frmCompanies();
             F.EditCompany(ShortName);
             F.ShowDialog();
+            F.Dispose();
         }
 
         /// <summary>
@@ -342,8 +344,8 @@ namespace DebtManagerTest
         /// </summary>
         public static void CleanUp()
         {
-            // If DataAdapter was never used, mDaCompanies is still null and this call throws.
-            mDaCompanies.Dispose();
+            // If DataAdapter was never used, mDaCompanies is still null and there is nothing to free.
+            if (mDaCompanies != null) mDaCompanies.Dispose();
         }
         #endregion
 

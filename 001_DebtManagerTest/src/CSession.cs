@@ -387,13 +387,13 @@ namespace DebtManagerTest
 				{
 					//Too many attempts
 					System.Windows.Forms.MessageBox.Show("Maximum number of attempts exceeded.");
-					return false;
+					break;
 				}
 
 				if(cp.ShowDialog()!=System.Windows.Forms.DialogResult.OK)
 				{
 					//Dialog cancelled.
-					return false;
+					break;
 				}
 
 				if(cp.txtNew.Text!=cp.txtConfirm.Text)

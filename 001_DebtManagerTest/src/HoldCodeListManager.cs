@@ -29,11 +29,15 @@ namespace DebtManagerTest
 			{
 				ListViewItem l = lvw.Items.Add(r["HoldCode"] + "");
 				l.SubItems.Add(r["FullText"] + "");
-				// A row with no DateSet gets neither the date nor the User cell, so it shows only
-				// two columns and Set By stays blank even when User holds a value.
+				// A row with no DateSet gets an empty date cell, so User stays under Set By.
 				if(!r["DateSet"].Equals(System.DBNull.Value))
 				{
 					l.SubItems.Add(((DateTime)r["DateSet"]).ToShortDateString() + "");
+					l.SubItems.Add(r["User"] + "");
+				}
+				else
+				{
+					l.SubItems.Add("");
 					l.SubItems.Add(r["User"] + "");
 				}
 				// The Tag carries the HoldCodes row ID so a selected item maps back to its record.

@@ -303,7 +303,10 @@ namespace DebtManagerTest
 			while(_User.users.Users[0].IsUserLevelNull() || _User.users.Users[0].IsUserNameNull())
 			{
 				if(_User.ShowDialog() != DialogResult.OK)
+				{
+					_User.Dispose();
 					return;
+				}
 				if(_User.users.Users[0].IsUserLevelNull() || _User.users.Users[0].IsUserNameNull())
 					MessageBox.Show("One or more fields have been left blank. Please provide a user name and security level", "Invalid Data");
 				else if(!_User.users.Users[0].IsUserLevelNull() && _User.users.Users[0].UserLevel > CSession.User.UserLevel)
@@ -342,7 +345,10 @@ namespace DebtManagerTest
 			do
 			{
 				if(_EditUser.ShowDialog() != DialogResult.OK)
+				{
+					_EditUser.Dispose();
 					return;
+				}
 
 				if(_EditUser.users.Users[0].IsUserLevelNull() || _EditUser.users.Users[0].IsUserNameNull())
 					MessageBox.Show("One or more fields have been left blank. Please provide a user name and security level", "Invalid Data");

@@ -47,7 +47,7 @@ namespace DebtManagerTest.Tests
 				Add = new object[] { "cboHoldCode", "H1", "dtpDateSet", D1, "txtUser", "jbloggs" },
 				Added = new[] { "H1", "Legal hold", S(D1), "jbloggs" },
 				Change = new object[] { "cboHoldCode", "H2", "dtpDateSet", null },
-				Changed = new[] { "H2", "Payment plan" } } };
+				Changed = new[] { "H2", "Payment plan", "", "jbloggs" } } };
 			yield return new object[] { new Item { Manager = new SecondChargesListManager(), Form = typeof(frmSecondCharges), Table = "SecondCharges",
 				Columns = new[] { "Company Short Name", "Company Full Name" },
 				Add = new object[] { "cboCompanyName", "SC1" },

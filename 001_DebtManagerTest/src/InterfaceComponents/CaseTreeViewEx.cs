@@ -50,6 +50,7 @@ namespace DebtManagerTest.InterfaceComponents
 			if (disposing && components != null)
 			{
 				components.Dispose();
+				CSession.CaseSelected -= new CaseEventHandler(CaseSelected_EventHandler);
 				if (IndexNodes != null)
 				{
 					// Mirrors the cleanup in FillDefaultDebtTree for each index node.
@@ -220,6 +221,7 @@ namespace DebtManagerTest.InterfaceComponents
 
 			EndUpdate();
 
+			CSession.CaseSelected -= new CaseEventHandler(CaseSelected_EventHandler);
 			CSession.CaseSelected += new CaseEventHandler(CaseSelected_EventHandler);
 		}
 
@@ -246,7 +248,7 @@ namespace DebtManagerTest.InterfaceComponents
 		private void FillFavouritesNode()
 		{
 			string Flag = "FV";
-			string Sql = @"Select AccountNumber, cases.ID From Cases, userfavourites Where CaseID = Cases.ID And UserID = " + CSession.User.UserID.ToString();
+			string Sql = @"Select AccountNumber, cases.ID From Cases, userfavourites Where Archived = false and CaseID = Cases.ID And UserID = " + CSession.User.UserID.ToString() + " order By AccountNumber";
 			using (DataTable dt = cMyDB.GetDataTable(Sql))
 				FillIndexNode((IndexNode)IndexNodes[Flag], dt);
 		}
