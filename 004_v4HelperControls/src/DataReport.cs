@@ -182,14 +182,16 @@ namespace v4HelperControls
                 }
                 else if (DataSource.Columns[GroupByColumn].DataType == DateTime.Today.GetType())
                 {
-                    // Date group values are quoted the same way, using the text produced by
-                    // ToString.
-                    FilterText += " = '" + GroupValue.Replace("'", "''") + "'";
+                    // Date group values are compared as text, the way ToString printed them (CONVERT
+                    // uses the table's culture, the current one unless set), so fractions of a
+                    // second left out of the text still match.
+                    FilterText = "CONVERT(" + FilterText + ", 'System.String') = '" + GroupValue.Replace("'", "''") + "'";
                 }
                 else
                 {
-                    // Other types are inserted unquoted, as they were printed.
-                    FilterText += " = " + GroupValue;
+                    // Other types are compared as text the same way, so a decimal comma or digits
+                    // left out of the printed value still match.
+                    FilterText = "CONVERT(" + FilterText + ", 'System.String') = '" + GroupValue.Replace("'", "''") + "'";
                 }
 
                 System.Data.DataRow[] rows = DataSource.Select(FilterText);

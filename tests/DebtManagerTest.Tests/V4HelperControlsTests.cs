@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using v4HelperControls;
 using Xunit;
@@ -85,6 +87,35 @@ namespace DebtManagerTest.Tests
 			TableReport report = new TableReport(Table(4), 0);
 			PrintPages(report);
 			Assert.Equal(new[] { "A=3", "B=7", "=10" }, report.Totals);
+		}
+
+		[Fact]
+		public void DataReportTotalsGroupsOfDatesAndNumbersAsPrinted()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				foreach (string name in new[] { "en-GB", "de-DE" })
+				{
+					Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+					DateTime when = new DateTime(2004, 5, 13, 10, 11, 12, 345);
+					foreach (object[] group in new[] { new object[] { when, when.AddMilliseconds(100) }, new object[] { 1.5f, 1.5f }, new object[] { 1 / 3.0, 1 / 3.0 } })
+					{
+						DataTable t = new DataTable("Cases");
+						t.Columns.Add("Group", group[0].GetType());
+						t.Columns.Add("Amount", typeof(int));
+						t.Rows.Add(new object[] { group[0], 1 });
+						t.Rows.Add(new object[] { group[1], 2 });
+						TableReport report = new TableReport(t, 0);
+						PrintPages(report);
+						Assert.Equal(new[] { group[0] + "=3", "=3" }, report.Totals);
+					}
+				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		// A BitmapReport as ScreenPrint makes one; it notes where the image went.
