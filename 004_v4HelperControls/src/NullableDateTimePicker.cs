@@ -63,9 +63,9 @@ namespace v4HelperControls
             }
             set
             {
-                // DBNull stores today's date and clears the checkbox, so myValue reads back DBNull
-                // until the user checks it.
-                if (value == DBNull.Value)
+                // Null or DBNull stores today's date and clears the checkbox, so myValue reads back
+                // DBNull until the user checks it.
+                if (value == null || value == DBNull.Value)
                 {
                     base.Value = DateTime.Today;
                     base.Checked = false;

@@ -175,6 +175,8 @@ namespace DebtManagerTest.Tests
 				picker.myValue = d;
 				Assert.Equal(d, picker.myValue);
 				Assert.True(changes >= 2);
+				picker.myValue = null;
+				Assert.Equal(DBNull.Value, picker.myValue);
 			}
 		}
 	}
