@@ -410,8 +410,8 @@ namespace v4HelperControls
 
 					measuresize = MeasureColumnHeader(e, Column);
 					// Auto-width columns start from their header width. Each data row measured
-					// below then overwrites Width, so the final width comes from the last measured
-					// row, not the widest.
+					// below can only widen it (Width keeps the widest value), so the final width
+					// fits the widest cell measured.
 					if (!MyCol.FixedWidth)
 					{
 						MyCol.Width = 0;
