@@ -214,7 +214,8 @@ namespace v4HelperControls
 			{
 				// The title size is derived from HeaderFont.Height plus 4, and it must match
 				// PrintReportHeader so the measured and drawn text agree.
-				size = e.Graphics.MeasureString(ReportTitle, new Font(HeaderFont.FontFamily, HeaderFont.Height + 4, FontStyle.Bold));
+				using (Font font = new Font(HeaderFont.FontFamily, HeaderFont.Height + 4, FontStyle.Bold))
+					size = e.Graphics.MeasureString(ReportTitle, font);
 				size.Height += 10;
 				return size;
 			}
@@ -227,7 +228,8 @@ namespace v4HelperControls
 			if (ReportTitle != null && ReportTitle != string.Empty)
 			{
 				rect.Offset(0, 4);
-				e.Graphics.DrawString(ReportTitle, new Font(HeaderFont.FontFamily, HeaderFont.Height + 4, FontStyle.Bold), Brushes.Black, rect);
+				using (Font font = new Font(HeaderFont.FontFamily, HeaderFont.Height + 4, FontStyle.Bold))
+					e.Graphics.DrawString(ReportTitle, font, Brushes.Black, rect);
 				if (RuleAroundHeaderAndFooter)
 					e.Graphics.DrawLine(Pens.DarkGray, rect.Left, rect.Bottom  - 10f, rect.Right, rect.Bottom - 10f);
 			}
@@ -246,7 +248,8 @@ namespace v4HelperControls
 		protected virtual SizeF MeasureGroupHeader(PrintPageEventArgs e, string GroupValue)
 		{
 			if (GroupValue != null)
-				return e.Graphics.MeasureString(GroupValue, new Font(HeaderFont.FontFamily, HeaderFont.Size + 2, FontStyle.Bold));
+				using (Font font = new Font(HeaderFont.FontFamily, HeaderFont.Size + 2, FontStyle.Bold))
+					return e.Graphics.MeasureString(GroupValue, font);
 			else
 				return SizeF.Empty;
 		}
@@ -258,7 +261,8 @@ namespace v4HelperControls
 			{
 				if (Reprint)
 					Value += "  continued...";
-				e.Graphics.DrawString(Value, new Font(HeaderFont.FontFamily, HeaderFont.Size + 2, FontStyle.Bold), Brushes.Black, rect);
+				using (Font font = new Font(HeaderFont.FontFamily, HeaderFont.Size + 2, FontStyle.Bold))
+					e.Graphics.DrawString(Value, font, Brushes.Black, rect);
 			}
 		}
 
