@@ -122,6 +122,7 @@ namespace v4HelperControls
 				sf.Alignment = StringAlignment.Far;
 				e.Graphics.DrawString(RightSubTitle, BasicFont, Brushes.Black, rect, sf);
 			}
+			sf.Dispose();
 		}
 
 		/// <summary>
@@ -205,6 +206,7 @@ namespace v4HelperControls
 				sf.Alignment = StringAlignment.Far;
 				e.Graphics.DrawString("Page " + Page.ToString(), BasicFont, Brushes.Black, rect, sf);
 			}
+			sf.Dispose();
 		}
 
 		protected virtual SizeF MeasureReportHeader(PrintPageEventArgs e)
@@ -365,7 +367,7 @@ namespace v4HelperControls
 			MaxY = e.MarginBounds.Bottom;
 			// Clipping to the margins keeps headers and footers inside the page. After they are
 			// placed, the clip narrows to the band between them.
-			e.Graphics.Clip = new Region(e.MarginBounds);
+			e.Graphics.SetClip(e.MarginBounds);
 
 			int StartRow = 0;
 			bool PageFull = false;
@@ -401,7 +403,7 @@ namespace v4HelperControls
 				MaxY -= (int)measuresize.Height + 1;
 			}
 
-			e.Graphics.Clip = new Region(new Rectangle(e.MarginBounds.Left, MinY, e.MarginBounds.Width, MaxY - MinY));
+			e.Graphics.SetClip(new Rectangle(e.MarginBounds.Left, MinY, e.MarginBounds.Width, MaxY - MinY));
 
 			int ColumnHeaderSize;
 			int MyMinY = MinY;
