@@ -59,6 +59,8 @@ namespace v4HelperControls
 				//release device contexts
 				g1.ReleaseHdc(dc1);
 				g2.ReleaseHdc(dc2);			
+				g1.Dispose();
+				g2.Dispose();
 			}catch{}
 
 			return bitmap;
