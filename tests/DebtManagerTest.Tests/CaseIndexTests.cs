@@ -264,6 +264,8 @@ namespace DebtManagerTest.Tests
 				Assert.Equal(new[] { "A0001" }, seek("4AB"));
 				Assert.Equal(new[] { "A0001", "A0002" }, seek("Leeds").OrderBy(s => s));
 				Assert.Empty(seek("Nowhere"));
+				cMyDB.Execute("Insert Into Cases (PropertyPostCode) Values ('YO1 7HH')");
+				Assert.Equal(new[] { "" }, seek("YO1"));
 
 				seek("Low Rd");
 				Rectangle r = results.Items[0].Bounds;

@@ -199,24 +199,33 @@ namespace DebtManagerTest.InterfaceComponents
             dcSearch.Connection = cMyDB.NewConnection();
             dcSearch.Connection.Open();
 
-            // CloseConnection makes dr.Close() also close the connection opened above.
-            dr = dcSearch.ExecuteReader(CommandBehavior.CloseConnection);
-
-            ListViewEx lv = lvwResults;
-
-            lv.Items.Clear();
-
-            while (dr.Read())
+            try
             {
-                ListViewItem li = lv.Items.Add(dr.GetString(0));
+                // CloseConnection makes dr.Close() also close the connection opened above.
+                dr = dcSearch.ExecuteReader(CommandBehavior.CloseConnection);
 
-                // Sub-item 1 holds the case ID as text; the open handlers convert it back with
-                // Convert.ToInt32.
-                li.SubItems.Add(Convert.ToString(dr.GetInt32(1)));
+                ListViewEx lv = lvwResults;
+
+                lv.Items.Clear();
+
+                while (dr.Read())
+                {
+                    // A case not yet given an account number is listed with an empty text.
+                    ListViewItem li = lv.Items.Add(Convert.ToString(dr.GetValue(0)));
+
+                    // Sub-item 1 holds the case ID as text; the open handlers convert it back with
+                    // Convert.ToInt32.
+                    li.SubItems.Add(Convert.ToString(dr.GetInt32(1)));
+                }
+
+                dr.Close();
             }
-
-            dr.Close();
-            dcSearch.Dispose();
+            finally
+            {
+                // A search that throws still closes its connection.
+                dcSearch.Connection.Close();
+                dcSearch.Dispose();
+            }
         }
 
         private void lvwResults_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
