@@ -268,7 +268,7 @@ namespace DebtManagerTest.LookupComboObjects
                     {
                         MessageBox.Show("The data you have entered is not valid. Please ensure all fields have been completed.", "Input Error");
                         Continue = false;
-                        frm1.txtAdditional.Select();
+                        frm1.txtDescription.Select();
                     }
                     if(lc.GetAdditionalValue(frm1) == "" && lc.ExtraField != "") 
                     {
