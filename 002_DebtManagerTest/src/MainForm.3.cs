@@ -141,12 +141,14 @@ namespace DebtManagerTest
 				frmPerson frm = new frmPerson();
 				frm.AddNew(CSession.CaseID, MenuSelected);
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else if(MenuSelected == "ACC")
 			{
 				frmAccounts frm = new frmAccounts();
 				frm.AddNew(CSession.CaseID);
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else if(MenuSelected == "OTHER" &&
 				tvwOther.SelectedNode is OtherNode &&
@@ -168,12 +170,14 @@ namespace DebtManagerTest
 				frmPerson frm = new frmPerson();
 				frm.Edit(MenuSelection);
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else if(MenuSelected == "ACC")
 			{
 				frmAccounts frm = new frmAccounts();
 				frm.Edit(MenuSelection);
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else if(MenuSelected == "OTHER" &&
 				tvwOther.SelectedNode is OtherNode &&
@@ -732,6 +736,7 @@ namespace DebtManagerTest
 			frmPerson frm = new frmPerson();
 			frm.AddNew(CSession.CaseID, MenuSelected);
 			frm.ShowDialog();
+			frm.Dispose();
 			RefreshSelectedMenu();
 		}
 
@@ -741,6 +746,7 @@ namespace DebtManagerTest
 			frmPerson frm = new frmPerson();
 			frm.AddNew(CSession.CaseID, MenuSelected);
 			frm.ShowDialog();
+			frm.Dispose();
 			RefreshSelectedMenu();
 		}
 
@@ -750,6 +756,7 @@ namespace DebtManagerTest
 			frmPerson frm = new frmPerson();
 			frm.AddNew(CSession.CaseID, MenuSelected);
 			frm.ShowDialog();
+			frm.Dispose();
 			RefreshSelectedMenu();
 		}
 
@@ -759,6 +766,7 @@ namespace DebtManagerTest
 			frmAccounts frm = new frmAccounts();
 			frm.AddNew(CSession.CaseID);
 			frm.ShowDialog();
+			frm.Dispose();
 			RefreshSelectedMenu();
 		}
 
@@ -878,14 +886,18 @@ namespace DebtManagerTest
 		#region Admin Menu Items
 		private void mnuAdminUsers_Click(object sender, System.EventArgs e)
 		{
-			new frmUsers().ShowDialog();
+			frmUsers frm = new frmUsers();
+			frm.ShowDialog();
+			frm.Dispose();
 		}
 		#endregion Admin Menu Items
 
 		#region Help Menu Items
 		private void mnuHelpAbout_Click(object sender, System.EventArgs e)
 		{
-			new frmAbout().ShowDialog();
+			frmAbout frm = new frmAbout();
+			frm.ShowDialog();
+			frm.Dispose();
 		}
 		#endregion Help Menu Items
 
