@@ -443,7 +443,7 @@ namespace DebtManagerTest
                     TreeChanged = true;
 
                 // Reset before the save so a later save does not rebuild the tree again for the
-                // same borrower change.
+                // same borrower change; a failed save that keeps the case open leaves the rebuild due.
                 BorrowersChanged = false;
                 
                 // Check if anything has actually changed, in preference to updating regardless
@@ -482,11 +482,15 @@ namespace DebtManagerTest
 						if (closing)
 						{
 							if (MessageBox.Show("The current record can not be saved, because of invalid data, or a duplicate account number. Continue (Changes to the current record will be discarded)?", "Save Error", MessageBoxButtons.YesNo) == DialogResult.No)
+							{
+								BorrowersChanged = TreeChanged;
 								return false;
+							}
 						}
 						else
 						{
 							MessageBox.Show("The current record can not be saved, because of invalid data, or a duplicate account number.", "Save Error");
+							BorrowersChanged = TreeChanged;
 							return false;
 						}
 
