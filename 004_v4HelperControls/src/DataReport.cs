@@ -180,17 +180,11 @@ namespace v4HelperControls
                 {
                     FilterText += " = '" + GroupValue.Replace("'", "''") + "'";
                 }
-                else if (DataSource.Columns[GroupByColumn].DataType == DateTime.Today.GetType())
-                {
-                    // Date group values are compared as text, the way ToString printed them (CONVERT
-                    // uses the table's culture, the current one unless set), so fractions of a
-                    // second left out of the text still match.
-                    FilterText = "CONVERT(" + FilterText + ", 'System.String') = '" + GroupValue.Replace("'", "''") + "'";
-                }
                 else
                 {
-                    // Other types are compared as text the same way, so a decimal comma or digits
-                    // left out of the printed value still match.
+                    // Dates and other types are compared as text, the way ToString printed them
+                    // (CONVERT uses the table's culture, the current one unless set), so fractions
+                    // of a second, a decimal comma or digits left out of the printed value still match.
                     FilterText = "CONVERT(" + FilterText + ", 'System.String') = '" + GroupValue.Replace("'", "''") + "'";
                 }
 
