@@ -311,13 +311,9 @@ namespace DebtManagerTest
 				MainAdapter.SelectCommand.Parameters["id"].Value = e.Row["id", System.Data.DataRowVersion.Original];
 				MainAdapter.Fill(ds,"Diary");
 				// If the record no longer exists, nothing is done and the concurrency error is
-				// left on the row. A deleted row has no values to compare, so it is not offered for
-				// overwriting.
+				// left on the row. A delete goes to the shared handler, which reports and skips it.
 				if(ds.Diary.Rows.Count > 0 && e.StatementType == System.Data.StatementType.Delete)
-				{
-					System.Windows.Forms.MessageBox.Show("This item has been changed by another user and was not deleted.", "Update Error");
-					e.Status = System.Data.UpdateStatus.SkipCurrentRow;
-				}
+					CUtil.RowUpdatedHandler(e, ds, MainAdapter);
 				else if(ds.Diary.Rows.Count > 0)
 				{
 					DebtManagerTest.RecordConflict c = new DebtManagerTest.RecordConflict();
