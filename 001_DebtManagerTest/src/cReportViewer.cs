@@ -15,13 +15,13 @@ namespace DebtManagerTest
 			// The data set stays alive until the modal viewer closes, because the report reads
 			// from it while it is shown.
 			try {
-			using(DataSet oData = rde.GetData()) {
-				((ReportDocument)(ReportClass)form.crvMain.ReportSource).SetDataSource(oData);
-				form.crvMain.Zoom(1);
-				form.ShowDialog();
-			}
+				using(DataSet oData = rde.GetData()) {
+					((ReportDocument)(ReportClass)form.crvMain.ReportSource).SetDataSource(oData);
+					form.crvMain.Zoom(1);
+					form.ShowDialog();
+				}
 			} finally {
-			form.Dispose();
+				form.Dispose();
 			}
 		}
 	}
