@@ -6,7 +6,7 @@
 # letters: run/saved). Without a display it runs under xvfb-run.
 set -e
 cd "$(dirname "$0")"
-exe="$PWD/001_DebtManagerTest/bin/Debug/net48/DebtManagerTest.exe"
+exe="$PWD/DebtManagerTest/bin/Debug/net48/DebtManagerTest.exe"
 if [ ! -f "$exe" ] || [ -n "$(find 00* stubs \( -name '*.cs' -o -name '*.resx' -o -name '*.csproj' \) -newer "$exe" -print -quit)" ]; then
 	dotnet build DebtManagerTest.slnx -nologo -v q
 fi

@@ -20,15 +20,15 @@
 -- -------------------------------------------------------------------------------------
 
 CREATE TABLE Users (
-    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- AutoNumber; login combo value, CSession.cs:304
-    UserName    VARCHAR(12) COLLATE NOCASE,          -- frmUsers.cs:191 (VarWChar 12)
-    Password    VARCHAR(50) COLLATE NOCASE,          -- NULL = "no password" (CSession.cs:312, 409, 421)
-    UserLevel   TINYINT NOT NULL DEFAULT 1,          -- Byte (UnsignedTinyInt); Convert.ToInt32 at CSession.cs:322 fails on NULL
-    Manager     INTEGER                              -- only selected (frmUsers.cs:197); real type unknown
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- AutoNumber; login combo value, CSession.cs
+    UserName    VARCHAR(12) COLLATE NOCASE,          -- frmUsers.cs (VarWChar 12)
+    Password    VARCHAR(50) COLLATE NOCASE,          -- NULL = "no password" (CSession.cs)
+    UserLevel   TINYINT NOT NULL DEFAULT 1,          -- Byte (UnsignedTinyInt); Convert.ToInt32 at CSession.cs fails on NULL
+    Manager     INTEGER                              -- only selected (frmUsers.cs); real type unknown
 );
 
 CREATE TABLE UserLevelLookup (
-    ID          INTEGER PRIMARY KEY,                 -- joined to Users.UserLevel (frmUsers.cs:197); Int32 like the
+    ID          INTEGER PRIMARY KEY,                 -- joined to Users.UserLevel (frmUsers.cs); Int32 like the
                                                      -- SecurityLevels and LookupDefinitions levels the level combos select
     Description VARCHAR(50) COLLATE NOCASE,
     LastUpdated DATETIME,
@@ -37,7 +37,7 @@ CREATE TABLE UserLevelLookup (
     CreateUser  VARCHAR(12)
 );
 
--- One row, Config_ID = 1, read at login (CSession.cs:343-357); each value is the minimum UserLevel.
+-- One row, Config_ID = 1, read at login (CSession.cs); each value is the minimum UserLevel.
 CREATE TABLE SecurityLevels (
     Config_ID         INTEGER PRIMARY KEY,
     SaveLetters       INTEGER NOT NULL,
@@ -52,9 +52,9 @@ CREATE TABLE SecurityLevels (
     MaintainCompanies INTEGER NOT NULL
 );
 
--- Read with "Select *" and accessed BY ORDINAL (LookupDataManager.cs:25-51):
+-- Read with "Select *" and accessed BY ORDINAL (LookupDataManager.cs):
 -- the column ORDER below is part of the contract.  Names follow the LookupConfig
--- constructor parameters (LookupConfig.cs:36).  [4] and [7] are cast with (bool) and
+-- constructor parameters (LookupConfig.cs).  [4] and [7] are cast with (bool) and
 -- must never be NULL; [5], [8], [15..17] are unboxed with (int).
 CREATE TABLE LookupDefinitions (
     ID                         VARCHAR(50) COLLATE NOCASE PRIMARY KEY,   -- [0]  = LookupCombo.LookupID
@@ -77,7 +77,7 @@ CREATE TABLE LookupDefinitions (
     MaxAdditionalLength        INTEGER           -- [17]
 );
 
--- Which table/column stores a value of a given lookup (LookupConfig.cs:556,594; CCompanies.cs:255-297).
+-- Which table/column stores a value of a given lookup (LookupConfig.cs; CCompanies.cs).
 CREATE TABLE LookupFields (
     ID        INTEGER PRIMARY KEY AUTOINCREMENT,
     LookupID  VARCHAR(50) COLLATE NOCASE NOT NULL,
@@ -92,27 +92,27 @@ CREATE TABLE LookupFields (
 -- LookupDefinitions.LookupTable, so any name works as long as the two agree.
 -- -------------------------------------------------------------------------------------
 
-CREATE TABLE ActionTypeLookup (          -- Diary.ActionType (int), CDiary.cs:21,360
+CREATE TABLE ActionTypeLookup (          -- Diary.ActionType (int), CDiary.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     Description VARCHAR(50) COLLATE NOCASE,
-    PictureType VARCHAR(10),             -- image index as text (dsDiary PicType is string; DiaryListView.cs:140)
+    PictureType VARCHAR(10),             -- image index as text (dsDiary PicType is string; DiaryListView.cs)
     LastUpdated DATETIME,
     LastUser    VARCHAR(12),
     Created     DATETIME,
     CreateUser  VARCHAR(12)
 );
 
-CREATE TABLE LetterTypeLookup (          -- Letters.LetterType (int); frmCreateLetter.cs:196,340,379
+CREATE TABLE LetterTypeLookup (          -- Letters.LetterType (int); frmCreateLetter.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- ExecuteInsertAndGetID / @@IDENTITY
-    Description VARCHAR(20) COLLATE NOCASE,          -- truncated to 20 (frmCreateLetter.cs:329)
-    Filename    VARCHAR(255),                        -- written as "FileName" in frmCreateLetter.cs:340
+    Description VARCHAR(20) COLLATE NOCASE,          -- truncated to 20 (frmCreateLetter.cs)
+    Filename    VARCHAR(255),                        -- written as "FileName" in frmCreateLetter.cs
     LastUpdated DATETIME,
     LastUser    VARCHAR(12),
     Created     DATETIME,
     CreateUser  VARCHAR(12)
 );
 
-CREATE TABLE ValuationTypeLookup (       -- Valuations.ValuationType VarWChar(1): codes P,O,M,R (frmValuations.cs:472-580)
+CREATE TABLE ValuationTypeLookup (       -- Valuations.ValuationType VarWChar(1): codes P,O,M,R (frmValuations.cs)
     ID          VARCHAR(1) COLLATE NOCASE PRIMARY KEY,
     Description VARCHAR(50) COLLATE NOCASE,
     LastUpdated DATETIME,
@@ -121,7 +121,7 @@ CREATE TABLE ValuationTypeLookup (       -- Valuations.ValuationType VarWChar(1)
     CreateUser  VARCHAR(12)
 );
 
-CREATE TABLE HoldCodeLookup (            -- HoldCodes.HoldCode = HoldCodeLookup.ID (HoldCodeListManager.cs:28); ID type unknown
+CREATE TABLE HoldCodeLookup (            -- HoldCodes.HoldCode = HoldCodeLookup.ID (HoldCodeListManager.cs); ID type unknown
     ID          VARCHAR(10) COLLATE NOCASE PRIMARY KEY,
     Description VARCHAR(50) COLLATE NOCASE,
     LastUpdated DATETIME,
@@ -130,7 +130,7 @@ CREATE TABLE HoldCodeLookup (            -- HoldCodes.HoldCode = HoldCodeLookup.
     CreateUser  VARCHAR(12)
 );
 
-CREATE TABLE AccountTypeLookup (         -- LoanAccounts.AccountType = AccountTypeLookup.ID (MainForm.Designer.cs:2349); ID type unknown
+CREATE TABLE AccountTypeLookup (         -- LoanAccounts.AccountType = AccountTypeLookup.ID (MainForm.Designer.cs); ID type unknown
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     Description VARCHAR(50) COLLATE NOCASE,
     LastUpdated DATETIME,
@@ -162,7 +162,7 @@ CREATE TABLE PossessionOrderLookup (     -- (*) LookupID "PossessionOrder" -> Ca
     LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
 );
 
-CREATE TABLE PropertyTypeLookup (        -- (*) LookupID "PropertyType" -> Cases.PropertyType VarWChar(1); 'R' is the default (MainForm.3.cs:688)
+CREATE TABLE PropertyTypeLookup (        -- (*) LookupID "PropertyType" -> Cases.PropertyType VarWChar(1); 'R' is the default (MainForm.MenusAndActions.cs)
     ID          VARCHAR(1) COLLATE NOCASE PRIMARY KEY,
     Description VARCHAR(50) COLLATE NOCASE,
     LastUpdated DATETIME, LastUser VARCHAR(12), Created DATETIME, CreateUser VARCHAR(12)
@@ -185,8 +185,8 @@ CREATE TABLE MaritalStatusLookup (       -- (*) LookupID "MaritalStatus" -> Peop
 );
 
 -- -------------------------------------------------------------------------------------
--- Companies (dsCompanies typed DataSet is missing; CCompanies.cs:78-161).
--- Key is ShortName.  There must be NO "ID" column: SecondChargesListManager.cs:21 selects an
+-- Companies (dsCompanies; CCompanies.cs).
+-- Key is ShortName.  There must be NO "ID" column: SecondChargesListManager.cs selects an
 -- unqualified ID from "SecondCharges INNER JOIN Companies".
 -- -------------------------------------------------------------------------------------
 
@@ -214,15 +214,15 @@ CREATE TABLE Companies (
 );
 
 -- -------------------------------------------------------------------------------------
--- Cases (dsCases typed DataSet is missing): 56 columns, from the designer-generated
--- cmdSelectCases/cmdInsertCases/cmdUpdateCases (MainForm.Designer.cs:2146-2292,
--- identical copy in 001/MainForm.2.cs:2104-2233) and the bindings in MainForm.cs:627-650.
+-- Cases (dsCases): 56 columns, from the designer-generated
+-- cmdSelectCases/cmdInsertCases/cmdUpdateCases (MainForm.Designer.cs,
+-- identical copy in MainForm.OlderDesigner.cs) and the bindings in MainForm.cs.
 -- Must not contain columns named CaseID, UserID, ActionDate, Completed, Title, Initials,
 -- Surname (unqualified names in joined queries).
 -- -------------------------------------------------------------------------------------
 
 CREATE TABLE Cases (
-    ID                         INTEGER PRIMARY KEY AUTOINCREMENT,   -- SELECT @@IDENTITY, MainForm.3.cs:938
+    ID                         INTEGER PRIMARY KEY AUTOINCREMENT,   -- SELECT @@IDENTITY, MainForm.MenusAndActions.cs
     AccountNumber              VARCHAR(8),
     AccountTitle               VARCHAR(50),
     AccountSalutation          VARCHAR(50),
@@ -279,21 +279,21 @@ CREATE TABLE Cases (
     LastUpdated                DATETIME,
     LastUser                   VARCHAR(12)
 );
--- MainForm.cs:479/484 tell the user a save failed "because of ... a duplicate account number";
+-- MainForm.cs tell the user a save failed "because of ... a duplicate account number";
 -- new cases are inserted with AccountNumber NULL, so the index must allow several NULLs (SQLite does);
 -- Mono's bindings write an empty box back as '' even when nothing was typed, so '' is let through too.
 CREATE UNIQUE INDEX ux_Cases_AccountNumber ON Cases(AccountNumber) WHERE AccountNumber <> '';
 
-CREATE TABLE People (                    -- dsPeople, frmPerson.cs:232-292
+CREATE TABLE People (                    -- dsPeople, frmPerson.cs
     ID                      INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID                  INTEGER,
-    PersonType              VARCHAR(1),      -- 'B','G','T' (MainForm.Designer.cs:984,1019,1054)
+    PersonType              VARCHAR(1),      -- 'B','G','T' (MainForm.Designer.cs)
     Title                   VARCHAR(5),
     Initials                VARCHAR(5),
     Surname                 VARCHAR(50),
     Address                 VARCHAR(255),
     PostCode                VARCHAR(12),
-    AddressAsProperty       BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- (bool) cast MainForm.cs:579
+    AddressAsProperty       BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- (bool) cast MainForm.cs
     SameAsPropertyTelephone BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,
     TelephoneHome           VARCHAR(15),
     TelephoneWork           VARCHAR(15),
@@ -308,13 +308,13 @@ CREATE TABLE People (                    -- dsPeople, frmPerson.cs:232-292
     LastUser                VARCHAR(12)
 );
 
-CREATE TABLE LoanAccounts (              -- frmAccounts; MainForm.Designer.cs:2349
+CREATE TABLE LoanAccounts (              -- frmAccounts; MainForm.Designer.cs
     ID             INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID         INTEGER,
     AccountType    INTEGER,                  -- = AccountTypeLookup.ID
-    AmountAdvanced CURRENCY,                 -- (decimal) MainForm.cs:614
-    StartDate      DATETIME,                 -- (DateTime) MainForm.cs:608
-    MaturityDate   DATETIME,                 -- (DateTime) MainForm.cs:611
+    AmountAdvanced CURRENCY,                 -- (decimal) MainForm.cs
+    StartDate      DATETIME,                 -- (DateTime) MainForm.cs
+    MaturityDate   DATETIME,                 -- (DateTime) MainForm.cs
     Created        DATETIME,
     CreateUser     VARCHAR(12),
     LastUpdated    DATETIME,
@@ -322,10 +322,10 @@ CREATE TABLE LoanAccounts (              -- frmAccounts; MainForm.Designer.cs:23
 );
 
 -- -------------------------------------------------------------------------------------
--- Case history tables (HistoryBaseForm is missing)
+-- Case history tables (HistoryBaseForm)
 -- -------------------------------------------------------------------------------------
 
-CREATE TABLE CapitalBalanceHistory (     -- frmCapitalBalanceHistory.Designer.cs:31,87-120
+CREATE TABLE CapitalBalanceHistory (     -- frmCapitalBalanceHistory.Designer.cs
     ID             INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID         INTEGER,
     AsAtDate       DATETIME,
@@ -336,7 +336,7 @@ CREATE TABLE CapitalBalanceHistory (     -- frmCapitalBalanceHistory.Designer.cs
     LastUser       VARCHAR(12)
 );
 
-CREATE TABLE ArrearsHistory (            -- frmDegreeHistory.cs:37,93-128
+CREATE TABLE ArrearsHistory (            -- frmDegreeHistory.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     AsAtDate    DATETIME,
@@ -347,22 +347,22 @@ CREATE TABLE ArrearsHistory (            -- frmDegreeHistory.cs:37,93-128
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE PaymentAmountHistory (      -- frmPaymentHistory missing; MainForm.3.cs:501-503 only
+CREATE TABLE PaymentAmountHistory (      -- frmPaymentHistory; MainForm.MenusAndActions.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     AsAtDate    DATETIME,
-    Amount      CURRENCY,                -- copied into Cases.PaymentAmount (MainForm.3.cs:516)
+    Amount      CURRENCY,                -- copied into Cases.PaymentAmount (MainForm.MenusAndActions.cs)
     Created     DATETIME,
     CreateUser  VARCHAR(12),
     LastUpdated DATETIME,
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE MarketPriceHistory (        -- frmMarketPriceHistory missing; MainForm.3.cs:539-541 only
+CREATE TABLE MarketPriceHistory (        -- frmMarketPriceHistory; MainForm.MenusAndActions.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     AsAtDate    DATETIME,
-    MarketPrice CURRENCY,                -- copied into Cases.MarketPrice (MainForm.3.cs:554)
+    MarketPrice CURRENCY,                -- copied into Cases.MarketPrice (MainForm.MenusAndActions.cs)
     Created     DATETIME,
     CreateUser  VARCHAR(12),
     LastUpdated DATETIME,
@@ -370,16 +370,16 @@ CREATE TABLE MarketPriceHistory (        -- frmMarketPriceHistory missing; MainF
 );
 
 -- -------------------------------------------------------------------------------------
--- Diary (typed DataSet dsDiary present: 003/.../dsDiary.cs:518-557)
+-- Diary (typed DataSet dsDiary)
 -- -------------------------------------------------------------------------------------
 
 CREATE TABLE Diary (
     ID           INTEGER PRIMARY KEY AUTOINCREMENT,
     ActionDate   DATETIME,
-    ActionType   INTEGER NOT NULL CHECK (ActionType > 0),   -- = ActionTypeLookup.ID; a new entry holds 0 until one is chosen (frmDiarise.cs:130)
-    CaseID       INTEGER,                -- NULL = not linked to a case (frmDiarise.cs:401)
-    UserID       INTEGER,                -- NULL = all users (frmDiarise.cs:396)
-    Completed    BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- "Completed = false" CDiary.cs:21
+    ActionType   INTEGER NOT NULL CHECK (ActionType > 0),   -- = ActionTypeLookup.ID; a new entry holds 0 until one is chosen (frmDiarise.cs)
+    CaseID       INTEGER,                -- NULL = not linked to a case (frmDiarise.cs)
+    UserID       INTEGER,                -- NULL = all users (frmDiarise.cs)
+    Completed    BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0,   -- "Completed = false" CDiary.cs
     DateActioned DATETIME,
     Description  VARCHAR(255) NOT NULL CHECK (Description <> ''),   -- required: frmDiarise/frmCompleteDiary show the refusal
     Notes        TEXT,
@@ -389,21 +389,21 @@ CREATE TABLE Diary (
     LastUser     VARCHAR(12)
 );
 
-CREATE TABLE UserFavourites (            -- CaseTreeViewEx.cs:211,249,285-324
+CREATE TABLE UserFavourites (            -- CaseTreeViewEx.cs
     ID        INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID    INTEGER NOT NULL,
     UserID    INTEGER NOT NULL,
     DateAdded DATETIME
 );
--- MainForm.3.cs:796-804 swallows the insert error "if it is there already": duplicates must fail.
+-- MainForm.MenusAndActions.cs swallows the insert error "if it is there already": duplicates must fail.
 CREATE UNIQUE INDEX ux_UserFavourites ON UserFavourites(CaseID, UserID);
 
 -- -------------------------------------------------------------------------------------
 -- Letters
 -- -------------------------------------------------------------------------------------
 
-CREATE TABLE Letters (                   -- dsLetters missing; frmLetters.cs:409-460
-    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- SELECT @@IDENTITY, frmLetters.cs:1643
+CREATE TABLE Letters (                   -- dsLetters; frmLetters.cs
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- SELECT @@IDENTITY, frmLetters.cs
     CaseID      INTEGER,
     LetterType  INTEGER,                 -- = LetterTypeLookup.ID
     LetterDate  DATETIME,
@@ -417,7 +417,7 @@ CREATE TABLE Letters (                   -- dsLetters missing; frmLetters.cs:409
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE LetterRecipients (          -- frmLetters.cs:481-520; FillSchema at frmLetters.cs:223
+CREATE TABLE LetterRecipients (          -- frmLetters.cs; FillSchema at frmLetters.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,   -- must be reported as auto-increment by GetSchemaTable
     LetterID    INTEGER,
     PersonID    INTEGER,                 -- NULL = "Default Borrowers"
@@ -427,7 +427,7 @@ CREATE TABLE LetterRecipients (          -- frmLetters.cs:481-520; FillSchema at
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE TempLetterRecipients (      -- scratch rows for one mail merge, frmLetters.cs:678-720,1073
+CREATE TABLE TempLetterRecipients (      -- scratch rows for one mail merge, frmLetters.cs
     PersonID    INTEGER,
     CaseID      INTEGER,
     LastUser    VARCHAR(12),
@@ -435,12 +435,12 @@ CREATE TABLE TempLetterRecipients (      -- scratch rows for one mail merge, frm
 );
 
 -- -------------------------------------------------------------------------------------
--- "Other" case records (list managers + OtherNode count queries, 002/MainForm.2.cs:19-49).
--- Their edit forms are missing; CaseID/Created/CreateUser/LastUpdated/LastUser are required by
--- DebtBaseForm (001/MainForm.cs:97-128, 252-265) for every form built on it.
+-- "Other" case records (list managers + OtherNode count queries, MainForm.OtherTree.cs).
+-- CaseID/Created/CreateUser/LastUpdated/LastUser are required by
+-- DebtBaseForm (DebtBaseForm.cs) for every form built on it.
 -- -------------------------------------------------------------------------------------
 
-CREATE TABLE Valuations (                -- frmValuations.cs:374-446
+CREATE TABLE Valuations (                -- frmValuations.cs
     ID             INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID         INTEGER,
     ValuationType  VARCHAR(1),           -- = ValuationTypeLookup.ID
@@ -458,7 +458,7 @@ CREATE TABLE Valuations (                -- frmValuations.cs:374-446
     LastUser       VARCHAR(12)
 );
 
-CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28
+CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     HoldCode    VARCHAR(10),             -- = HoldCodeLookup.ID
@@ -470,7 +470,7 @@ CREATE TABLE HoldCodes (                 -- HoldCodeListManager.cs:28
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21
+CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     CompanyName VARCHAR(10),             -- = Companies.ShortName
@@ -480,7 +480,7 @@ CREATE TABLE SecondCharges (             -- SecondChargesListManager.cs:21
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE Visits (                    -- VisitListManager.cs:21
+CREATE TABLE Visits (                    -- VisitListManager.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     VisitDate   DATETIME,
@@ -492,7 +492,7 @@ CREATE TABLE Visits (                    -- VisitListManager.cs:21
     LastUser    VARCHAR(12)
 );
 
-CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26
+CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs
     ID            INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID        INTEGER,
     AccountNumber VARCHAR(50),
@@ -504,7 +504,7 @@ CREATE TABLE InvestmentAccounts (        -- InvestmentAccountListManager.cs:26
     LastUser      VARCHAR(12)
 );
 
-CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25
+CREATE TABLE Invoices (                  -- InvoiceListManager.cs
     ID            INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID        INTEGER,
     InvoiceDate   DATETIME,
@@ -518,7 +518,7 @@ CREATE TABLE Invoices (                  -- InvoiceListManager.cs:25
     LastUser      VARCHAR(12)
 );
 
-CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs:27
+CREATE TABLE AssociatedCosts (           -- AssociatedCostListManager.cs
     ID          INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID      INTEGER,
     [Date]      DATETIME,                -- bracketed in the code
@@ -552,7 +552,7 @@ CREATE TABLE MarketingReports (          -- MarketingReportListManager, frmMarke
     Comments    TEXT,
     Created DATETIME, CreateUser VARCHAR(12), LastUpdated DATETIME, LastUser VARCHAR(12)
 );
--- Referenced only by "Select Count(ID) From BudgetPlanners Where CaseID = ?" (002/MainForm.2.cs:49):
+-- Referenced only by "Select Count(ID) From BudgetPlanners Where CaseID = ?" (MainForm.OtherTree.cs):
 -- the tree shows the count and has no list or form for it.
 CREATE TABLE BudgetPlanners (
     ID INTEGER PRIMARY KEY AUTOINCREMENT, CaseID INTEGER,
@@ -560,10 +560,10 @@ CREATE TABLE BudgetPlanners (
 );
 
 -- -------------------------------------------------------------------------------------
--- Payment agreements (typed DataSet dsPaymentAgreements present: 001/dsPaymentAgreements.cs)
+-- Payment agreements (typed DataSet dsPaymentAgreements)
 -- -------------------------------------------------------------------------------------
 
-CREATE TABLE PaymentAgreements (         -- dsPaymentAgreements.cs:228-265
+CREATE TABLE PaymentAgreements (         -- dsPaymentAgreements.cs
     ID                      INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID                  INTEGER,
     EffectiveDate           DATETIME,
@@ -579,7 +579,7 @@ CREATE TABLE PaymentAgreements (         -- dsPaymentAgreements.cs:228-265
     LastUser                VARCHAR(12)
 );
 
-CREATE TABLE PaymentAgreementPayments (  -- dsPaymentAgreements.cs:905-934, relation at :1463-1490 (cascade)
+CREATE TABLE PaymentAgreementPayments (  -- dsPaymentAgreements.cs, relation (cascade)
     ID                 INTEGER PRIMARY KEY AUTOINCREMENT,
     PaymentAgreementID INTEGER REFERENCES PaymentAgreements(ID) ON DELETE CASCADE ON UPDATE CASCADE,
     [Date]             DATETIME,
@@ -608,7 +608,7 @@ INSERT INTO UserLevelLookup (ID, Description, LastUpdated, LastUser, Created, Cr
     (2, 'Supervisor',    '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup'),
     (3, 'Administrator', '2000-01-01 00:00:00.000', 'setup', '2000-01-01 00:00:00.000', 'setup');
 
--- First login: pick "admin", leave the password blank (CSession.cs:310-316 matches "Password is null").
+-- First login: pick "admin", leave the password blank (CSession.cs matches "Password is null").
 INSERT INTO Users (ID, UserName, Password, UserLevel, Manager) VALUES (1, 'admin', NULL, 3, NULL);
 
 INSERT INTO SecurityLevels (Config_ID, SaveLetters, OpenLetters, Settings, UserEditor, BulkMailMerge,
@@ -616,8 +616,8 @@ INSERT INTO SecurityLevels (Config_ID, SaveLetters, OpenLetters, Settings, UserE
 VALUES (1, 2, 1, 3, 3, 2, 1, 2, 3, 1, 2);
 
 -- One definition per LookupID used by a LookupCombo.  Without a row, LookupCombo.LookupID's
--- setter dereferences a null LookupConfig inside InitializeComponent (LookupCombo.cs:100) and
--- MainForm sets LoadError and closes (002/MainForm.cs:250-257).  LookupType/captions/lengths
+-- setter dereferences a null LookupConfig inside InitializeComponent (LookupCombo.cs) and
+-- MainForm sets LoadError and closes (MainForm.cs).  LookupType/captions/lengths
 -- are inferred from the bound column sizes.
 --  cols: ID, LookupTable, AddChkField, AddChkValue, AddChkIsString, LookupType, ExtraField, Updateable,
 --        SecurityLevel, Composite, IDCaption, DescriptionCaption, AdditionalCaption, AdditionalSpecial,

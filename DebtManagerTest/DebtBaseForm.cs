@@ -7,44 +7,6 @@ using Crownwood.Magic.Controls;
 
 namespace DebtManagerTest
 {
-	public class CUser
-	{
-		private int mUserID;
-		private string mUsername;
-		private int mUserLevel;
-
-		public CUser(int UserID,string Username,int UserLevel)
-		{
-			mUserID = UserID;
-			mUsername= Username;
-			mUserLevel= UserLevel;
-		}
-
-		public int UserID
-		{
-			get
-			{
-				return mUserID;
-			}
-		}
-
-		public string Username
-		{
-			get
-			{
-				return mUsername;
-			}
-		}
-
-		public int UserLevel
-		{
-			get
-			{
-				return mUserLevel;
-			}
-		}
-	}
-
 	public class DebtBaseForm : System.Windows.Forms.Form
 	{
 		public Crownwood.Magic.Controls.TabControl tabControl1;
