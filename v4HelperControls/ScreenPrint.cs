@@ -55,7 +55,7 @@ namespace v4HelperControls
 				BitBlt(dc2,0,0,
 					Convert.ToInt16(form.ClientRectangle.Width), 
 					Convert.ToInt16(form.ClientRectangle.Height),
-					dc1, 0,0,13369376);
+					dc1, 0,0,(int)CopyPixelOperation.SourceCopy);
 				//release device contexts
 				g1.ReleaseHdc(dc1);
 				g2.ReleaseHdc(dc2);			
