@@ -77,7 +77,7 @@ namespace DebtManagerTest
 		/// <param name="AdapterToUse">The data adapter to use</param>
 		public static void RowUpdatedHandler(OleDbRowUpdatedEventArgs e,System.Data.DataSet current,OleDbDataAdapter AdapterToUse)
 		{
-			if (((OleDbRowUpdatedEventArgs)e).RecordsAffected==0 && ((OleDbRowUpdatedEventArgs)e).Errors is DBConcurrencyException && current.Tables[0].Rows.Count>0)
+			if (e.RecordsAffected==0 && e.Errors is DBConcurrencyException && current.Tables[0].Rows.Count>0)
 			{
 				// A deleted row has no values to compare, so it is not offered for overwriting.
 				if (e.StatementType == StatementType.Delete)
@@ -87,18 +87,18 @@ namespace DebtManagerTest
 					return;
 				}
 				RecordConflict rc = new RecordConflict();
-				rc.Compare(current.Tables[0].Rows[0],((OleDbRowUpdatedEventArgs)e).Row);
+				rc.Compare(current.Tables[0].Rows[0],e.Row);
 				rc.ShowDialog();
-				if(rc.DialogResult!=DialogResult.OK)((OleDbRowUpdatedEventArgs)e).Status = UpdateStatus.SkipCurrentRow;
+				if(rc.DialogResult!=DialogResult.OK)e.Status = UpdateStatus.SkipCurrentRow;
 				rc.Dispose();
-				if (((OleDbRowUpdatedEventArgs)e).Status!=UpdateStatus.SkipCurrentRow)
+				if (e.Status!=UpdateStatus.SkipCurrentRow)
 				{
 					current.Tables[0].Rows[0].BeginEdit();
 					foreach (DataColumn c in current.Tables[0].Columns)
-						current.Tables[0].Rows[0][c.ColumnName]=((OleDbRowUpdatedEventArgs)e).Row[c.ColumnName];
+						current.Tables[0].Rows[0][c.ColumnName]=e.Row[c.ColumnName];
 					current.Tables[0].Rows[0].EndEdit();
 					AdapterToUse.Update(current,current.Tables[0].TableName);
-					((OleDbRowUpdatedEventArgs)e).Status = UpdateStatus.Continue;
+					e.Status = UpdateStatus.Continue;
 				}
 			}		
 		}
