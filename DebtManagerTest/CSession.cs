@@ -319,7 +319,7 @@ namespace DebtManagerTest
 							mUser= new CUser(
 								Convert.ToInt32(lf.cboUser.SelectedValue),
 								lf.cboUser.Text,
-								(int)Convert.ToInt32(obj)
+								Convert.ToInt32(obj)
 								);
 							SetUserSecurityLevels();
 							break;
