@@ -16,7 +16,7 @@ namespace DebtManagerTest
 			// from it while it is shown.
 			try {
 				using(DataSet oData = rde.GetData()) {
-					((ReportDocument)(ReportClass)form.crvMain.ReportSource).SetDataSource(oData);
+					((ReportClass)form.crvMain.ReportSource).SetDataSource(oData);
 					form.crvMain.Zoom(1);
 					form.ShowDialog();
 				}
