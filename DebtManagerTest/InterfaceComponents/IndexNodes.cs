@@ -152,7 +152,7 @@ using System.Windows.Forms;
                     return pointer;
                 }
                 else
-                    return (TreeNode)NullNode;
+                    return NullNode;
             }
         }
 
@@ -314,7 +314,7 @@ using System.Windows.Forms;
                     return subNode;
                 }
                 else
-                    return (TreeNode)NullNode;
+                    return NullNode;
             }
         }
 
