@@ -478,7 +478,7 @@ namespace DebtManagerTest.LookupComboObjects
                 {
 
                     /* Check for an update to the record */
-                    result = cMyDB.GetResult(lc.GetCheckUpdateDateSQL(Convert.ToString(this.SelectedValue),(string)this.Text));
+                    result = cMyDB.GetResult(lc.GetCheckUpdateDateSQL(Convert.ToString(this.SelectedValue),this.Text));
                     if(result == null || !result.Equals(dt.Rows[this.SelectedIndex]["LastUpdated"]))
                      throw new Exception("The list item you are trying to delete has been modified by another user and will not be deleted. Review the updated drop down list contents, if you still want to delete the entry you will be able to.");
 
