@@ -164,8 +164,7 @@ namespace DebtManagerTest
 				};
 				// The two null slots at 11 and 12 are overwritten here, so AmountToPay and
 				// AgreementBreached always receive the caller's values.
-				Decimal num = AmountToPay;
-				itemArray[11] = num;
+				itemArray[11] = AmountToPay;
 				itemArray[12] = AgreementBreached;
 				paymentAgreementsRow.ItemArray = itemArray;
 				Rows.Add(paymentAgreementsRow);
