@@ -65,23 +65,18 @@ namespace DebtManagerTest
             this.daCapitalBalanceHistory.DeleteCommand = this.oleDbDeleteCommand1;
             this.daCapitalBalanceHistory.InsertCommand = this.oleDbInsertCommand1;
             this.daCapitalBalanceHistory.SelectCommand = this.oleDbSelectCommand1;
-            var argument = this.daCapitalBalanceHistory.TableMappings;
-            var arguments = new System.Data.Common.DataTableMapping[1];
-            var mappings = arguments;
-            int databaseField = 0;
-            string str1 = "Table";
-            string destTable = "CapitalBalanceHistory";
-            var mappings3 = new System.Data.Common.DataColumnMapping[8];
-            mappings3[0] = new System.Data.Common.DataColumnMapping("AsAtDate", "AsAtDate");
-            mappings3[1] = new System.Data.Common.DataColumnMapping("CapitalBalance", "CapitalBalance");
-            mappings3[2] = new System.Data.Common.DataColumnMapping("CaseID", "CaseID");
-            mappings3[3] = new System.Data.Common.DataColumnMapping("Created", "Created");
-            mappings3[4] = new System.Data.Common.DataColumnMapping("CreateUser", "CreateUser");
-            mappings3[5] = new System.Data.Common.DataColumnMapping("ID", "ID");
-            mappings3[6] = new System.Data.Common.DataColumnMapping("LastUpdated", "LastUpdated");
-            mappings3[7] = new System.Data.Common.DataColumnMapping("LastUser", "LastUser");
-            mappings[databaseField] = new System.Data.Common.DataTableMapping(str1, destTable, mappings3);
-            argument.AddRange(arguments);
+            var tableMappings = new System.Data.Common.DataTableMapping[1];
+            var columnMappings = new System.Data.Common.DataColumnMapping[8];
+            columnMappings[0] = new System.Data.Common.DataColumnMapping("AsAtDate", "AsAtDate");
+            columnMappings[1] = new System.Data.Common.DataColumnMapping("CapitalBalance", "CapitalBalance");
+            columnMappings[2] = new System.Data.Common.DataColumnMapping("CaseID", "CaseID");
+            columnMappings[3] = new System.Data.Common.DataColumnMapping("Created", "Created");
+            columnMappings[4] = new System.Data.Common.DataColumnMapping("CreateUser", "CreateUser");
+            columnMappings[5] = new System.Data.Common.DataColumnMapping("ID", "ID");
+            columnMappings[6] = new System.Data.Common.DataColumnMapping("LastUpdated", "LastUpdated");
+            columnMappings[7] = new System.Data.Common.DataColumnMapping("LastUser", "LastUser");
+            tableMappings[0] = new System.Data.Common.DataTableMapping("Table", "CapitalBalanceHistory", columnMappings);
+            this.daCapitalBalanceHistory.TableMappings.AddRange(tableMappings);
             this.daCapitalBalanceHistory.UpdateCommand = this.oleDbUpdateCommand1;
             //@oleDbDeleteCommand1
             this.oleDbDeleteCommand1.CommandText = "DELETE FROM CapitalBalanceHistory WHERE (ID = ?) AND (LastUpdated = ? OR LastUpda" +
