@@ -284,18 +284,18 @@ namespace DebtManagerTest
 		public dsCases()
 		{
 			InitClass();
-			CollectionChangeEventHandler value = SchemaChanged;
-			Tables.CollectionChanged += value;
-			Relations.CollectionChanged += value;
+			CollectionChangeEventHandler schemaChangedHandler = SchemaChanged;
+			Tables.CollectionChanged += schemaChangedHandler;
+			Relations.CollectionChanged += schemaChangedHandler;
 		}
 
 		public override DataSet Clone()
 		{
 			// GetChanges works on a clone, whose table field is unset until InitVars binds it by
 			// name.
-			dsCases dsCases = (dsCases)base.Clone();
-			dsCases.InitVars();
-			return dsCases;
+			dsCases cln = (dsCases)base.Clone();
+			cln.InitVars();
+			return cln;
 		}
 
 		protected override bool ShouldSerializeTables()

@@ -230,9 +230,9 @@ namespace DebtManagerTest
 
 		public override DataSet Clone()
 		{
-			dsLetters dsLetters = (dsLetters)base.Clone();
-			dsLetters.InitVars();
-			return dsLetters;
+			dsLetters cln = (dsLetters)base.Clone();
+			cln.InitVars();
+			return cln;
 		}
 
 		protected override bool ShouldSerializeTables()

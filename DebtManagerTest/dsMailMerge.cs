@@ -1244,9 +1244,9 @@ namespace DebtManagerTest
 
 		public override DataSet Clone()
 		{
-			dsMailMerge dsMailMerge = (dsMailMerge)base.Clone();
-			dsMailMerge.InitVars();
-			return dsMailMerge;
+			dsMailMerge cln = (dsMailMerge)base.Clone();
+			cln.InitVars();
+			return cln;
 		}
 
 		protected override bool ShouldSerializeTables()

@@ -1307,18 +1307,18 @@ namespace DebtManagerTest
 		{
 			InitClass();
 			// The same handler watches both the tables and the relations.
-			CollectionChangeEventHandler value = SchemaChanged;
-			Tables.CollectionChanged += value;
-			Relations.CollectionChanged += value;
+			CollectionChangeEventHandler schemaChangedHandler = SchemaChanged;
+			Tables.CollectionChanged += schemaChangedHandler;
+			Relations.CollectionChanged += schemaChangedHandler;
 		}
 
 		protected dsPaymentAgreements(SerializationInfo info, StreamingContext context)
 		{
-			string text = (string)info.GetValue("XmlSchema", typeof(string));
-			if (text != null)
+			string strSchema = (string)info.GetValue("XmlSchema", typeof(string));
+			if (strSchema != null)
 			{
 				DataSet dataSet = new DataSet();
-				dataSet.ReadXmlSchema(new XmlTextReader(new StringReader(text)));
+				dataSet.ReadXmlSchema(new XmlTextReader(new StringReader(strSchema)));
 				if (dataSet.Tables["PaymentAgreements"] != null)
 				{
 					// The copy constructor takes only table-level settings, not columns. The
@@ -1351,18 +1351,18 @@ namespace DebtManagerTest
 			// path.
 			GetSerializationData(info, context);
 			// The handler is hooked last, so building the schema above runs without it.
-			CollectionChangeEventHandler value = SchemaChanged;
-			Tables.CollectionChanged += value;
-			Relations.CollectionChanged += value;
+			CollectionChangeEventHandler schemaChangedHandler = SchemaChanged;
+			Tables.CollectionChanged += schemaChangedHandler;
+			Relations.CollectionChanged += schemaChangedHandler;
 		}
 
 		public override DataSet Clone()
 		{
 			// The cloned DataSet's table and relation fields are unset until InitVars binds them
 			// by name.
-			dsPaymentAgreements dsPaymentAgreements = (dsPaymentAgreements)base.Clone();
-			dsPaymentAgreements.InitVars();
-			return dsPaymentAgreements;
+			dsPaymentAgreements cln = (dsPaymentAgreements)base.Clone();
+			cln.InitVars();
+			return cln;
 		}
 
 		/// <summary>

@@ -261,16 +261,16 @@ namespace DebtManagerTest
 		public dsPeople()
 		{
 			InitClass();
-			CollectionChangeEventHandler value = SchemaChanged;
-			Tables.CollectionChanged += value;
-			Relations.CollectionChanged += value;
+			CollectionChangeEventHandler schemaChangedHandler = SchemaChanged;
+			Tables.CollectionChanged += schemaChangedHandler;
+			Relations.CollectionChanged += schemaChangedHandler;
 		}
 
 		public override DataSet Clone()
 		{
-			dsPeople dsPeople = (dsPeople)base.Clone();
-			dsPeople.InitVars();
-			return dsPeople;
+			dsPeople cln = (dsPeople)base.Clone();
+			cln.InitVars();
+			return cln;
 		}
 
 		protected override bool ShouldSerializeTables()

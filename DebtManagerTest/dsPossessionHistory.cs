@@ -486,9 +486,9 @@ namespace DebtManagerTest
 
 		public override DataSet Clone()
 		{
-			dsPossessionHistory dsPossessionHistory = (dsPossessionHistory)base.Clone();
-			dsPossessionHistory.InitVars();
-			return dsPossessionHistory;
+			dsPossessionHistory cln = (dsPossessionHistory)base.Clone();
+			cln.InitVars();
+			return cln;
 		}
 
 		protected override bool ShouldSerializeTables()

@@ -24,9 +24,9 @@ namespace DebtManagerTest.InterfaceComponents
         public dsDiary()
         {
             this.InitClass();
-            CollectionChangeEventHandler handler1 = new CollectionChangeEventHandler(this.SchemaChanged);
-            base.Tables.CollectionChanged += handler1;
-            base.Relations.CollectionChanged += handler1;
+            CollectionChangeEventHandler schemaChangedHandler = new CollectionChangeEventHandler(this.SchemaChanged);
+            base.Tables.CollectionChanged += schemaChangedHandler;
+            base.Relations.CollectionChanged += schemaChangedHandler;
         }
 
         /// <summary>
@@ -71,9 +71,9 @@ namespace DebtManagerTest.InterfaceComponents
             // Loads the serialized row data into the schema built above.
             this.GetSerializationData(info, context);
             // Subscribed only after loading, the same way as the public constructor.
-            CollectionChangeEventHandler handler1 = new CollectionChangeEventHandler(this.SchemaChanged);
-            base.Tables.CollectionChanged += handler1;
-            base.Relations.CollectionChanged += handler1;
+            CollectionChangeEventHandler schemaChangedHandler = new CollectionChangeEventHandler(this.SchemaChanged);
+            base.Tables.CollectionChanged += schemaChangedHandler;
+            base.Relations.CollectionChanged += schemaChangedHandler;
         }
 
         [Browsable(false)]
@@ -92,9 +92,9 @@ namespace DebtManagerTest.InterfaceComponents
         /// </summary>
         public override DataSet Clone()
         {
-            dsDiary diary1 = (dsDiary) base.Clone();
-            diary1.InitVars();
-            return diary1;
+            dsDiary cln = (dsDiary) base.Clone();
+            cln.InitVars();
+            return cln;
         }
 
         /// <summary>
