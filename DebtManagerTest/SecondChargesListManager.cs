@@ -18,10 +18,10 @@ namespace DebtManagerTest
 			lvw.Items.Clear(   ) ;
 			// The inner join drops any charge whose CompanyName matches no Companies.ShortName.
 			// CaseID is an int, so the query text gets digits only.
-			DataTable Hearings = cMyDB.GetDataTable("Select CompanyName, FullName, ID From SecondCharges INNER JOIN Companies on Companies.ShortName = SecondCharges.CompanyName Where SecondCharges.CaseID = " + CaseID.ToString() );
+			DataTable dt = cMyDB.GetDataTable("Select CompanyName, FullName, ID From SecondCharges INNER JOIN Companies on Companies.ShortName = SecondCharges.CompanyName Where SecondCharges.CaseID = " + CaseID.ToString() );
 			System.Windows.Forms.ListViewItem lviNew ;
 			
-			foreach ( System.Data.DataRow myrow in Hearings.Rows  )  
+			foreach ( System.Data.DataRow myrow in dt.Rows  )  
 			{
 				// Appending "" turns DBNull into an empty string.
 				lviNew = lvw.Items.Add(myrow["CompanyName"] + "") ;
@@ -30,7 +30,7 @@ namespace DebtManagerTest
 				lviNew.Tag = myrow["ID"];
 
 			} // foreach
-			Hearings.Dispose() ;
+			dt.Dispose() ;
 			lvw.EndUpdate() ;
 		}
 		public override void SetupColums( System.Windows.Forms.ListView lvw )

@@ -18,13 +18,13 @@ namespace DebtManagerTest
 			lvw. BeginUpdate() ;
 			lvw.Items.Clear(   ) ;
 			// The inner join leaves out valuations whose ValuationType has no lookup row.
-			DataTable Hearings = cMyDB.GetDataTable(
+			DataTable dt = cMyDB.GetDataTable(
 				"Select ValuationDate, b.Description as ValType, Valuer, Valuation, Valuations.ID " +
 				"From Valuations Inner Join ValuationTypeLookup as b on Valuations.ValuationType = b.ID "+
 				"Where CaseID = " + CaseID.ToString() );
 			System.Windows.Forms.ListViewItem lviNew ;
 			
-			foreach ( System.Data.DataRow myrow in Hearings.Rows  )  
+			foreach ( System.Data.DataRow myrow in dt.Rows  )  
 			{
 				// A valuation with no date is left out of the list altogether.
 				if( ! myrow["ValuationDate"].Equals(System.DBNull.Value ))
@@ -43,7 +43,7 @@ namespace DebtManagerTest
 				// Tag keeps the row's ID.
 				lviNew.Tag = myrow["ID"];
 			} // foreach
-			Hearings.Dispose() ;
+			dt.Dispose() ;
 			lvw.EndUpdate() ;
 		}
 		public override void SetupColums( System.Windows.Forms.ListView lvw )

@@ -18,10 +18,10 @@ namespace DebtManagerTest
 			lvw. BeginUpdate() ;
 			lvw.Items.Clear(   ) ;
 			// CaseID is an int, so the query text gets digits only.
-			DataTable Hearings = cMyDB.GetDataTable("Select VisitDate, VisitMadeBy, Comments, ID From Visits Where CaseID = " + CaseID.ToString() );
+			DataTable dt = cMyDB.GetDataTable("Select VisitDate, VisitMadeBy, Comments, ID From Visits Where CaseID = " + CaseID.ToString() );
 			System.Windows.Forms.ListViewItem lviNew ;
 			
-			foreach ( System.Data.DataRow myrow in Hearings.Rows  )  
+			foreach ( System.Data.DataRow myrow in dt.Rows  )  
 			{
 				// A visit with no date is still listed, with a placeholder in the date column.
 				if( ! myrow["VisitDate"].Equals(System.DBNull.Value ))
@@ -35,7 +35,7 @@ namespace DebtManagerTest
 				// Tag keeps the row's ID.
 				lviNew.Tag = myrow["ID"];
 			} // foreach
-			Hearings.Dispose() ;
+			dt.Dispose() ;
 			lvw.EndUpdate() ;
 		}
 		public override void SetupColums( System.Windows.Forms.ListView lvw )
