@@ -325,7 +325,7 @@ CREATE TABLE LoanAccounts (              -- frmAccounts; MainForm.Designer.cs
 -- Case history tables (HistoryBaseForm)
 -- -------------------------------------------------------------------------------------
 
-CREATE TABLE CapitalBalanceHistory (     -- frmCapitalBalanceHistory.Designer.cs
+CREATE TABLE CapitalBalanceHistory (     -- frmCapitalBalanceHistory.cs
     ID             INTEGER PRIMARY KEY AUTOINCREMENT,
     CaseID         INTEGER,
     AsAtDate       DATETIME,
