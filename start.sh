@@ -7,7 +7,7 @@
 set -e
 cd "$(dirname "$0")"
 exe="$PWD/DebtManagerTest/bin/Debug/net48/DebtManagerTest.exe"
-if [ ! -f "$exe" ] || [ -n "$(find 00* stubs \( -name '*.cs' -o -name '*.resx' -o -name '*.csproj' \) -newer "$exe" -print -quit)" ]; then
+if [ ! -f "$exe" ] || [ -n "$(find DebtManagerTest v4HelperControls stubs \( -name '*.cs' -o -name '*.resx' -o -name '*.csproj' \) -newer "$exe" -print -quit)" ]; then
 	dotnet build DebtManagerTest.slnx -nologo -v q
 fi
 if [ ! -f "$exe" ]; then
