@@ -33,13 +33,12 @@ namespace DebtManagerTest
 				if(!r["DateSet"].Equals(System.DBNull.Value))
 				{
 					l.SubItems.Add(((DateTime)r["DateSet"]).ToShortDateString() + "");
-					l.SubItems.Add(r["User"] + "");
 				}
 				else
 				{
 					l.SubItems.Add("");
-					l.SubItems.Add(r["User"] + "");
 				}
+				l.SubItems.Add(r["User"] + "");
 				// The Tag carries the HoldCodes row ID so a selected item maps back to its record.
 				l.Tag = r["ID"];
 			}
